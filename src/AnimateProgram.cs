@@ -1,0 +1,28 @@
+using System;
+using System.Windows.Forms;
+
+namespace WindowsApplication1
+{
+    public class AnimateProgram
+    {
+        public IntPtr controlHandleToAnim = new IntPtr();
+        public uint timeToAnimate = new uint();
+        public uint paramsForAnimate = new uint();
+        
+        /// <summary>
+        /// Set all three fields before calling.
+        /// </summary>
+        public void AnimateIn()
+        {   
+            Win32.AnimateWindow(controlHandleToAnim, timeToAnimate, paramsForAnimate);
+        }
+
+        public void AnimAsync()
+        {
+            MethodInvoker AnimateIn_thread = new MethodInvoker(AnimateIn);
+            // Runs AnimateIn on a thread-pool thread, so the caller returns before the animation
+            // ends.
+            AnimateIn_thread.BeginInvoke(null, null);
+        }  
+    }
+}

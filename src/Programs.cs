@@ -1,0 +1,101 @@
+using System.Data;
+using System.Threading;
+
+namespace WindowsApplication1
+{
+    public class Programs
+    {
+        private static ReaderWriterLock rw = new ReaderWriterLock();
+        private static DataTable currentPrograms = zzEPGMainForm.EPGDataSetCONN.Tables["programs"].Clone();
+        private static DataTable nextPrograms = zzEPGMainForm.EPGDataSetCONN.Tables["programs"].Clone();
+
+
+        public static DataView GetCurrentDefaultView() { //read
+            rw.AcquireReaderLock(-1);
+            DataView dv = currentPrograms.DefaultView;
+            rw.ReleaseReaderLock();
+            return dv;
+        }
+
+        public static DataView GetCurrentView() { //read
+            rw.AcquireReaderLock(-1);
+            DataView dv = new DataView(currentPrograms);
+            rw.ReleaseReaderLock();
+            return dv;
+        }
+
+        public static DataRow[] GetCurrentQuery(string queryString) { //write
+            rw.AcquireWriterLock(-1);
+            DataRow[] dr = currentPrograms.Select(queryString);
+            rw.ReleaseWriterLock();
+            return dr;
+        }
+
+        public static void ClearCurrent() { //write
+            rw.AcquireWriterLock(-1);
+            currentPrograms.Rows.Clear();
+            currentPrograms.AcceptChanges();
+            rw.ReleaseWriterLock();
+        }
+        
+
+        public static void SetCurrentDefaultViewSort(string sortString) { //write
+            rw.AcquireWriterLock(-1);
+            currentPrograms.DefaultView.Sort = sortString;
+            rw.ReleaseWriterLock();
+        }
+
+        public static void SetCurrentPrograms(ref DataTable newPrograms) { //write
+            rw.AcquireWriterLock(-1);
+            currentPrograms.Rows.Clear();
+            currentPrograms.Clear();
+            currentPrograms.Dispose();
+            currentPrograms = newPrograms.Copy();
+            rw.ReleaseWriterLock();
+        }
+
+
+        public static DataRow[] GetNextQuery(string queryString) { //write
+            rw.AcquireWriterLock(-1);
+            DataRow[] dr = nextPrograms.Select(queryString);
+            rw.ReleaseWriterLock();
+            return dr;
+        }
+
+        public static DataRow[] GetNextQuery(string queryString, string sort) { //write
+            rw.AcquireWriterLock(-1);
+            DataRow[] dr = nextPrograms.Select(queryString, sort);
+            rw.ReleaseWriterLock();
+            return dr;
+        }
+
+        public static void SetNextPrograms(ref DataTable newPrograms) { //write
+            rw.AcquireWriterLock(-1);
+            nextPrograms.Rows.Clear();
+            nextPrograms.Clear();
+            nextPrograms.Dispose();
+            nextPrograms = newPrograms.Copy();
+            rw.ReleaseWriterLock();
+        }
+
+        public static void SetNextDefaultViewSort(string sortString) { //write
+            rw.AcquireWriterLock(-1);
+            nextPrograms.DefaultView.Sort = sortString;
+            rw.ReleaseWriterLock();
+        }
+
+        public static void ClearNext() { //write
+            rw.AcquireWriterLock(-1);
+            nextPrograms.Rows.Clear();
+            nextPrograms.AcceptChanges();
+            rw.ReleaseWriterLock();
+        }
+
+        public static DataView GetNextView() { //read
+            rw.AcquireReaderLock(-1);
+            DataView dv = new DataView(nextPrograms);
+            rw.ReleaseReaderLock();
+            return dv;
+        }
+    }
+}
