@@ -238,9 +238,23 @@ namespace WindowsApplication1
 
         private void channelGroupResultList_MouseDown(object sender, MouseEventArgs e)
         {
-            channelGroupResultList.DoDragDrop(channelGroupResultList.Text, DragDropEffects.All);
-            if (channelGroupResultList.SelectedIndex != -1)
-                channelGroupResultList.Items.RemoveAt(channelGroupResultList.SelectedIndex);
+            object dragged = channelGroupResultList.SelectedItem;
+            if (channelGroupResultList.DoDragDrop(channelGroupResultList.Text, DragDropEffects.All) != DragDropEffects.None && dragged != null)
+            {
+                // a drop inserted the channel's text at its new place: the old item goes and the group keeps the new order
+                channelGroupResultList.Items.Remove(dragged);
+                DataRow[] dr = channelGroupsToEdit.Select("[groupName] = '" + channelGroupsList.SelectedItem.ToString().Replace("'", "''") + "'");
+                int n = 0;
+                for (int i = 0; i < channelGroupResultList.Items.Count; i++)
+                    for (int j = 0; j < dr.Length; j++)
+                        if ((string)dr[j]["channelName"] == channelGroupResultList.Items[i].ToString())
+                        {
+                            dr[j]["orderNumber"] = n++;
+                            break;
+                        }
+                RefreshGroupView();
+                channelsModified = true;
+            }
         }
 
         private void channelGroupResultList_DragEnter(object sender, DragEventArgs e)

@@ -24,6 +24,8 @@ namespace WindowsApplication1
 		private List<string> numberedChannelsAfterSave = new List<string>();
 		private List<string> visibleInProgramWatcherChannels = new List<string>();
 		private List<string> visibleInProgramWatcherChannelsAfterSave = new List<string>();
+		private DataTable channelGroupsToEdit;
+		private int searchingFor = 0;
 
 		public aboutForm()
 		{
@@ -574,7 +576,9 @@ namespace WindowsApplication1
 				Config.AddJob(textBox2.Text, "TV program window class name (for docking)", textBox6.Text, true);
 				Config.AddJob(textBox2.Text, "Alternate channel changing", alternateChannelChange.Checked.ToString(), true);
 
-				//A TV program lista aktualizálása a profile.ini alapján
+				//A TV program lista aktualizálása a profile.ini alapján (előbb a várakozó beállítások kiírása, hogy a frissek olvashatók legyenek)
+				while (!Config.QueueIsEmpty())
+					Config.StepQueue();
 				comboBox1.Items.Clear();
 				string[] s1 = Program.profile.GetValue("TVProgram", "allSupported", "").Split(new Char[] { ';' });
 

@@ -31,6 +31,9 @@ namespace WindowsApplication1
         private ComponentFactory.Krypton.Toolkit.KryptonLabel infoTimeLabel;
         private System.Windows.Forms.PictureBox infoPictureBox;
         private ComponentFactory.Krypton.Toolkit.KryptonGroup infoPictureHolder;
+        private System.Windows.Forms.PictureBox pictureBox1;
+        private System.Windows.Forms.LinkLabel googleSearch;
+        private System.Windows.Forms.LinkLabel porthuSearch;
 
         protected override void Dispose(bool disposing)
 		{
@@ -59,6 +62,9 @@ namespace WindowsApplication1
             this.infoPictureHolder = new ComponentFactory.Krypton.Toolkit.KryptonGroup();
             this.infoPictureBox = new System.Windows.Forms.PictureBox();
             this.infoChannelBack = new ComponentFactory.Krypton.Toolkit.KryptonGroup();
+            this.pictureBox1 = new System.Windows.Forms.PictureBox();
+            this.googleSearch = new System.Windows.Forms.LinkLabel();
+            this.porthuSearch = new System.Windows.Forms.LinkLabel();
             ((System.ComponentModel.ISupportInitialize)(this.infoDetailsGroup)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.infoDetailsGroup.Panel)).BeginInit();
             this.infoDetailsGroup.Panel.SuspendLayout();
@@ -167,6 +173,7 @@ namespace WindowsApplication1
             // 
             // infoTimeBack.Panel
             // 
+            this.infoTimeBack.Panel.Controls.Add(this.pictureBox1);
             this.infoTimeBack.Panel.Controls.Add(this.infoTimeLabel);
             this.infoTimeBack.Size = new System.Drawing.Size(181, 23);
             this.infoTimeBack.StateCommon.Back.Color1 = System.Drawing.Color.WhiteSmoke;
@@ -224,6 +231,44 @@ namespace WindowsApplication1
             this.infoPictureBox.TabIndex = 78;
             this.infoPictureBox.TabStop = false;
             // 
+            // pictureBox1
+            // 
+            this.pictureBox1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.pictureBox1.BackColor = System.Drawing.Color.Transparent;
+            this.pictureBox1.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.pictureBox1.Image = global::WindowsApplication1.Properties.Resources.Google;
+            this.pictureBox1.Location = new System.Drawing.Point(159, 4);
+            this.pictureBox1.Name = "pictureBox1";
+            this.pictureBox1.Size = new System.Drawing.Size(16, 16);
+            this.pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            this.pictureBox1.TabIndex = 79;
+            this.pictureBox1.TabStop = false;
+            this.pictureBox1.Click += new System.EventHandler(this.pictureBox1_Click);
+            // 
+            // googleSearch
+            // 
+            this.googleSearch.AutoSize = true;
+            this.googleSearch.BackColor = System.Drawing.Color.Transparent;
+            this.googleSearch.Font = new System.Drawing.Font("Tahoma", 6.75F);
+            this.googleSearch.Location = new System.Drawing.Point(3, 4);
+            this.googleSearch.Name = "googleSearch";
+            this.googleSearch.Size = new System.Drawing.Size(36, 11);
+            this.googleSearch.TabIndex = 76;
+            this.googleSearch.Text = "Google";
+            this.googleSearch.Click += new System.EventHandler(this.googleSearch_Click);
+            // 
+            // porthuSearch
+            // 
+            this.porthuSearch.AutoSize = true;
+            this.porthuSearch.BackColor = System.Drawing.Color.Transparent;
+            this.porthuSearch.Font = new System.Drawing.Font("Tahoma", 6.75F);
+            this.porthuSearch.Location = new System.Drawing.Point(42, 4);
+            this.porthuSearch.Name = "porthuSearch";
+            this.porthuSearch.Size = new System.Drawing.Size(38, 11);
+            this.porthuSearch.TabIndex = 77;
+            this.porthuSearch.Text = "port.hu";
+            this.porthuSearch.Click += new System.EventHandler(this.porthuSearch_Click);
+            // 
             // infoChannelBack
             // 
             this.infoChannelBack.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
@@ -233,6 +278,8 @@ namespace WindowsApplication1
             // 
             // infoChannelBack.Panel
             // 
+            this.infoChannelBack.Panel.Controls.Add(this.googleSearch);
+            this.infoChannelBack.Panel.Controls.Add(this.porthuSearch);
             this.infoChannelBack.Panel.Controls.Add(this.infoChannelLabel);
             this.infoChannelBack.Size = new System.Drawing.Size(157, 22);
             this.infoChannelBack.StateCommon.Back.Color1 = System.Drawing.Color.WhiteSmoke;

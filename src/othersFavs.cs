@@ -78,7 +78,7 @@ namespace WindowsApplication1
 
                         MemoryStream unzippedStream = new MemoryStream();
 
-                        using (Ionic.Zip.ZipFile archive = Ionic.Zip.ZipFile.Read(tempBytes))
+                        using (Ionic.Zip.ZipFile archive = Ionic.Zip.ZipFile.Read(new MemoryStream(tempBytes)))
                         {
                             foreach (Ionic.Zip.ZipEntry entry in archive)
                             {

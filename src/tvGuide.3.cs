@@ -458,6 +458,8 @@ namespace WindowsApplication1
         private void fillAllDaysProgramsForTargetDate()
         {
             allDaysPrograms.Rows.Clear();
+            // An empty EPG.xml (no listings downloaded yet) holds no programmes.
+            if (new System.IO.FileInfo(zzEPGMainForm.zzEPGdirectory + @"\Data\EPG.xml").Length == 0) return;
 
             this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 

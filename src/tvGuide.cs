@@ -374,5 +374,279 @@ namespace WindowsApplication1 {
             }//this shall be just in cas: when previously there were more channels to show than
             //there's now available and after applying filter
         }
+
+		/// <summary>
+		/// Adds a channel column for channelsAvailableForTVGuide[channelIndex] at the end of the
+		/// holder: a header button (a click changes the channel) over a programs holder, named the
+		/// way BuildTVGuide finds and reuses them.
+		/// </summary>
+		private void addProgramPanel(int channelIndex) {
+			string channelName = (string)channelsAvailableForTVGuide[channelIndex]["name"];
+			SplitContainer channelContainer = new SplitContainer();
+			channelContainer.Orientation = Orientation.Horizontal;
+			channelContainer.SplitterDistance = 54;
+			channelContainer.FixedPanel = FixedPanel.Panel1;
+			channelContainer.IsSplitterFixed = true;
+			channelContainer.Width = 154 + SystemInformation.VerticalScrollBarWidth + 10;
+			channelContainer.Margin = new Padding(3, 0, 3, 3);
+			channelContainer.Name = channelName + "|TVG_ChContainer";
+
+			KryptonButton channelHeader = new KryptonButton();
+			channelHeader.Dock = DockStyle.Fill;
+			channelHeader.Name = channelName + "|TVG_ChHeader";
+			channelHeader.Text = channelName;
+			channelHeader.Click += new EventHandler(channelHeader_Click);
+			channelContainer.Panel1.Controls.Add(channelHeader);
+
+			FlowLayoutPanel programsHolder = new FlowLayoutPanel();
+			programsHolder.Dock = DockStyle.Fill;
+			programsHolder.AutoScroll = true;
+			programsHolder.BackColor = Color.Transparent;
+			programsHolder.Tag = channelName + "|TVG_ProgramsContainer";
+			programsHolder.MouseEnter += new EventHandler(programsHolder_MouseEnter);
+			channelContainer.Panel2.Controls.Add(programsHolder);
+
+			channelsPanelsHolder.Controls.Add(channelContainer);
+			visibleProgsContainers.Add(programsHolder);
+		}
+
+		/// <summary>
+		/// Removes the panelNumber-th channel column (counted from 1), or the last one when there
+		/// are fewer, and disposes it.
+		/// </summary>
+		private void removeProgramPanel(int panelNumber = int.MaxValue) {
+			int index = Math.Min(panelNumber, channelsPanelsHolder.Controls.Count) - 1;
+			if (index < 0) return;
+			Control channelContainer = channelsPanelsHolder.Controls[index];
+			if (channelContainer is SplitContainer && ((SplitContainer)channelContainer).Panel2.Controls.Count > 0) {
+				visibleProgsContainers.Remove(((SplitContainer)channelContainer).Panel2.Controls[0] as FlowLayoutPanel);
+			}
+			channelsPanelsHolder.Controls.RemoveAt(index);
+			channelContainer.Dispose();
+		}
+
+		/// <summary>
+		/// Puts the result of the user's filters (rating and icon) on the programme of every
+		/// button BuildTVGuide has just filled; the side bars drawn afterwards show it.
+		/// </summary>
+		private void UpdateFilterInfoOnButtons() {
+			for (int i = 0; i < programsWhereToApplyFilter.Count; i++) {
+				DataRow program = programsWhereToApplyFilter[i].Tag as DataRow;
+				if (program != null && program.RowState != DataRowState.Deleted) {
+					Filters.ApplyAllFiltersOnProgram(ref program);
+				}
+			}
+		}
+
+		private DateTime lastRefreshTime = DateTime.MinValue;
+
+		private void checkForRefresh_Tick(object sender, EventArgs e) {
+			if (allDaysPrograms == null) return;
+			if (zzEPGMainForm.tvGuideWindowNeedRebuild) {
+				// A group chosen in the channel group menu opened from this window.
+				if (zzEPGMainForm.channelGroupChooserSource == 1 && !string.IsNullOrEmpty(placeHolder.channelChooserCurrentSelection)
+					&& placeHolder.channelChooserCurrentSelection != currentChannelGroup) {
+					currentChannelGroup = placeHolder.channelChooserCurrentSelection;
+					lastChannelGroupUsedName = currentChannelGroup;
+					showChannelsFromIndex = 0;
+					Config.AddJob("tvGuidePanel", "lastChannelGroupUsedName", currentChannelGroup, true);
+				}
+				BuildTVGuide(true);
+			} else if (lastRefreshTime != zzEPGMainForm.refreshTime) {
+				// The clock of the program moved on: the current programmes and their progress
+				// are marked again.
+				lastRefreshTime = zzEPGMainForm.refreshTime;
+				if (kryptonContextMenuCheckBox1.Checked && searchString == "" && tvGuideTargetDate.Date == zzEPGMainForm.refreshTime.Date) {
+					dateTimeToScrollTo = zzEPGMainForm.refreshTime;
+				}
+				UpdateProgramsHeaders();
+				updateTimeScroller();
+			}
+			if (channelGroupButton.Values.Text != currentChannelGroup) channelGroupButton.Values.Text = currentChannelGroup;
+		}
+
+		private void updateFilterInfo_Tick(object sender, EventArgs e) {
+			// Filters or small pictures changed (Utils.notifyAllViewsSmallPicsChanged): the day is
+			// read again so every programme gets the new filter result.
+			if (zzEPGMainForm.tvGuideWindowNeedRefresh && allDaysPrograms != null) {
+				zzEPGMainForm.tvGuideWindowNeedRefresh = false;
+				BuildTVGuide(true);
+			}
+		}
+
+		private void channelsPanelsHolder_SizeChanged(object sender, EventArgs e) {
+			if (allDaysPrograms != null && GetNumberOfChannelsFitInView() != numberOfChannelsFitInView) {
+				BuildTVGuide(false);
+			}
+		}
+
+		private void tvGuide_FormClosing(object sender, FormClosingEventArgs e) {
+			if (WindowState == FormWindowState.Normal) {
+				Config.AddJob("tvGuidePanel", "lastPositionTop", Top.ToString(), true);
+				Config.AddJob("tvGuidePanel", "lastPositionLeft", Left.ToString(), true);
+				Config.AddJob("tvGuidePanel", "lastHeight", Height.ToString(), true);
+				Config.AddJob("tvGuidePanel", "lastWidth", Width.ToString(), true);
+			}
+			Config.AddJob("tvGuidePanel", "splitterPosition", splitContainer1.SplitterDistance.ToString(), true);
+			Config.AddJob("tvGuidePanel", "lastChannelGroupUsedName", currentChannelGroup, true);
+			// Closed by the user (its own X or the main menu's toggle): it stays closed at the next
+			// start. Quitting the program keeps it as it was.
+			if (e.CloseReason == CloseReason.UserClosing) {
+				Config.AddJob("tvGuidePanel", "visibleAtStartUp", "False", true);
+			}
+		}
+
+		private void TVGDateChooser_SelectedIndexChanged(object sender, EventArgs e) {
+			if (TVGDateChooser.SelectedIndex < 0) return;
+			tvGuideTargetDate = FirstProgramInDB.Date.AddDays(TVGDateChooser.SelectedIndex);
+			dateTimeToScrollTo = tvGuideTargetDate.Date + dateTimeToScrollTo.TimeOfDay;
+			if (handleUserChanges) BuildTVGuide(true);
+		}
+
+		private void timeChooserItem_Click(object sender, EventArgs e) {
+			KryptonContextMenuItem[] items = { kryptonContextMenuItem8, kryptonContextMenuItem9, kryptonContextMenuItem10, kryptonContextMenuItem11, kryptonContextMenuItem12, kryptonContextMenuItem13, kryptonContextMenuItem14 };
+			int[] hours = { 6, 10, 12, 14, 16, 18, 22 };
+			int index = Array.IndexOf(items, sender);
+			timeChooserBtn.Values.Text = ((KryptonContextMenuItem)sender).Text;
+			if (index < 0) {
+				// "Most": today's current programmes.
+				dateTimeToScrollTo = zzEPGMainForm.refreshTime;
+				int dayIndex = (zzEPGMainForm.refreshTime.Date - FirstProgramInDB.Date).Days;
+				if (tvGuideTargetDate.Date != zzEPGMainForm.refreshTime.Date && dayIndex >= 0 && dayIndex < TVGDateChooser.Items.Count) {
+					TVGDateChooser.SelectedIndex = dayIndex;
+					return;
+				}
+			} else {
+				dateTimeToScrollTo = tvGuideTargetDate.Date.AddHours(hours[index]);
+			}
+			if (handleUserChanges) ScrollToTargetDateTime();
+		}
+
+		private void ScrollToTargetDateTime() {
+			UpdateProgramsHeaders();
+			ScrollProgramsToTargetDateTime();
+			updateTimeScroller();
+		}
+
+		private void timeScroller_ValueChanged(object sender, EventArgs e) {
+			// The scroller counts 5 minutes a step from the target day's midnight; values past 288
+			// are the small hours of the next day. A value updateTimeScroller has just set from
+			// dateTimeToScrollTo is no change.
+			int shown = (int)(dateTimeToScrollTo.TimeOfDay.TotalMinutes / 5) + (dateTimeToScrollTo.Date == tvGuideTargetDate.Date.AddDays(1) ? 288 : 0);
+			if (shown == timeScroller.Value || allDaysPrograms == null) return;
+			dateTimeToScrollTo = tvGuideTargetDate.Date.AddMinutes(timeScroller.Value * 5);
+			ScrollToTargetDateTime();
+		}
+
+		private void kryptonContextMenuCheckBox1_CheckedChanged(object sender, EventArgs e) {
+			if (handleUserChanges) Config.AddJob("tvGuidePanel", "autoJumpToCurrent", kryptonContextMenuCheckBox1.Checked.ToString(), true);
+		}
+
+		private void kryptonContextMenuItem15_CheckedChanged(object sender, EventArgs e) {
+			Config.AddJob("tvGuidePanel", "shortInfoVisible", kryptonContextMenuItem15.Checked.ToString(), true);
+			BuildTVGuide(true);
+		}
+
+		private void kryptonContextMenuItem16_CheckedChanged(object sender, EventArgs e) {
+			Config.AddJob("tvGuidePanel", "longInfoVisible", kryptonContextMenuItem16.Checked.ToString(), true);
+			BuildTVGuide(true);
+		}
+
+		private void kryptonContextMenuItem17_CheckedChanged(object sender, EventArgs e) {
+			Config.AddJob("tvGuidePanel", "lengthVisible", kryptonContextMenuItem17.Checked.ToString(), true);
+			BuildTVGuide(true);
+		}
+
+		private void kryptonContextMenuItem18_CheckedChanged(object sender, EventArgs e) {
+			Config.AddJob("tvGuidePanel", "previewPicVisible", kryptonContextMenuItem18.Checked.ToString(), true);
+			BuildTVGuide(true);
+		}
+
+		private void ChangeFontSize(float step) {
+			float newSize = tvGuideFontSize + step;
+			if (newSize < 6f || newSize > 12f) return;
+			tvGuideFontSize = newSize;
+			Config.AddJob("tvGuidePanel", "fontSize", tvGuideFontSize.ToString(), true);
+			// New rows make every button take the new font.
+			BuildTVGuide(true);
+		}
+
+		private void fontSmaller_Click(object sender, EventArgs e) {
+			ChangeFontSize(-0.5f);
+		}
+
+		private void fontBigger_Click(object sender, EventArgs e) {
+			ChangeFontSize(0.5f);
+		}
+
+		private void StartSearch(string text) {
+			searchBox.Text = text;
+			searchString = text.Trim();
+			showChannelsFromIndex = 0;
+			BuildTVGuide(true);
+		}
+
+		private void searchBox_KeyDown(object sender, KeyEventArgs e) {
+			if (e.KeyCode == Keys.Enter) {
+				e.SuppressKeyPress = true;
+				StartSearch(searchBox.Text);
+			}
+		}
+
+		private void search_Click(object sender, EventArgs e) {
+			StartSearch(searchBox.Text);
+		}
+
+		private void delSearch_Click(object sender, EventArgs e) {
+			StartSearch("");
+		}
+
+		private void endSearchBtn_Click(object sender, EventArgs e) {
+			StartSearch("");
+		}
+
+		private void buttonSpecAny1_Click(object sender, EventArgs e) {
+			// Searching in the short and detailed infos too, or in the titles only.
+			searchInInfos = !searchInInfos;
+			buttonSpecAny1.Text = searchInInfos ? "+infó" : "cím";
+			if (searchString != "") BuildTVGuide(true);
+		}
+
+		private void scrollChannelsFirst_Click(object sender, EventArgs e) {
+			showChannelsFromIndex = 0;
+			BuildTVGuide(false);
+		}
+
+		private void scrollChannelsLast_Click(object sender, EventArgs e) {
+			GetChannelsForTVGuide();
+			if (searchString != "") RemoveEmptyChannels();
+			showChannelsFromIndex = Math.Max(0, channelsAvailableForTVGuide.Length - numberOfChannelsFitInView);
+			BuildTVGuide(false);
+		}
+
+		private void kChannelChooser_SelectedIndexChanged(object sender, EventArgs e) {
+			if (!handleUserChanges || kChannelChooser.SelectedIndex < 0 || channelsAvailableForTVGuide == null) return;
+			showChannelsFromIndex = Math.Max(0, Math.Min(kChannelChooser.SelectedIndex, channelsAvailableForTVGuide.Length - numberOfChannelsFitInView));
+			BuildTVGuide(false);
+		}
+
+		private void addChannelBtn_Click(object sender, EventArgs e) {
+			// One more (or one less) channel column fits after the resize.
+			Width = Math.Min(Width + 154 + SystemInformation.VerticalScrollBarWidth + 10 + 6, Screen.GetWorkingArea(this).Width);
+		}
+
+		private void removeChannelBtn_Click(object sender, EventArgs e) {
+			Width = Math.Max(Width - (154 + SystemInformation.VerticalScrollBarWidth + 10 + 6), MinimumSize.Width);
+		}
+
+		private void channelGroupButton_MouseDown(object sender, MouseEventArgs e) {
+			// Source 1 tells the shared channel group menu that the request came from the guide.
+			zzEPGMainForm.channelGroupChooserSource = 1;
+			placeHolder.channelChooserCurrentSelection = currentChannelGroup;
+		}
+
+		private void supportToggle_Click(object sender, EventArgs e) {
+			kryptonSplitContainer1.Panel2Collapsed = !supportToggle.Checked;
+		}
 	}
 }

@@ -62,8 +62,8 @@ namespace WindowsApplication1
 
             // Copying the structure from the local table, so we won't redefine the table columns,
             // data structures.
-            DataTable currentTable = this.EPGDataSetCONN.Tables["programs"].Clone();
-            DataTable nextTable = this.EPGDataSetCONN.Tables["programs"].Clone();
+            DataTable currentTable = EPGDataSetCONN.Tables["programs"].Clone();
+            DataTable nextTable = EPGDataSetCONN.Tables["programs"].Clone();
 
             reminderWantedItems.Rows.Clear();
             reminderWantedItems.AcceptChanges();
@@ -291,11 +291,11 @@ namespace WindowsApplication1
 
             // The tables are handed over by ref. They are cleared at the end of this method, so
             // Programs must keep its own copy if it needs the rows afterwards.
-            this.Programs.SetCurrentPrograms(ref currentTable);
-            this.Programs.SetNextPrograms(ref nextTable);
+            Programs.SetCurrentPrograms(ref currentTable);
+            Programs.SetNextPrograms(ref nextTable);
 
-            this.Programs.SetCurrentDefaultViewSort("channel asc");
-            this.Programs.SetNextDefaultViewSort("channel asc");
+            Programs.SetCurrentDefaultViewSort("channel asc");
+            Programs.SetNextDefaultViewSort("channel asc");
 
             // Release resources
             EPGXmlReader.Close();
@@ -307,7 +307,7 @@ namespace WindowsApplication1
             // Upcoming programmes starting within c_minutesToLeaveBeforeAfterRecording of now are
             // the candidates for automatic recording. Rows are copied so that applying filters
             // does not touch nextTable.
-            DataTable queuePossibleCheck = this.EPGDataSetCONN.Tables["programs"].Clone();
+            DataTable queuePossibleCheck = EPGDataSetCONN.Tables["programs"].Clone();
             for (int i = 0; i < nextTable.Rows.Count; i++)
             {
                 if ((DateTime)nextTable.Rows[i]["startTime"] <= DateTime.Now.AddMinutes(c_minutesToLeaveBeforeAfterRecording))
@@ -379,7 +379,7 @@ namespace WindowsApplication1
                         myTuner.recEndsAt = DateTime.Now.AddSeconds(
                             ((DateTime)recordThis["startTime"]).Subtract(DateTime.Now).TotalSeconds +
                             (int)(short)recordThis["length"] * 60 +
-                            this.c_minutesToLeaveBeforeAfterRecording * 60
+                            c_minutesToLeaveBeforeAfterRecording * 60
                             );
 
                         // The channel name is inserted directly into the filter expression, so it
@@ -528,7 +528,7 @@ namespace WindowsApplication1
                     uint tvProcessId;
                     uint TomboyProcessId = Win32.GetWindowThreadProcessId(this.Handle, out tvProcessId);
 
-                    this.myTuner.changeChannelToSelected((string)this.infoChannelLabel.Tag);
+                    myTuner.changeChannelToSelected((string)this.infoChannelLabel.Tag);
 
                     // The tuner call can move focus to the TV program, so focus is given back to
                     // this window.
@@ -846,7 +846,7 @@ namespace WindowsApplication1
                     changeToChannelSettingsPage = false;
                     aboutBox = new aboutForm();
                     aboutBox.Show();
-                    this.optionsWindowExists = true;
+                    optionsWindowExists = true;
                 }
                 else
                 {
@@ -930,9 +930,9 @@ namespace WindowsApplication1
                 // action is skipped. The value is reset below either way.
                 if (myTuner.recEndsAt != DateTime.MinValue)
                 {
-                    if (this.AfterRecordingBehavior != 0)
+                    if (AfterRecordingBehavior != 0)
                     {
-                        if (!this.AfterRecordingTimerIntervalUsed)
+                        if (!AfterRecordingTimerIntervalUsed)
                         {
                             AfterRecordingNotifyGiveChanceToCancel();
                             this.AfterRecordingTimerStartedAt = DateTime.Now;
@@ -945,9 +945,9 @@ namespace WindowsApplication1
                             // midnight and both ends are inclusive. For example, 23 to 6 covers
                             // 23:xx through 06:xx. Otherwise the end hour is exclusive, so 8 to 12
                             // stops at 11:59.
-                            if (this.AfterRecordingTime1.Hour > this.AfterRecordingTime2.Hour)
+                            if (AfterRecordingTime1.Hour > AfterRecordingTime2.Hour)
                             {
-                                if ((nowTime.Hour >= this.AfterRecordingTime1.Hour || nowTime.Hour <= this.AfterRecordingTime2.Hour))
+                                if ((nowTime.Hour >= AfterRecordingTime1.Hour || nowTime.Hour <= AfterRecordingTime2.Hour))
                                 {
                                     AfterRecordingNotifyGiveChanceToCancel();
                                     this.AfterRecordingTimerStartedAt = DateTime.Now;
@@ -956,7 +956,7 @@ namespace WindowsApplication1
                             }
                             else
                             {
-                                if (nowTime.Hour >= this.AfterRecordingTime1.Hour  && nowTime.Hour < this.AfterRecordingTime2.Hour)
+                                if (nowTime.Hour >= AfterRecordingTime1.Hour  && nowTime.Hour < AfterRecordingTime2.Hour)
                                 {
                                     AfterRecordingNotifyGiveChanceToCancel();
                                     this.AfterRecordingTimerStartedAt = DateTime.Now;
@@ -975,7 +975,7 @@ namespace WindowsApplication1
             // Behaviour 1 hibernates, 2 sends the computer to standby and 3 shuts it down. Any
             // other value leaves the verb out of the message.
             string ToSay = "A felvételnek vége, most ";
-            switch (this.AfterRecordingBehavior)
+            switch (AfterRecordingBehavior)
             {
                 case 1: ToSay += "hibernálom "; break;
                 case 2: ToSay += "készenlétbe helyezem "; break;
@@ -1018,14 +1018,14 @@ namespace WindowsApplication1
 
         private void ToggleOptionsWindow()
         {
-            if (!this.optionsWindowExists)
+            if (!optionsWindowExists)
             {
                 changeToSchedulerPage = false;
                 changeToChannelSettingsPage = false;
                 aboutBox = new aboutForm();
                 aboutBox.Show();
 
-                this.optionsWindowExists = true;
+                optionsWindowExists = true;
             }
             else
             {
@@ -1034,7 +1034,7 @@ namespace WindowsApplication1
                 this.aboutBox.Close();
                 this.aboutBox.Dispose();
 
-                this.optionsWindowExists = false;
+                optionsWindowExists = false;
             }
         }
 

@@ -690,29 +690,29 @@ namespace WindowsApplication1
         private void changeToNextFavChannel()
         {
             bool foundFavorite = false;
-            Int32 index = EPGDataSetCONN.Tables["alapertelmezett csatornak"].DefaultView.Find(infoChannelLabel.Text);
+            Int32 index = EPGDataSetCONN.Tables["channels"].DefaultView.Find(infoChannelLabel.Text);
             Int32 fullCycles = 0;
             // The search starts just after the current channel and wraps around at most once, so
             // on a list with no favorites it ends with foundFavorite false and the label
             // unchanged. If the current channel is not found, Find returns -1 and the search
             // starts at index 0.
-            if (EPGDataSetCONN.Tables["alapertelmezett csatornak"].DefaultView.Count > 0)
+            if (EPGDataSetCONN.Tables["channels"].DefaultView.Count > 0)
             {
                 index++;
                 while (!foundFavorite && fullCycles < 2)
                 {
-                    if (index >= EPGDataSetCONN.Tables["alapertelmezett csatornak"].DefaultView.Count)
+                    if (index >= EPGDataSetCONN.Tables["channels"].DefaultView.Count)
                     {
                         index = 0;
                         fullCycles++;
                     }
 
-                    if ((bool)EPGDataSetCONN.Tables["alapertelmezett csatornak"].DefaultView[index]["favorite"] == true) foundFavorite = true;
+                    if ((bool)EPGDataSetCONN.Tables["channels"].DefaultView[index]["favorite"] == true) foundFavorite = true;
                     else index++;
                 }
                 if (foundFavorite)
                 {
-                    infoChannelLabel.Text = (String)EPGDataSetCONN.Tables["alapertelmezett csatornak"].DefaultView[index]["name"];
+                    infoChannelLabel.Text = (String)EPGDataSetCONN.Tables["channels"].DefaultView[index]["name"];
                 }
             }
         }
@@ -956,10 +956,10 @@ namespace WindowsApplication1
         //Loads the channel icon and highlights the channel in the channel chooser
         private void channelNameLabel_TextChanged(object sender, EventArgs e)
         {
-            int idx = EPGDataSetCONN.Tables["alapertelmezett csatornak"].DefaultView.Find(infoChannelLabel.Text);
-            if (idx != -1 && EPGDataSetCONN.Tables["alapertelmezett csatornak"].DefaultView[idx]["number"] != DBNull.Value)
+            int idx = EPGDataSetCONN.Tables["channels"].DefaultView.Find(infoChannelLabel.Text);
+            if (idx != -1 && EPGDataSetCONN.Tables["channels"].DefaultView[idx]["number"] != DBNull.Value)
             {
-                infoChannelLabel.Tag = (String)EPGDataSetCONN.Tables["alapertelmezett csatornak"].DefaultView[idx]["number"];
+                infoChannelLabel.Tag = (String)EPGDataSetCONN.Tables["channels"].DefaultView[idx]["number"];
             }
             else
             {

@@ -73,7 +73,7 @@ namespace WindowsApplication1
            myProgressWindow.SetMessage("Kitömörítés...");
            myProgressWindow.Refresh();
 
-           using (Ionic.Zip.ZipFile myZipFile = Ionic.Zip.ZipFile.Read(updateFiles))
+           using (Ionic.Zip.ZipFile myZipFile = Ionic.Zip.ZipFile.Read(new MemoryStream(updateFiles)))
            {
               myZipFile.Password = Utils.ClearUp2("~Fno{z{cz=IQqZ2MCASz");
 

@@ -12,7 +12,6 @@ using System.Resources;
 using System.Net;
 using ComponentFactory.Krypton.Toolkit;
 using AxWMPLib;
-using Microsoft.Win32.TaskScheduler;
 
 using System.Web;
 using System.Xml.Schema;

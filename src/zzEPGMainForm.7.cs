@@ -1,6 +1,5 @@
 using AxWMPLib;
 using ComponentFactory.Krypton.Toolkit;
-using FingerPrint;
 using Ionic.Zip;
 using System;
 using System.Collections.Generic;

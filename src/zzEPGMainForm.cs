@@ -17,7 +17,6 @@ using AMS.Profile;
 using AxWMPLib;
 using WMPLib;
 
-using Microsoft.Win32.TaskScheduler;
 using System.Diagnostics.CodeAnalysis;
 using Ionic.Zip;
 
@@ -27,6 +26,181 @@ namespace WindowsApplication1
 {
     public partial class zzEPGMainForm : KryptonForm
     {
+        #region Fields
+
+        internal static string zzEPGdirectory;
+        internal static DataSet EPGDataSetCONN;
+        internal static DateTime refreshTime;
+        internal static TVProgram myTuner;
+        internal static updateForm up;
+        internal static detailedInfo detailedInfoForm;
+        internal static Form2 EPGDetails;
+        internal static tvGuide myEPGWindow;
+        internal static bool currentTVWindowShowIcons = true;
+        internal static int channelGroupChooserSource = 0;
+
+        internal DataSet EPGdataSet;
+        /// <summary>
+        /// The first argument of a later start (or of this start), served in Application_Idle.
+        /// </summary>
+        public string requestFromCommandline = "";
+        internal notifierForm myNotif = new notifierForm();
+
+        private aboutForm aboutBox;
+        private onlinePlayer onlinePlayerWindow;
+        private recommend recommendWindow;
+        private homepage quickStartWindow;
+        private currentTVForm currentProgramsForm;
+        private WatermarkForm layer;
+        private programLine programLineWindow;
+        private progressWindow myProgressWindow;
+
+        private DateTime FirstProgramInDB;
+        private DateTime LastProgramInDB;
+        private bool firstTimeQuery = true;
+        private bool forceCurrentAndNextRefresh = false;
+        private bool allowQuiting = false;
+        private bool showWizard = true;
+        private bool closingAndSavingOptions = false;
+        private bool loadXMLFromLocalCache = false;
+        private bool twoDayOnlyInDBNotifyWasShown = false;
+        private bool oneDayOnlyInDBNotifyWasShown = false;
+        private DataTable reminderWantedItems;
+        private Stopwatch sw_load = new Stopwatch();
+        private MemoryStream update_tvfilmsFile;
+        private MemoryStream update_tvradiochannelsFile;
+        private MemoryStream update_tvradioguideFile;
+
+        private string currentChannelGroup = "";
+        private List<DataRow> channelsToUseInCurrent = new List<DataRow>();
+        private const int c_channelMenuSplitterPosition = 20;
+        private bool Tweening_channelButton = false;
+        private bool currentProgramAvailable = false;
+        private int currentProgramRemainingMinutes = 0;
+        private bool channelGroupChooserMenuVisible = false;
+        private string infoPictureBoxContentPath = null;
+        private string infoNotWrapped = "";
+        private System.Collections.ArrayList infoWrapped = new System.Collections.ArrayList();
+        private int infoWrappedVisibleLine = 0;
+
+        private Point beforeLinkPosition;
+        private int beforeLinkWidth;
+        private Point beforeMinimizePosition;
+        private int beforeMinimizeWidth;
+        private bool TVProgramAlwaysOnTop = false;
+        private bool TVProgramAlwaysOnTopCheckedAfterLink = false;
+        private Int32 hwndForegroundWindowBefore = 0;
+        private bool shouldQuitTVProgramAfterRecording = false;
+        private DateTime AfterRecordingTimerStartedAt;
+
+        private System.Threading.Timer syncer;
+        private System.Threading.Timer recordingTimer;
+        private System.Threading.Timer recommendsTimer;
+
+        #endregion
+
+        public zzEPGMainForm()
+        {
+            // The tables of the whole program share this one DataSet; its schema comes from the
+            // Data folder before any control or window can reach it.
+            EPGdataSet = new DataSet();
+            EPGdataSet.ReadXmlSchema(zzEPGdirectory + "\\Data\\EPGDataSet.xsd");
+            EPGDataSetCONN = EPGdataSet;
+
+            InitializeComponent();
+            myTuner = new TVProgram();
+
+            // Settings written by the options window (and the wizard) come back here.
+            AMS.Profile.Xml p = Program.profile;
+            notifierShowBefore5min = bool.Parse(p.GetValue("main", "notifierShowBefore5min", notifierShowBefore5min.ToString()));
+            notifierShowBefore15min = bool.Parse(p.GetValue("main", "notifierShowBefore15min", notifierShowBefore15min.ToString()));
+            notifierShowBefore30min = bool.Parse(p.GetValue("main", "notifierShowBefore30min", notifierShowBefore30min.ToString()));
+            notifierShowBefore1hour = bool.Parse(p.GetValue("main", "notifierShowBefore1hour", notifierShowBefore1hour.ToString()));
+            notifierShowBefore3hour = bool.Parse(p.GetValue("main", "notifierShowBefore3hour", notifierShowBefore3hour.ToString()));
+            notifierShowBefore6hour = bool.Parse(p.GetValue("main", "notifierShowBefore6hour", notifierShowBefore6hour.ToString()));
+            notifierShowBefore1day = bool.Parse(p.GetValue("main", "notifierShowBefore1day", notifierShowBefore1day.ToString()));
+            notifierShowBefore2day = bool.Parse(p.GetValue("main", "notifierShowBefore2day", notifierShowBefore2day.ToString()));
+            notifierShowBefore3day = bool.Parse(p.GetValue("main", "notifierShowBefore3day", notifierShowBefore3day.ToString()));
+            notifierUseSound = bool.Parse(p.GetValue("main", "notifierUseSound", notifierUseSound.ToString()));
+            syncFavorites = bool.Parse(p.GetValue("main", "syncFavorites", syncFavorites.ToString()));
+            showNotifiersForRunningPrograms = bool.Parse(p.GetValue("main", "showNotifiersForRunningPrograms", showNotifiersForRunningPrograms.ToString()));
+            useHotkeys = bool.Parse(p.GetValue("main", "useHotkeys", useHotkeys.ToString()));
+            currentTVWindowShowIcons = bool.Parse(p.GetValue("main", "CurrentTVWindowShowIcons", currentTVWindowShowIcons.ToString()));
+            automaticProgramUpdateCheck = bool.Parse(p.GetValue("main", "automaticProgramUpdateCheck", automaticProgramUpdateCheck.ToString()));
+            AfterRecordingTimerIntervalUsed = bool.Parse(p.GetValue("main", "AfterRecordingTimerIntervalUsed", AfterRecordingTimerIntervalUsed.ToString()));
+            recommendThreshold = int.Parse(p.GetValue("main", "recommendThreshold", recommendThreshold.ToString()));
+            c_minutesToLeaveBeforeAfterRecording = int.Parse(p.GetValue("main", "minutesToLeaveBeforeAfterRecording", c_minutesToLeaveBeforeAfterRecording.ToString()));
+            notifierBehaviorWhenFullScreenAppExists = int.Parse(p.GetValue("main", "notifierBehaviorWhenFullScreenAppExists", notifierBehaviorWhenFullScreenAppExists.ToString()));
+            AfterRecordingBehavior = int.Parse(p.GetValue("main", "AfterRecordingBehavior", AfterRecordingBehavior.ToString()));
+            trayIconDoubleClick = (zzEPGviews)int.Parse(p.GetValue("main", "trayIconDoubleClick", ((int)trayIconDoubleClick).ToString()));
+            DateTime.TryParse(p.GetValue("main", "AfterRecordingTime1", AfterRecordingTime1.ToString(Program.myCI)), Program.myCI, System.Globalization.DateTimeStyles.None, out AfterRecordingTime1);
+            DateTime.TryParse(p.GetValue("main", "AfterRecordingTime2", AfterRecordingTime2.ToString(Program.myCI)), Program.myCI, System.Globalization.DateTimeStyles.None, out AfterRecordingTime2);
+            userNickName = p.GetValue("main", "userNickName", userNickName);
+            userHash = p.GetValue("main", "userHash", userHash);
+            succesfullProgramUpdatesCount = double.Parse(p.GetValue("main", "SuccessfullProgramUpdatesCount", "0"));
+            showWizard = bool.Parse(p.GetValue("main", "showWizard", "True"));
+            WatermarkForm.favoritesToFind = int.Parse(p.GetValue("WatermarkPanel", "favoritesToFind", WatermarkForm.favoritesToFind.ToString()));
+            WatermarkForm.customTickerChangeDelay = int.Parse(p.GetValue("WatermarkPanel", "customTickerChangeDelay", WatermarkForm.customTickerChangeDelay.ToString()));
+            WatermarkForm.onlyUniqueFavs = bool.Parse(p.GetValue("WatermarkPanel", "onlyUniqueFavs", WatermarkForm.onlyUniqueFavs.ToString()));
+            WatermarkForm.noFading = bool.Parse(p.GetValue("WatermarkPanel", "noFading", WatermarkForm.noFading.ToString()));
+            toggleAlwaysOnTop.Checked = bool.Parse(p.GetValue("main", "alwaysOnTop", "False"));
+
+            // The listings' first and last start times are kept beside EPG.xml by UpdatePrograms.
+            AMS.Profile.Xml epgUpdateProfile = new AMS.Profile.Xml(zzEPGdirectory + "\\Data\\EPGUpdate.xml");
+            DateTime.TryParse(epgUpdateProfile.GetValue("main", "FirstProgramInDB", ""), Program.myCI, System.Globalization.DateTimeStyles.None, out FirstProgramInDB);
+            DateTime.TryParse(epgUpdateProfile.GetValue("main", "LastProgramInDB", ""), Program.myCI, System.Globalization.DateTimeStyles.None, out LastProgramInDB);
+
+            // The window comes back where Form1_FormClosing left it.
+            string lastLeft = p.GetValue("main", "LastPositionLeft", "");
+            string lastTop = p.GetValue("main", "LastPositionTop", "");
+            if (lastLeft != "" && lastTop != "")
+            {
+                this.Location = new Point(int.Parse(lastLeft), int.Parse(lastTop));
+            }
+            else
+            {
+                this.Location = new Point(Screen.PrimaryScreen.WorkingArea.Right - this.Width, Screen.PrimaryScreen.WorkingArea.Bottom - this.Height);
+            }
+            this.Width = int.Parse(p.GetValue("main", "LastWidth", this.Width.ToString()));
+            beforeMinimizePosition = beforeLinkPosition = this.Location;
+            beforeMinimizeWidth = beforeLinkWidth = this.Width;
+
+            channelGroupDropDown.KryptonContextMenu = placeHolder.GetChannelGroupMenu();
+            channelGroupDropDown.KryptonContextMenu.Opened += new EventHandler(channelGroupChooser_Opened);
+            channelGroupDropDown.KryptonContextMenu.Closed += new ToolStripDropDownClosedEventHandler(channelGroupChooser_Closed);
+
+            // The first argument of this start is served like one passed on by a later start.
+            string[] args = Environment.GetCommandLineArgs();
+            if (args.Length > 1) requestFromCommandline = args[1];
+
+            Application.Idle += new EventHandler(Application_Idle);
+            recordingTimer = new System.Threading.Timer(new System.Threading.TimerCallback(recordingTimer_Checker), null, 10000, 1000);
+            recommendsTimer = new System.Threading.Timer(new System.Threading.TimerCallback(recommendsFetch), null, 3600000, 3600000);
+        }
+
+        /// <summary>
+        /// A scheduled recording start ("schedulerStartUp", the argument of aboutForm's tasks)
+        /// reloads the listings, so the favourite due soon is recorded; any other argument brings
+        /// the main window forward.
+        /// </summary>
+        private void HandleArgument(string argument)
+        {
+            if (argument == "schedulerStartUp")
+            {
+                forceCurrentAndNextRefresh = true;
+                QueryChannel(this, infoChannelLabel.Text, false);
+            }
+            else
+            {
+                restoreFromTray();
+            }
+        }
+
+        private void saveAlwaysOnTopState()
+        {
+            Config.AddJob("main", "alwaysOnTop", this.TopMost.ToString(), true);
+        }
+
         #region Methods
 
         /// <summary>

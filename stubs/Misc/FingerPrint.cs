@@ -1,0 +1,81 @@
+// Stand-in for JCS.FingerPrint (a machine fingerprint library): the identifiers chosen by the
+// Use* switches are read from what .NET can read on this machine (machine name, OS version,
+// processor, DMI files, drives, screen, MAC addresses), hashed, and Value gives ReturnLength
+// hex characters of the hash.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.NetworkInformation;
+using System.Security.Cryptography;
+using System.Text;
+using System.Windows.Forms;
+
+namespace JCS
+{
+    public class FingerPrint
+    {
+        public bool UseCpuID = true, UseBiosID = true, UseDiskID = true, UseBaseID = true, UseVideoID = true, UseMacID = true;
+        public int ReturnLength = 8;
+
+        public string Value
+        {
+            get
+            {
+                if (ReturnLength < 1) throw new ArgumentOutOfRangeException("ReturnLength");
+                StringBuilder ids = new StringBuilder();
+                if (UseCpuID) ids.Append("CPU>").Append(Environment.ProcessorCount).Append(Environment.GetEnvironmentVariable("PROCESSOR_IDENTIFIER")).Append(Environment.Is64BitOperatingSystem);
+                if (UseBiosID) ids.Append("BIOS>").Append(Dmi("bios_vendor")).Append(Dmi("bios_version")).Append(Dmi("bios_date"));
+                if (UseDiskID) ids.Append("DISK>").Append(SystemDrive());
+                if (UseBaseID) ids.Append("BASE>").Append(Dmi("board_vendor")).Append(Dmi("board_name")).Append(Environment.MachineName).Append(Environment.OSVersion.VersionString);
+                if (UseVideoID) ids.Append("VIDEO>").Append(Screen.PrimaryScreen == null ? "" : Screen.PrimaryScreen.Bounds + "/" + Screen.PrimaryScreen.BitsPerPixel);
+                if (UseMacID) ids.Append("MAC>").Append(Macs());
+
+                StringBuilder hex = new StringBuilder();
+                byte[] data = Encoding.UTF8.GetBytes(ids.ToString());
+                using (SHA256 sha = SHA256.Create())
+                {
+                    while (hex.Length < ReturnLength)
+                    {
+                        data = sha.ComputeHash(data);
+                        foreach (byte b in data) hex.Append(b.ToString("X2"));
+                    }
+                }
+                return hex.ToString(0, ReturnLength);
+            }
+        }
+
+        private static string Dmi(string name)
+        {
+            try
+            {
+                string p = "/sys/class/dmi/id/" + name;
+                return File.Exists(p) ? File.ReadAllText(p).Trim() : "";
+            }
+            catch (Exception)
+            {
+                return "";
+            }
+        }
+
+        private static string SystemDrive()
+        {
+            string root = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System));
+            if (string.IsNullOrEmpty(root)) root = "/";
+            DriveInfo d = new DriveInfo(root);
+            return d.IsReady ? d.DriveFormat + d.TotalSize : "";
+        }
+
+        private static string Macs()
+        {
+            List<string> macs = new List<string>();
+            foreach (NetworkInterface n in NetworkInterface.GetAllNetworkInterfaces())
+            {
+                if (n.NetworkInterfaceType == NetworkInterfaceType.Loopback) continue;
+                string mac = n.GetPhysicalAddress().ToString();
+                if (mac != "" && !macs.Contains(mac)) macs.Add(mac);
+            }
+            macs.Sort(StringComparer.Ordinal);
+            return string.Join(",", macs.ToArray());
+        }
+    }
+}

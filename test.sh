@@ -1,0 +1,12 @@
+#!/usr/bin/env bash
+# Installs what a new machine lacks, builds the program, its stand-ins and tests, and runs the tests.
+set -euo pipefail
+cd "$(dirname "$0")"
+if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null; then
+  SUDO=$(command -v sudo || true)
+  $SUDO apt-get update
+  DEBIAN_FRONTEND=noninteractive $SUDO apt-get install -y mono-complete xvfb
+fi
+dotnet build tests/zzEPG.Tests.csproj -nologo -v q
+console=$(find "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3" -path '*net48*' -name xunit.console.exe | head -n 1)
+MONO_IOMAP=all xvfb-run -a mono "$console" tests/bin/Debug/net48/zzEPG.Tests.dll -parallel none
