@@ -13,7 +13,6 @@ namespace WindowsApplication1
     {
         public const int WM_KEYDOWN = 0x0100;
         public const int WM_KEYUP = 0x0101;
-        public const int WM_CHAR = 0x0102;
         public const int WM_CLOSE = 0x0010;
         public const uint KEYEVENTF_KEYUP = 0x0002;
 

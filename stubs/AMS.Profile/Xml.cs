@@ -11,6 +11,8 @@ namespace AMS.Profile
 {
     public class Xml
     {
+        // One lock for every profile of the process: a read never meets a half-written file.
+        private static readonly object fileLock = new object();
         private readonly string name;
 
         public Xml(string fileName)
@@ -60,11 +62,14 @@ namespace AMS.Profile
         {
             if (section == null) throw new ArgumentNullException("section");
             if (entry == null) throw new ArgumentNullException("entry");
-            XmlDocument doc = Load();
-            XmlElement s = Find(doc.DocumentElement, "section", section);
-            if (s == null) return null;
-            XmlElement e = Find(s, "entry", entry);
-            return e == null ? null : e.InnerText;
+            lock (fileLock)
+            {
+                XmlDocument doc = Load();
+                XmlElement s = Find(doc.DocumentElement, "section", section);
+                if (s == null) return null;
+                XmlElement e = Find(s, "entry", entry);
+                return e == null ? null : e.InnerText;
+            }
         }
 
         public string GetValue(string section, string entry, string defaultValue)
@@ -94,45 +99,54 @@ namespace AMS.Profile
                 RemoveEntry(section, entry);
                 return;
             }
-            XmlDocument doc = Load();
-            XmlElement s = Find(doc.DocumentElement, "section", section);
-            if (s == null)
+            lock (fileLock)
             {
-                s = doc.CreateElement("section");
-                s.SetAttribute("name", section);
-                doc.DocumentElement.AppendChild(s);
+                XmlDocument doc = Load();
+                XmlElement s = Find(doc.DocumentElement, "section", section);
+                if (s == null)
+                {
+                    s = doc.CreateElement("section");
+                    s.SetAttribute("name", section);
+                    doc.DocumentElement.AppendChild(s);
+                }
+                XmlElement e = Find(s, "entry", entry);
+                if (e == null)
+                {
+                    e = doc.CreateElement("entry");
+                    e.SetAttribute("name", entry);
+                    s.AppendChild(e);
+                }
+                e.InnerText = Convert.ToString(value, CultureInfo.CurrentCulture);
+                Save(doc);
             }
-            XmlElement e = Find(s, "entry", entry);
-            if (e == null)
-            {
-                e = doc.CreateElement("entry");
-                e.SetAttribute("name", entry);
-                s.AppendChild(e);
-            }
-            e.InnerText = Convert.ToString(value, CultureInfo.CurrentCulture);
-            Save(doc);
         }
 
         private void RemoveEntry(string section, string entry)
         {
-            if (!File.Exists(name)) return;
-            XmlDocument doc = Load();
-            XmlElement s = Find(doc.DocumentElement, "section", section);
-            if (s == null) return;
-            XmlElement e = Find(s, "entry", entry);
-            if (e == null) return;
-            s.RemoveChild(e);
-            Save(doc);
+            lock (fileLock)
+            {
+                if (!File.Exists(name)) return;
+                XmlDocument doc = Load();
+                XmlElement s = Find(doc.DocumentElement, "section", section);
+                if (s == null) return;
+                XmlElement e = Find(s, "entry", entry);
+                if (e == null) return;
+                s.RemoveChild(e);
+                Save(doc);
+            }
         }
 
         public void RemoveSection(string section)
         {
-            if (!File.Exists(name)) return;
-            XmlDocument doc = Load();
-            XmlElement s = Find(doc.DocumentElement, "section", section);
-            if (s == null) return;
-            doc.DocumentElement.RemoveChild(s);
-            Save(doc);
+            lock (fileLock)
+            {
+                if (!File.Exists(name)) return;
+                XmlDocument doc = Load();
+                XmlElement s = Find(doc.DocumentElement, "section", section);
+                if (s == null) return;
+                doc.DocumentElement.RemoveChild(s);
+                Save(doc);
+            }
         }
     }
 }
