@@ -11,7 +11,7 @@ namespace zzEPG.Tests
         [Fact]
         public void StartOnEmptyHomeWritesDefaultsAndUid()
         {
-            string home = TestHome.Fresh(false);
+            string home = TestHome.Fresh();
             Process p = TestHome.StartProgram(home, "");
             try
             {
@@ -20,6 +20,7 @@ namespace zzEPG.Tests
                 Assert.Contains("\"uid\">zz", File.ReadAllText(zz));
                 Assert.True(File.Exists(Path.Combine(home, "Data", "channels.xml")));
                 Assert.True(File.Exists(Path.Combine(home, "Data", "channelGroups.xml")));
+                Thread.Sleep(3000);
                 Assert.False(p.HasExited);
             }
             finally { if (!p.HasExited) p.Kill(); }

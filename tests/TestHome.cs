@@ -1,15 +1,20 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using WindowsApplication1;
 
 namespace zzEPG.Tests
 {
-    // A fresh home folder holding the program as the build lays it out.
+    // A fresh home folder holding the program as the build lays it out, the main window opened
+    // over it as Program.Main does, and the web-site stand-in the program reaches by http_proxy.
     static class TestHome
     {
         public static string ProgramDir { get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "program"); } }
 
-        public static string Fresh(bool withDefaults)
+        public static string Fresh()
         {
             string home = Path.Combine(Path.GetTempPath(), "zzepg-test-" + Guid.NewGuid().ToString("N"));
             foreach (string f in Directory.GetFiles(ProgramDir, "*", SearchOption.AllDirectories))
@@ -28,6 +33,118 @@ namespace zzEPG.Tests
             si.UseShellExecute = false;
             si.EnvironmentVariables["MONO_IOMAP"] = "all";
             return Process.Start(si);
+        }
+
+        // The defaults Program.Main writes, the profile it opens, then the main window shown
+        // (Form1_Shown runs ZZEPGStartUp(0)).
+        public static zzEPGMainForm OpenMainForm(string home)
+        {
+            zzEPGMainForm.zzEPGdirectory = home;
+            Directory.CreateDirectory(home + "/ProgramPictures");
+            Directory.CreateDirectory(home + "/LocalCache");
+            WriteDefault(home, "filters.xml", WindowsApplication1.Properties.Resources.filters);
+            WriteDefault(home, "channels.xml", WindowsApplication1.Properties.Resources.channels);
+            WriteDefault(home, "channelGroups.xml", WindowsApplication1.Properties.Resources.channelGroups);
+            WriteDefault(home, "zzepg.xml", WindowsApplication1.Properties.Resources.zzepg);
+            Program.profile = new AMS.Profile.Xml(home + "\\Data\\zzepg.xml");
+            zzEPGMainForm form = new zzEPGMainForm();
+            form.Show();
+            Pump(300);
+            return form;
+        }
+
+        // Quits as the main menu's quit does (allowQuiting), so the tray icon goes with the window.
+        public static void Close(zzEPGMainForm form)
+        {
+            typeof(zzEPGMainForm).GetField("allowQuiting", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
+            form.Close();
+            form.Dispose();
+            Pump(100);
+        }
+
+        static System.Windows.Forms.Timer dismisser;
+        // Closes (Cancel) every modal window the program opens from now on, as a user would.
+        public static void DismissDialogs()
+        {
+            if (dismisser != null) return;
+            dismisser = new System.Windows.Forms.Timer();
+            dismisser.Interval = 200;
+            dismisser.Tick += delegate
+            {
+                foreach (Form open in new System.Collections.ArrayList(Application.OpenForms))
+                    if (open.Modal) open.Close();
+            };
+            dismisser.Start();
+        }
+
+        public static string Text(object form, string control) { return ((Control)Field(form, control)).Text; }
+
+        static void WriteDefault(string home, string name, string content)
+        {
+            if (!File.Exists(home + "/Data/" + name)) File.WriteAllText(home + "/Data/" + name, content + Environment.NewLine);
+        }
+
+        public static void Pump(int ms)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(10); }
+        }
+
+        public static object Call(object target, string name, params object[] args)
+        {
+            Type t = target as Type ?? target.GetType();
+            MethodInfo m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+            try { return m.Invoke(target is Type ? null : target, args); }
+            catch (TargetInvocationException ex) { throw ex.InnerException; }
+        }
+
+        public static object Field(object target, string name)
+        {
+            Type t = target as Type ?? target.GetType();
+            return t.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target is Type ? null : target);
+        }
+
+        static string siteData;
+        // The web-site stand-in, one for the test run, on a free port of 127.0.0.1; returns its data folder.
+        public static string Site()
+        {
+            if (siteData != null) return siteData;
+            siteData = Path.Combine(Path.GetTempPath(), "zzepg-site-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(siteData + "/listings");
+            System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start(); int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port; l.Stop();
+            string script = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/site/site.py"));
+            Process server = Process.Start(new ProcessStartInfo("sh", "-c \"exec python3 '" + script + "' --port " + port + " --data '" + siteData + "' >/dev/null 2>&1\"") { UseShellExecute = false });
+            EventHandler stop = delegate { if (!server.HasExited) server.Kill(); };
+            AppDomain.CurrentDomain.DomainUnload += stop;
+            AppDomain.CurrentDomain.ProcessExit += stop;
+            Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
+            for (int i = 0; i < 50; i++)
+            {
+                try { using (new System.Net.Sockets.TcpClient("127.0.0.1", port)) break; } catch (Exception) { Thread.Sleep(100); }
+            }
+            return siteData;
+        }
+            // Listings as the web site serves them: channels M1, M2 and Duna, each with programmes from
+        // two hours ago to two hours ahead, in UTC+1 as the feed gives them (usersTimezone +1).
+        public static void Listings(string dir)
+        {
+            DateTime h = DateTime.Now.Date.AddHours(DateTime.Now.Hour);
+            System.Text.StringBuilder tv = new System.Text.StringBuilder(), ev = new System.Text.StringBuilder();
+            string[] channels = { "M1", "M2", "Duna" };
+            for (int c = 0; c < channels.Length; c++)
+            {
+                tv.Append("<tv><id>c" + c + "</id><name>" + channels[c] + "</name></tv>");
+                for (int i = -2; i < 2; i++)
+                    ev.Append("<event><channelid>c" + c + "</channelid><filmid>" + (i == 0 ? "f1" : "0") + "</filmid><title>" + channels[c] + " műsor " + (i + 2)
+                        + "</title><genre>hír</genre><info>Leírás " + i + "</info><starttime>" + System.Xml.XmlConvert.ToString(h.AddHours(i), "yyyy-MM-ddTHH:mm:ss")
+                        + "</starttime><endtime>" + System.Xml.XmlConvert.ToString(h.AddHours(i + 1), "yyyy-MM-ddTHH:mm:ss") + "</endtime></event>");
+            }
+            Directory.CreateDirectory(dir);
+            foreach (string f in Directory.GetFiles(dir)) File.Delete(f);
+            File.WriteAllText(dir + "/tvradiochannels_1.xml", "<EPGDataSet>" + tv + "</EPGDataSet>");
+            File.WriteAllText(dir + "/tvfilms_1.xml", "<EPGDataSet><film><id>f1</id><origtitle>Original</origtitle><description>Film leírás</description><staff>Rendező</staff></film></EPGDataSet>");
+            File.WriteAllText(dir + "/tvradioguide_1.xml", "<EPGDataSet>" + ev + "</EPGDataSet>");
         }
     }
 }

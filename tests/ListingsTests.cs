@@ -1,0 +1,61 @@
+using System;
+using System.IO;
+using WindowsApplication1;
+using Xunit;
+
+namespace zzEPG.Tests
+{
+    public class ListingsTests
+    {
+        [Fact]
+        public void DownloadRebuildsChannelsAndMainWindowShowsCurrentProgramme()
+        {
+            string site = TestHome.Site();
+            TestHome.Listings(site + "/listings");
+            string home = TestHome.Fresh();
+            zzEPGMainForm f = TestHome.OpenMainForm(home);
+            try
+            {
+                TestHome.Call(f, "downloadAndUpdateTVPrograms");
+                TestHome.Pump(500);
+
+                // The user's channel numbers stay; a channel missing from the feed is kept, off.
+                System.Data.DataSet channels = new System.Data.DataSet();
+                channels.ReadXml(home + "/Data/channels.xml");
+                Assert.Equal("1", channels.Tables[0].Select("name = 'M1'")[0]["number"]);
+                Assert.Equal("false", channels.Tables[0].Select("name = 'TV2'")[0]["useInThisSession"]);
+                Assert.DoesNotContain("M1 műsor", File.ReadAllText(home + "/Data/EPG.xml"));
+
+                // The listings come back from the encrypted EPG.xml into the main window.
+                TestHome.Call(f, "setChannelTo", "M1");
+                TestHome.Call(f, "LoadCurrentNextFavFromFile");
+                TestHome.Pump(500);
+                TestHome.Call(f, "UpdateCurrentProgramInfo");
+                Assert.Equal("M1 műsor 2", TestHome.Text(f, "label1"));
+                Assert.StartsWith("(hír)", TestHome.Text(f, "programInfoLabel"));
+                Assert.Equal(DateTime.Now.Hour + ":00 - " + DateTime.Now.AddHours(1).Hour + ":00", TestHome.Text(f, "currentStartLabel"));
+            }
+            finally { TestHome.Close(f); }
+        }
+
+        [Fact]
+        public void EmptyDownloadKeepsTheOldListings()
+        {
+            string site = TestHome.Site();
+            TestHome.Listings(site + "/listings");
+            string home = TestHome.Fresh();
+            zzEPGMainForm f = TestHome.OpenMainForm(home);
+            try
+            {
+                TestHome.Call(f, "downloadAndUpdateTVPrograms");
+                string before = File.ReadAllText(home + "/Data/EPG.xml");
+                // A feed whose guide cannot be read: UpdatePrograms fails and puts the old EPG.xml back.
+                File.WriteAllText(site + "/listings/tvradioguide_1.xml", "<EPGDataSet><event>");
+                TestHome.DismissDialogs();
+                TestHome.Call(f, "downloadAndUpdateTVPrograms");
+                Assert.Equal(before, File.ReadAllText(home + "/Data/EPG.xml"));
+            }
+            finally { TestHome.Close(f); }
+        }
+    }
+}
