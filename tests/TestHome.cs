@@ -39,6 +39,7 @@ namespace zzEPG.Tests
         // (Form1_Shown runs ZZEPGStartUp(0)).
         public static zzEPGMainForm OpenMainForm(string home)
         {
+            Site(); // Mono fixes the web proxy at the first request, which the start makes.
             zzEPGMainForm.zzEPGdirectory = home;
             Directory.CreateDirectory(home + "/ProgramPictures");
             Directory.CreateDirectory(home + "/LocalCache");
@@ -87,7 +88,9 @@ namespace zzEPG.Tests
         public static void Pump(int ms)
         {
             DateTime end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(10); }
+            // Mono's DoEvents raises no Application.Idle; the message loop's idle pass is raised by hand.
+            MethodInfo idle = typeof(Application).GetMethod("RaiseIdle", BindingFlags.Static | BindingFlags.NonPublic);
+            while (DateTime.Now < end) { Application.DoEvents(); idle.Invoke(null, new object[] { EventArgs.Empty }); Thread.Sleep(10); }
         }
 
         public static object Call(object target, string name, params object[] args)

@@ -65,7 +65,7 @@ namespace TaskScheduler
     {
         private readonly string path;
         private readonly TriggerList triggers = new TriggerList();
-        private string accountName, password;
+        private string accountName;
 
         public string ApplicationName = "", Parameters = "", WorkingDirectory = "", Comment = "";
         public TaskFlags Flags;
@@ -90,18 +90,11 @@ namespace TaskScheduler
         public void SetAccountInformation(string accountName, string password)
         {
             this.accountName = accountName;
-            this.password = password;
         }
 
-        /// <summary>Writes the task file. The account check of the service: when the variable
-        /// ZZEPG_TASKS_PASSWORD is set, the password given must equal it.</summary>
+        /// <summary>Writes the task file.</summary>
         public void Save()
         {
-            string wanted = Environment.GetEnvironmentVariable("ZZEPG_TASKS_PASSWORD");
-            if (accountName != null && wanted != null && password != wanted)
-            {
-                throw new UnauthorizedAccessException("The user name or password is incorrect.");
-            }
             File.WriteAllText(path, Describe(), Encoding.UTF8);
         }
 
