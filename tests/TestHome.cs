@@ -89,7 +89,7 @@ namespace zzEPG.Tests
         {
             DateTime end = DateTime.Now.AddMilliseconds(ms);
             // Mono's DoEvents raises no Application.Idle; the message loop's idle pass is raised by hand.
-            MethodInfo idle = typeof(Application).GetMethod("RaiseIdle", BindingFlags.Static | BindingFlags.NonPublic);
+            MethodInfo idle = typeof(Application).GetMethod("RaiseIdle", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
             while (DateTime.Now < end) { Application.DoEvents(); idle.Invoke(null, new object[] { EventArgs.Empty }); Thread.Sleep(10); }
         }
 
