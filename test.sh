@@ -9,4 +9,4 @@ if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null; then
 fi
 dotnet build tests/zzEPG.Tests.csproj -nologo -v q
 console=$(find "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3" -path '*net48*' -name xunit.console.exe | head -n 1)
-MONO_IOMAP=all xvfb-run -a mono "$console" tests/bin/Debug/net48/zzEPG.Tests.dll -parallel none -noshadow
+MONO_IOMAP=all MONO_WINFORMS_XIM_STYLE=disabled xvfb-run -a mono "$console" tests/bin/Debug/net48/zzEPG.Tests.dll -parallel none -noshadow

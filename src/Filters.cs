@@ -132,7 +132,11 @@ namespace WindowsApplication1
             string effect;
             lock (filtersLock)
             {
-                if (mainFilterList == null || filterTableChanged) ReloadMainFilterList();
+                if (mainFilterList == null || filterTableChanged
+                    || watchedFilterTable != zzEPGMainForm.EPGDataSetCONN.Tables["programFilters"])
+                {
+                    ReloadMainFilterList();
+                }
 
                 int id = -1;
                 if (program.Table.Columns.Contains("ID") && program["ID"] != DBNull.Value) id = (int)program["ID"];
@@ -174,22 +178,35 @@ namespace WindowsApplication1
                 if (column.Expression == "" && program.Table.Columns.Contains(column.ColumnName)) copy[i] = program[column.ColumnName];
             }
 
+            bool computed;
             try
             {
                 oneProgramTable.Rows.Add(copy);
+                computed = true;
             }
             catch (Exception)
             {
-                // A program the queries cannot be computed on matches no filter.
-                return rating + "¬" + icon + "¬";
+                // A query that cannot be computed on this program (e.g. a length compared with
+                // text) stops all columns; then each query is tried on its own.
+                computed = false;
             }
 
             for (int i = 0; i < mainFilterList.Count; i++)
             {
                 if (mainFilterList[i].column == null) continue;
 
-                object matches = copy[mainFilterList[i].column];
-                if (matches is bool && (bool)matches)
+                bool matches;
+                if (computed)
+                {
+                    object value = copy[mainFilterList[i].column];
+                    matches = value is bool && (bool)value;
+                }
+                else
+                {
+                    matches = MatchesAlone(program, mainFilterList[i].query);
+                }
+
+                if (matches)
                 {
                     string[] parts = mainFilterList[i].effect.Split('¬');
                     byte filterRating;
@@ -199,6 +216,25 @@ namespace WindowsApplication1
             }
 
             return rating + "¬" + icon + "¬";
+        }
+
+        private static bool MatchesAlone(DataRow program, string query)
+        {
+            DataTable alone = zzEPGMainForm.EPGDataSetCONN.Tables["programs"].Clone();
+            DataRow copy = alone.NewRow();
+            for (int i = 0; i < alone.Columns.Count; i++)
+            {
+                if (program.Table.Columns.Contains(alone.Columns[i].ColumnName)) copy[i] = program[alone.Columns[i].ColumnName];
+            }
+            alone.Rows.Add(copy);
+            try
+            {
+                return alone.Select(query).Length > 0;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
 
         /// <summary>

@@ -362,7 +362,8 @@ namespace WindowsApplication1
             int destHeight = (int)(sourceHeight * nPercent);
 
             Bitmap bmPhoto = new Bitmap(Width, Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            bmPhoto.SetResolution(imgPhoto.HorizontalResolution, imgPhoto.VerticalResolution);
+            // Mono's new bitmaps (and so its ImageList images) carry no resolution; 0 dpi cannot be set.
+            if (imgPhoto.HorizontalResolution > 0) bmPhoto.SetResolution(imgPhoto.HorizontalResolution, imgPhoto.VerticalResolution);
 
             Graphics grPhoto = Graphics.FromImage(bmPhoto);
             grPhoto.Clear(Color.White);

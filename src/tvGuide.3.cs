@@ -341,6 +341,9 @@ namespace WindowsApplication1
 
                 for (int j = 0; j < visibleProgsContainers.Count; j++)
                 {
+                    // Under Mono a holder refilled under SuspendLayout keeps its buttons piled up
+                    // when it is scrolled before a second layout pass.
+                    visibleProgsContainers[j].PerformLayout();
                     matchSelectionFound = false;
                     for (int i = 0; i < visibleProgsContainers[j].Controls.Count; i++)
                     {

@@ -589,7 +589,7 @@ namespace WindowsApplication1
             this.mainMenuDrop.Dock = System.Windows.Forms.DockStyle.Left;
             this.mainMenuDrop.Location = new System.Drawing.Point(2, 2);
             this.mainMenuDrop.Name = "mainMenuDrop";
-            this.mainMenuDrop.Size = new System.Drawing.Size(40, 28);
+            this.mainMenuDrop.Size = new System.Drawing.Size(30, 28);
             this.mainMenuDrop.TabIndex = 0;
             this.mainMenuDrop.Values.Image = global::WindowsApplication1.Properties.Resources.TV_ikon_1_0_16x16;
             this.mainMenuDrop.Values.Text = "";
@@ -597,7 +597,7 @@ namespace WindowsApplication1
             // toggleAlwaysOnTop
             // 
             this.toggleAlwaysOnTop.Dock = System.Windows.Forms.DockStyle.Left;
-            this.toggleAlwaysOnTop.Location = new System.Drawing.Point(42, 2);
+            this.toggleAlwaysOnTop.Location = new System.Drawing.Point(32, 2);
             this.toggleAlwaysOnTop.Name = "toggleAlwaysOnTop";
             this.toggleAlwaysOnTop.Size = new System.Drawing.Size(28, 28);
             this.toggleAlwaysOnTop.TabIndex = 1;
@@ -607,7 +607,7 @@ namespace WindowsApplication1
             // kryptonBorderEdge1
             // 
             this.kryptonBorderEdge1.Dock = System.Windows.Forms.DockStyle.Left;
-            this.kryptonBorderEdge1.Location = new System.Drawing.Point(70, 2);
+            this.kryptonBorderEdge1.Location = new System.Drawing.Point(60, 2);
             this.kryptonBorderEdge1.Name = "kryptonBorderEdge1";
             this.kryptonBorderEdge1.Orientation = System.Windows.Forms.Orientation.Vertical;
             this.kryptonBorderEdge1.Size = new System.Drawing.Size(6, 28);
@@ -616,7 +616,7 @@ namespace WindowsApplication1
             // fontSmaller
             // 
             this.fontSmaller.Dock = System.Windows.Forms.DockStyle.Left;
-            this.fontSmaller.Location = new System.Drawing.Point(76, 2);
+            this.fontSmaller.Location = new System.Drawing.Point(66, 2);
             this.fontSmaller.Name = "fontSmaller";
             this.fontSmaller.Size = new System.Drawing.Size(28, 28);
             this.fontSmaller.TabIndex = 2;
@@ -627,7 +627,7 @@ namespace WindowsApplication1
             // fontBigger
             // 
             this.fontBigger.Dock = System.Windows.Forms.DockStyle.Left;
-            this.fontBigger.Location = new System.Drawing.Point(104, 2);
+            this.fontBigger.Location = new System.Drawing.Point(94, 2);
             this.fontBigger.Name = "fontBigger";
             this.fontBigger.Size = new System.Drawing.Size(28, 28);
             this.fontBigger.TabIndex = 3;
@@ -639,9 +639,9 @@ namespace WindowsApplication1
             // 
             this.toggleViews.Dock = System.Windows.Forms.DockStyle.Fill;
             this.toggleViews.KryptonContextMenu = this.toggleViewsMenu;
-            this.toggleViews.Location = new System.Drawing.Point(132, 2);
+            this.toggleViews.Location = new System.Drawing.Point(122, 2);
             this.toggleViews.Name = "toggleViews";
-            this.toggleViews.Size = new System.Drawing.Size(101, 28);
+            this.toggleViews.Size = new System.Drawing.Size(111, 28);
             this.toggleViews.TabIndex = 4;
             this.tvGuideToolTip.SetToolTip(this.toggleViews, "Mi látszódjon a műsorokon");
             this.toggleViews.Values.Image = global::WindowsApplication1.Properties.Resources.f_application_detail;

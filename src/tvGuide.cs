@@ -432,7 +432,7 @@ namespace WindowsApplication1 {
 		private void UpdateFilterInfoOnButtons() {
 			for (int i = 0; i < programsWhereToApplyFilter.Count; i++) {
 				DataRow program = programsWhereToApplyFilter[i].Tag as DataRow;
-				if (program != null && program.RowState != DataRowState.Deleted) {
+				if (program != null && program.RowState != DataRowState.Deleted && program.RowState != DataRowState.Detached) {
 					Filters.ApplyAllFiltersOnProgram(ref program);
 				}
 			}

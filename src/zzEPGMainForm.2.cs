@@ -857,6 +857,8 @@ namespace WindowsApplication1
 
         private void Form1_Shown(object sender, EventArgs e)
         {
+            // Start-up runs once: Mono raises Shown again when ZZEPGStartUp's this.Show() follows a minimized start.
+            this.Shown -= new EventHandler(Form1_Shown);
             TimerCallback dr2 = new TimerCallback(syncer_worker);
             // The sync worker first runs 10 s after the form is shown and then every 10 s on a
             // thread-pool thread.

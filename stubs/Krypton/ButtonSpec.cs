@@ -59,7 +59,7 @@ namespace ComponentFactory.Krypton.Toolkit
             b.Cursor = Cursors.Default;
             b.Tag = spec;
             b.Click += delegate { spec.PerformClick(); };
-            spec.Changed = delegate { ShowSpec(b, spec); };
+            spec.Changed = Look.OnUi(b, delegate { ShowSpec(b, spec); });
             ShowSpec(b, spec);
             host.Controls.Add(b);
         }

@@ -19,15 +19,15 @@ namespace ComponentFactory.Krypton.Toolkit
                 | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
             BackColor = Color.Transparent;
             Values = new ButtonValues();
-            Values.Changed = Invalidate;
-            Values.ImageStates.Changed = Invalidate;
-            Values.TextChanged = SyncText;
+            Values.Changed = Look.OnUi(this, Invalidate);
+            Values.ImageStates.Changed = Look.OnUi(this, Invalidate);
+            Values.TextChanged = Look.OnUi(this, SyncText);
             StateCommon = new PaletteTriple(this);
             StateNormal = new PaletteTriple(this);
             StateTracking = new PaletteTriple(this);
             StatePressed = new PaletteTriple(this);
             foreach (PaletteTriple t in new[] { StateCommon, StateNormal, StateTracking, StatePressed })
-                t.WireAll(Invalidate);
+                t.WireAll(Look.OnUi(this, Invalidate));
             ButtonStyle = ButtonStyle.Standalone;
         }
 
@@ -97,26 +97,13 @@ namespace ComponentFactory.Krypton.Toolkit
             Look.DrawBorder(g, r, Look.Pick(Look.Pick(Array.ConvertAll(st, s => s.Border.Color1)), SystemColors.ControlDark), width, sides,
                 Look.Pick(PaletteColorStyle.Inherit, Array.ConvertAll(st, s => s.Border.ColorStyle)));
 
-            Padding pad = Look.PickPadding(Array.ConvertAll(st, s => s.Content.Padding));
-            Padding room = Look.BorderRoom(width, sides);
-            r = new Rectangle(r.X + room.Left + (pad.Left == -1 ? 2 : Math.Max(0, pad.Left)), r.Y + room.Top + (pad.Top == -1 ? 2 : Math.Max(0, pad.Top)), 0, 0)
-            {
-                Width = ClientSize.Width - room.Horizontal - (pad.Left == -1 ? 2 : Math.Max(0, pad.Left)) - (pad.Right == -1 ? 2 : Math.Max(0, pad.Right)),
-                Height = ClientSize.Height - room.Vertical - (pad.Top == -1 ? 2 : Math.Max(0, pad.Top)) - (pad.Bottom == -1 ? 2 : Math.Max(0, pad.Bottom))
-            };
+            Padding f = Frame(st);
+            r = new Rectangle(f.Left, f.Top, ClientSize.Width - f.Horizontal, ClientSize.Height - f.Vertical);
             Image img = Values.DrawnImage;
             if (ShowChecked && Values.ImageStates.ImageCheckedNormal != null) img = Values.ImageStates.ImageCheckedNormal;
             ContentLook c = ContentLook.From(this, Values.Text, Values.ExtraText, img, Array.ConvertAll(st, s => s.Content));
             if (c.TextH == PaletteRelativeAlign.Inherit) c.TextH = PaletteRelativeAlign.Center;
             if (c.ExtraH == PaletteRelativeAlign.Inherit) c.ExtraH = c.TextH;
-            if (c.ImageH == PaletteRelativeAlign.Inherit && c.TextH == PaletteRelativeAlign.Center && img != null && c.Text.Length > 0)
-            {
-                // image and text together are centred: start where the pair is centred
-                Size need = Look.Measure(c);
-                int shift = Math.Max(0, (r.Width - need.Width) / 2);
-                r.X += shift; r.Width -= 2 * shift;
-                c.TextH = PaletteRelativeAlign.Near;
-            }
             PaintContent(g, r, c);
             if (Focused && ShowFocusCues) ControlPaint.DrawFocusRectangle(g, Rectangle.Inflate(ClientRectangle, -3, -3));
         }
@@ -126,10 +113,26 @@ namespace ComponentFactory.Krypton.Toolkit
             Look.DrawContent(g, r, c);
         }
 
+        /// <summary>Room the border and the content padding take: left, top, right, bottom.</summary>
+        private Padding Frame(PaletteTriple[] st)
+        {
+            int width = Look.PickInt(Array.ConvertAll(st, s => s.Border.Width));
+            if (width < 0) width = 1;
+            Padding room = Look.BorderRoom(width, Look.Pick(PaletteDrawBorders.Inherit, Array.ConvertAll(st, s => s.Border.DrawBorders)));
+            Padding pad = Look.PickPadding(Array.ConvertAll(st, s => s.Content.Padding));
+            Func<int, int> side = v => v == -1 ? 2 : Math.Max(0, v);
+            return new Padding(room.Left + side(pad.Left), room.Top + side(pad.Top), room.Right + side(pad.Right), room.Bottom + side(pad.Bottom));
+        }
+
+        /// <summary>The size the content needs at the present width.</summary>
         public override Size GetPreferredSize(Size proposedSize)
         {
-            Size s = Look.Measure(ContentLook.From(this, Values.Text, Values.ExtraText, Values.Image, StateNormal.Content, StateCommon.Content));
-            return new Size(s.Width + 10, s.Height + 10);
+            PaletteTriple[] st = { StateNormal, StateCommon };
+            Padding f = Frame(st);
+            ContentLook c = ContentLook.From(this, Values.Text, Values.ExtraText, Values.DrawnImage, Array.ConvertAll(st, s => s.Content));
+            if (c.TextH == PaletteRelativeAlign.Inherit) c.TextH = PaletteRelativeAlign.Center;
+            Size s2 = Look.Measure(c, Width > 0 ? Width - f.Horizontal : 0);
+            return new Size(s2.Width + f.Horizontal, s2.Height + f.Vertical);
         }
     }
 

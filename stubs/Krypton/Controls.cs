@@ -29,10 +29,10 @@ namespace ComponentFactory.Krypton.Toolkit
             SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
             BackColor = Color.Transparent;
             Values = new ButtonValues();
-            Values.Changed = Changed;
-            Values.TextChanged = SyncText;
+            Values.Changed = Look.OnUi(this, Changed);
+            Values.TextChanged = Look.OnUi(this, SyncText);
             StateCommon = new PaletteContent(this);
-            StateCommon.WireAll(Changed);
+            StateCommon.WireAll(Look.OnUi(this, Changed));
             AutoSize = true;
         }
 
@@ -79,7 +79,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public override Size GetPreferredSize(Size proposedSize)
         {
             if (Values == null) return base.GetPreferredSize(proposedSize);
-            Size s = Look.Measure(ContentLook.From(this, Values.Text, Values.ExtraText, Values.Image, StateCommon));
+            Size s = Look.Measure(ContentLook.From(this, Values.Text, Values.ExtraText, Values.DrawnImage, StateCommon), AutoSize ? 0 : ClientSize.Width - ContentPadding().Horizontal);
             Padding p = ContentPadding();
             return new Size(s.Width + p.Horizontal + 2, s.Height + p.Vertical);
         }
@@ -93,7 +93,7 @@ namespace ComponentFactory.Krypton.Toolkit
         {
             SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
             StateCommon = new PaletteBack();
-            StateCommon.Changed = Invalidate;
+            StateCommon.Changed = Look.OnUi(this, Invalidate);
         }
 
         public PaletteBack StateCommon { get; private set; }
@@ -105,9 +105,12 @@ namespace ComponentFactory.Krypton.Toolkit
                 // not drawn: what is behind the panel shows
                 if (Parent != null)
                 {
-                    Color keep = BackColor;
-                    try { BackColor = Color.Transparent; base.OnPaintBackground(e); }
-                    finally { BackColor = keep; }
+                    System.Drawing.Drawing2D.GraphicsState state = e.Graphics.Save();
+                    e.Graphics.TranslateTransform(-Left, -Top);
+                    Rectangle clip = e.ClipRectangle;
+                    clip.Offset(Left, Top);
+                    using (PaintEventArgs pe = new PaintEventArgs(e.Graphics, clip)) InvokePaintBackground(Parent, pe);
+                    e.Graphics.Restore(state);
                 }
                 return;
             }
@@ -149,7 +152,7 @@ namespace ComponentFactory.Krypton.Toolkit
         {
             SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
             StateCommon = new PaletteDouble();
-            StateCommon.WireAll(Changed);
+            StateCommon.WireAll(Look.OnUi(this, Changed));
             Panel = new KryptonGroupPanel();
             Controls.Add(Panel);
             Changed();
@@ -232,7 +235,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public KryptonTextBox()
         {
             StateCommon = new PaletteTriple(this);
-            StateCommon.WireAll(Apply);
+            StateCommon.WireAll(Look.OnUi(this, Apply));
             ButtonSpecs = new ButtonSpecCollection(this);
         }
 
@@ -269,7 +272,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public KryptonListBox()
         {
             StateCommon = new PaletteListState(this);
-            StateCommon.WireAll(Apply);
+            StateCommon.WireAll(Look.OnUi(this, Apply));
             DrawMode = DrawMode.OwnerDrawFixed;
             ItemHeight = Math.Max(Font.Height, 16) + 2;
             IntegralHeight = false;
@@ -336,7 +339,7 @@ namespace ComponentFactory.Krypton.Toolkit
         {
             SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
             Values = new HeaderValues();
-            Values.Changed = Invalidate;
+            Values.Changed = Look.OnUi(this, Invalidate);
             Specs = new ButtonSpecCollection(this);
         }
 

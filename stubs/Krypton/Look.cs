@@ -1,6 +1,7 @@
 // Stand-in for the ComponentFactory Krypton Toolkit (a Windows Forms UI toolkit), written from
 // the calls this program makes: the plain painting shared by the stand-in controls.
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -9,6 +10,21 @@ namespace ComponentFactory.Krypton.Toolkit
 {
     internal static class Look
     {
+        /// <summary>Runs the update on the control's own thread: palette values may be set from a
+        /// worker thread (the watermark's border animation does), and a control is only touched
+        /// from the thread that made it.</summary>
+        public static Action OnUi(Control c, Action update)
+        {
+            return delegate
+            {
+                if (c.InvokeRequired)
+                {
+                    if (c.IsHandleCreated && !c.IsDisposed) c.BeginInvoke(update);
+                }
+                else update();
+            };
+        }
+
         /// <summary>The first color that is set.</summary>
         public static Color Pick(params Color[] colors)
         {
@@ -101,65 +117,144 @@ namespace ComponentFactory.Krypton.Toolkit
             return f;
         }
 
-        /// <summary>Sets a back color; a control that can't take a see-through color keeps its own.</summary>
-        public static void SetBackColor(Control c, Color color)
+        /// <summary>Draws the content (image, short text, extra text) inside the padded rectangle.</summary>
+        public static void DrawContent(Graphics g, Rectangle r, ContentLook c) { Layout(g, r, c, true); }
+
+        /// <summary>Size the content needs within the given width (0: no limit).</summary>
+        public static Size Measure(ContentLook c, int width)
         {
-            if (color.IsEmpty) return;
-            try { c.BackColor = color; }
-            catch (ArgumentException) { c.BackColor = Color.FromArgb(255, color); }
+            using (Bitmap b = new Bitmap(1, 1))
+            using (Graphics g = Graphics.FromImage(b))
+                return Layout(g, new Rectangle(0, 0, width > 0 ? width : 100000, 100000), c, false);
         }
 
-        /// <summary>Draws the content of a button or label: image, then short text, then extra text
-        /// below it, inside the padded rectangle.</summary>
-        public static void DrawContent(Graphics g, Rectangle r, ContentLook c)
+        private class Part
         {
-            Size textSize = Size.Empty, extraSize = Size.Empty;
-            bool hasText = !string.IsNullOrEmpty(c.Text), hasExtra = !string.IsNullOrEmpty(c.ExtraText);
-            if (c.Image != null)
+            public string Text;
+            public Font Font;
+            public Color Color;
+            public Image Image;
+            public bool Multi;
+            public PaletteRelativeAlign H, V;
+            public Size Size;
+        }
+
+        private static Part TextPart(Graphics g, string text, Font font, Color color, PaletteRelativeAlign h, PaletteRelativeAlign v, bool multi, int width)
+        {
+            Size s = TextRenderer.MeasureText(g, text, font, new Size(width, int.MaxValue), Flags(h, PaletteRelativeAlign.Near, multi));
+            return new Part { Text = text, Font = font, Color = color, H = h, V = v == PaletteRelativeAlign.Inherit ? PaletteRelativeAlign.Center : v, Multi = multi, Size = new Size(Math.Min(s.Width, width), s.Height) };
+        }
+
+        private static int AlignX(Rectangle area, int w, PaletteRelativeAlign h)
+        {
+            return h == PaletteRelativeAlign.Far ? area.Right - w : h == PaletteRelativeAlign.Center ? area.X + (area.Width - w) / 2 : area.X;
+        }
+
+        private static void DrawPart(Graphics g, Part p, Rectangle area, int y, bool enabled)
+        {
+            if (p.Image != null)
             {
-                Size s = c.Image.Size;
-                int x = c.ImageH == PaletteRelativeAlign.Far ? r.Right - s.Width
-                    : (c.ImageH == PaletteRelativeAlign.Center || (!hasText && !hasExtra && c.ImageH == PaletteRelativeAlign.Inherit)) ? r.X + (r.Width - s.Width) / 2 : r.X;
-                int y = c.ImageV == PaletteRelativeAlign.Near ? r.Y : c.ImageV == PaletteRelativeAlign.Far ? r.Bottom - s.Height : r.Y + (r.Height - s.Height) / 2;
-                if (c.Enabled) g.DrawImage(c.Image, x, y, s.Width, s.Height);
-                else ControlPaint.DrawImageDisabled(g, c.Image, x, y, Color.Transparent);
-                if (hasText || hasExtra)
+                int x = AlignX(area, p.Size.Width, p.H);
+                if (enabled) g.DrawImage(p.Image, x, y, p.Size.Width, p.Size.Height);
+                else ControlPaint.DrawImageDisabled(g, p.Image, x, y, Color.Transparent);
+            }
+            else
+            {
+                TextRenderer.DrawText(g, p.Text, p.Font, new Rectangle(area.X, y, area.Width, p.Size.Height), p.Color, Flags(p.H, PaletteRelativeAlign.Near, p.Multi));
+            }
+        }
+
+        /// <summary>An image with no placement of its own stands before the texts, and image and texts
+        /// are aligned as one block. Otherwise each part goes to the column (Near, Center, Far) its
+        /// horizontal alignment names; the parts of one column are stacked, those aligned Near from
+        /// the top, those aligned Far from the bottom, the rest in the middle.</summary>
+        private static Size Layout(Graphics g, Rectangle r, ContentLook c, bool draw)
+        {
+            PaletteRelativeAlign inh = PaletteRelativeAlign.Inherit;
+            bool hasImage = c.Image != null, hasText = !string.IsNullOrEmpty(c.Text), hasExtra = !string.IsNullOrEmpty(c.ExtraText);
+            PaletteRelativeAlign textH = c.TextH == inh ? PaletteRelativeAlign.Near : c.TextH;
+            PaletteRelativeAlign extraH = c.ExtraH == inh ? textH : c.ExtraH;
+            bool beside = hasImage && c.ImageH == inh && (hasText || hasExtra);
+            PaletteRelativeAlign imageH = c.ImageH == inh ? (beside ? textH : PaletteRelativeAlign.Center) : c.ImageH;
+            int imageRoom = hasImage && (beside || (imageH != textH && imageH != PaletteRelativeAlign.Center)) ? c.Image.Width + 3 : 0;
+            int textWidth = Math.Max(1, r.Width - imageRoom);
+
+            Part image = hasImage ? new Part { Image = c.Image, H = imageH, V = c.ImageV == inh ? PaletteRelativeAlign.Center : c.ImageV, Size = c.Image.Size } : null;
+            List<Part> texts = new List<Part>();
+            if (hasText) texts.Add(TextPart(g, c.Text, c.Font, c.Enabled ? c.TextColor : SystemColors.GrayText, textH, c.TextV, c.MultiLine || c.Text.Contains("\n"), textWidth));
+            if (hasExtra) texts.Add(TextPart(g, c.ExtraText, c.ExtraFont, c.Enabled ? c.ExtraColor : SystemColors.GrayText, extraH, c.ExtraV, c.ExtraMultiLine, textWidth));
+
+            int textsWidth = 0, textsHeight = 0;
+            foreach (Part p in texts) { textsWidth = Math.Max(textsWidth, p.Size.Width); textsHeight += p.Size.Height; }
+
+            if (beside)
+            {
+                // one block: the image, then the texts one under the other
+                int w = image.Size.Width + 3 + textsWidth, h = Math.Max(image.Size.Height, textsHeight);
+                if (draw)
                 {
-                    if (c.ImageH == PaletteRelativeAlign.Far) r.Width -= s.Width + 3;
-                    else if (c.ImageH == PaletteRelativeAlign.Center) { r.Y = Math.Max(r.Y, y + s.Height); r.Height = Math.Max(0, r.Bottom - (y + s.Height)); }
-                    else { r.X += s.Width + 3; r.Width -= s.Width + 3; }
+                    int x = AlignX(r, Math.Min(w, r.Width), textH);
+                    int y = c.TextV == PaletteRelativeAlign.Near ? r.Y : c.TextV == PaletteRelativeAlign.Far ? r.Bottom - h : r.Y + (r.Height - h) / 2;
+                    DrawPart(g, image, new Rectangle(x, 0, image.Size.Width, 0), y + (h - image.Size.Height) / 2, c.Enabled);
+                    int ty = y + (h - textsHeight) / 2;
+                    Rectangle area = new Rectangle(x + image.Size.Width + 3, 0, Math.Max(1, r.Right - x - image.Size.Width - 3), 0);
+                    foreach (Part p in texts)
+                    {
+                        p.H = PaletteRelativeAlign.Near;
+                        DrawPart(g, p, area, ty, c.Enabled);
+                        ty += p.Size.Height;
+                    }
+                }
+                return new Size(w, h);
+            }
+
+            List<Part> all = new List<Part>();
+            if (image != null) all.Add(image);
+            all.AddRange(texts);
+            int needW = 0, needH = 0;
+            foreach (PaletteRelativeAlign col in new[] { PaletteRelativeAlign.Near, PaletteRelativeAlign.Center, PaletteRelativeAlign.Far })
+            {
+                List<Part> inCol = all.FindAll(p => p.H == col);
+                if (inCol.Count == 0) continue;
+                int colH = 0;
+                foreach (Part p in inCol)
+                {
+                    colH += p.Size.Height;
+                    needW = Math.Max(needW, p.Size.Width + (p.Image == null ? imageRoom : 0));
+                }
+                needH = Math.Max(needH, colH);
+                if (!draw) continue;
+                // the middle parts are centred in the room the top and bottom parts leave
+                int top = r.Y, bottom = r.Bottom, middle = 0;
+                foreach (Part p in inCol)
+                {
+                    if (p.V == PaletteRelativeAlign.Center) middle += p.Size.Height;
+                    else if (p.V == PaletteRelativeAlign.Near) top += p.Size.Height;
+                    else bottom -= p.Size.Height;
+                }
+                int centerY = Math.Max(top + (bottom - top - middle) / 2, top);
+                top = r.Y;
+                bottom = r.Bottom;
+                foreach (Part p in inCol)
+                {
+                    Rectangle area = r;
+                    if (p.Image == null && imageRoom > 0)
+                        area = imageH == PaletteRelativeAlign.Near ? new Rectangle(r.X + imageRoom, r.Y, textWidth, r.Height) : new Rectangle(r.X, r.Y, textWidth, r.Height);
+                    if (p.V == PaletteRelativeAlign.Near) { DrawPart(g, p, area, top, c.Enabled); top += p.Size.Height; }
+                    else if (p.V == PaletteRelativeAlign.Center) { DrawPart(g, p, area, centerY, c.Enabled); centerY += p.Size.Height; }
+                }
+                for (int i = inCol.Count - 1; i >= 0; i--)
+                {
+                    Part p = inCol[i];
+                    if (p.V != PaletteRelativeAlign.Far) continue;
+                    Rectangle area = r;
+                    if (p.Image == null && imageRoom > 0)
+                        area = imageH == PaletteRelativeAlign.Near ? new Rectangle(r.X + imageRoom, r.Y, textWidth, r.Height) : new Rectangle(r.X, r.Y, textWidth, r.Height);
+                    bottom -= p.Size.Height;
+                    DrawPart(g, p, area, bottom, c.Enabled);
                 }
             }
-            Color fore = c.Enabled ? c.TextColor : SystemColors.GrayText;
-            if (hasText && hasExtra)
-            {
-                // both texts: the short text on top, the extra text in the room left below it
-                TextFormatFlags tf = Flags(c.TextH, PaletteRelativeAlign.Near, c.MultiLine);
-                textSize = TextRenderer.MeasureText(g, c.Text, c.Font, new Size(r.Width, int.MaxValue), tf);
-                Rectangle tr = new Rectangle(r.X, r.Y, r.Width, Math.Min(r.Height, textSize.Height));
-                TextRenderer.DrawText(g, c.Text, c.Font, tr, fore, tf);
-                Rectangle er = new Rectangle(r.X, tr.Bottom, r.Width, Math.Max(0, r.Bottom - tr.Bottom));
-                TextRenderer.DrawText(g, c.ExtraText, c.ExtraFont, er, c.Enabled ? c.ExtraColor : SystemColors.GrayText, Flags(c.ExtraH, c.ExtraV, c.ExtraMultiLine));
-            }
-            else if (hasText || hasExtra)
-            {
-                TextRenderer.DrawText(g, hasText ? c.Text : c.ExtraText, hasText ? c.Font : c.ExtraFont, r,
-                    hasText ? fore : (c.Enabled ? c.ExtraColor : SystemColors.GrayText), Flags(c.TextH, c.TextV, c.MultiLine || hasText && c.Text.Contains("\n")));
-            }
-        }
-
-        /// <summary>Size the content needs (image beside the texts, extra text below the text).</summary>
-        public static Size Measure(ContentLook c)
-        {
-            Size t = string.IsNullOrEmpty(c.Text) ? Size.Empty : TextRenderer.MeasureText(c.Text, c.Font, Size.Empty, TextFormatFlags.NoPrefix);
-            Size e = string.IsNullOrEmpty(c.ExtraText) ? Size.Empty : TextRenderer.MeasureText(c.ExtraText, c.ExtraFont, Size.Empty, TextFormatFlags.NoPrefix);
-            int w = Math.Max(t.Width, e.Width), h = t.Height + e.Height;
-            if (c.Image != null)
-            {
-                if (c.ImageH == PaletteRelativeAlign.Center && w > 0) { w = Math.Max(w, c.Image.Width); h += c.Image.Height; }
-                else { w += c.Image.Width + (w > 0 ? 3 : 0); h = Math.Max(h, c.Image.Height); }
-            }
-            return new Size(w, h);
+            return new Size(needW, needH);
         }
     }
 

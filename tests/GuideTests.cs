@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Windows.Forms;
+using WindowsApplication1;
+using Xunit;
+
+namespace zzEPG.Tests
+{
+    // The TV guide, the detailed info pop-up, the watermark, others' favourites.
+    public class GuideTests
+    {
+        static zzEPGMainForm Open(out string home, Func<string, string> feed = null)
+        {
+            string site = TestHome.Site();
+            TestHome.Listings(site + "/listings");
+            if (feed != null) File.WriteAllText(site + "/listings/tvradioguide_1.xml", feed(File.ReadAllText(site + "/listings/tvradioguide_1.xml")));
+            home = TestHome.Fresh();
+            zzEPGMainForm f = TestHome.OpenMainForm(home);
+            TestHome.DismissDialogs();
+            TestHome.Call(f, "downloadAndUpdateTVPrograms");
+            TestHome.Pump(300);
+            return f;
+        }
+
+        // As Application_Idle does for the main menu's "Műsorújság" item.
+        static tvGuide ToggleGuide(zzEPGMainForm f)
+        {
+            TestHome.Call(f, "ToggleEPGWindow");
+            TestHome.Pump(1500);
+            return zzEPGMainForm.myEPGWindow;
+        }
+
+        static List<string> Shown(tvGuide g, string channel)
+        {
+            FlowLayoutPanel column = ((List<FlowLayoutPanel>)TestHome.Field(g, "visibleProgsContainers")).First(c => ((string)c.Tag).StartsWith(channel + "|"));
+            return column.Controls.Cast<Control>().Select(b => (string)((DataRow)b.Tag)["name"]).ToList();
+        }
+
+        [Fact]
+        public void GuideShowsTheDayJumpsToATimeAndClosingKeepsItClosed()
+        {
+            string home;
+            zzEPGMainForm f = Open(out home);
+            try
+            {
+                tvGuide g = ToggleGuide(f);
+                List<string> m1 = Shown(g, "M1");
+                Assert.Equal(new[] { "M1 műsor 2", "M1 műsor 3" }, m1.Skip(m1.Count - 2));
+
+                TestHome.Call(g, "timeChooserItem_Click", TestHome.Field(g, "kryptonContextMenuItem13"), EventArgs.Empty);
+                Assert.Equal(DateTime.Now.Date.AddHours(18), TestHome.Field(g, "dateTimeToScrollTo"));
+                Assert.Equal("18:00", TestHome.Text(g, "scrollToTimeLabel"));
+
+                ToggleGuide(f);
+                Assert.Null(zzEPGMainForm.myEPGWindow);
+                while (!Config.QueueIsEmpty()) Config.StepQueue();
+                Assert.Equal("False", Program.profile.GetValue("tvGuidePanel", "visibleAtStartUp", ""));
+            }
+            finally { if (zzEPGMainForm.myEPGWindow != null) ToggleGuide(f); TestHome.Close(f); }
+        }
+
+        [Fact]
+        public void SearchKeepsTheMatchingChannelsOnlyUntilItEnds()
+        {
+            string home;
+            zzEPGMainForm f = Open(out home);
+            try
+            {
+                tvGuide g = ToggleGuide(f);
+                TestHome.Call(g, "StartSearch", "m2 MŰSOR 3");
+                Assert.Equal(new[] { "M2 műsor 3" }, Shown(g, "M2"));
+                Assert.Single((List<FlowLayoutPanel>)TestHome.Field(g, "visibleProgsContainers"));
+                Assert.False(((Control)TestHome.Field(g, "TVGDateChooser")).Enabled);
+
+                TestHome.Call(g, "endSearchBtn_Click", null, EventArgs.Empty);
+                Assert.Contains("Duna műsor 3", Shown(g, "Duna"));
+                Assert.True(((Control)TestHome.Field(g, "TVGDateChooser")).Enabled);
+            }
+            finally { if (zzEPGMainForm.myEPGWindow != null) ToggleGuide(f); TestHome.Close(f); }
+        }
+
+        [Fact]
+        public void OthersFavouritesOfTheDayAreCountedOnTheirProgramme()
+        {
+            string home;
+            zzEPGMainForm f = Open(out home);
+            DateTime start = DateTime.Now.Date.AddHours(DateTime.Now.Hour + 1);
+            foreach (string nick in new[] { "guideA", "guideB" })
+            {
+                using (WebClient wc = new WebClient { Proxy = new WebProxy(Environment.GetEnvironmentVariable("http_proxy")) })
+                    wc.UploadValues("http://epgservice.example/zzepg/kedvencek.php", new System.Collections.Specialized.NameValueCollection {
+                        { "nev", nick }, { "musor", "Duna műsor 3" }, { "pont", "4" }, { "csatorna", "Duna" }, { "kezdes", start.ToString("yyyy. MM. dd. HH:mm:ss") } });
+            }
+            try
+            {
+                DataTable favs = zzEPGMainForm.EPGDataSetCONN.Tables["recommendedProgs"].Clone();
+                othersFavs.fillTable(ref favs, DateTime.Now);
+                // Matched to its programme by channel and start.
+                DataRow[] mine = favs.Select("who IN ('guideA', 'guideB')");
+                Assert.Equal(2, mine.Length);
+                Assert.Equal(mine[0]["id"], mine[1]["id"]);
+                Assert.NotEqual(DBNull.Value, mine[0]["id"]);
+                Assert.Single(Directory.GetFiles(home + "/LocalCache", "othersFavProgs_R[" + DateTime.Now.ToString("yyMMdd") + "]*.xml"));
+            }
+            finally { TestHome.Close(f); }
+        }
+
+        [Fact]
+        public void DetailedInfoTellsTheRemainingTimeAndLoadsThePicture()
+        {
+            TestHome.Site(); // first: Mono keeps the proxy of the first request
+            string home;
+            zzEPGMainForm f = TestHome.OpenMainForm(home = TestHome.Fresh());
+            try
+            {
+                DataRow r = zzEPGMainForm.EPGDataSetCONN.Tables["programs"].NewRow();
+                DateTime start = zzEPGMainForm.refreshTime.AddMinutes(-10);
+                r["startTime"] = start; r["endTime"] = start.AddMinutes(90); r["length"] = (short)90;
+                r["name"] = "Napló"; r["info"] = "(hír)"; r["channel"] = "M1"; r["ID"] = 77;
+                string picture = home + "\\ProgramPictures\\" + Utils.MakeLegalName("Napló") + ".jpg";
+                using (var b = new System.Drawing.Bitmap(8, 8)) b.Save(picture.Replace('\\', '/'), System.Drawing.Imaging.ImageFormat.Jpeg);
+
+                detailedInfo d = new detailedInfo();
+                d._cTtDR = r;
+                d.BuildInfoContents();
+                Assert.Equal("Még 1 óráig és 20 percig", TestHome.Text(d, "infoTimeLabel"));
+                Assert.Equal("[" + start.ToShortTimeString() + "] Napló", TestHome.Text(d, "label1"));
+                Assert.Equal(picture, ((PictureBox)TestHome.Field(d, "infoPictureBox")).ImageLocation);
+                d.Dispose();
+            }
+            finally { TestHome.Close(f); }
+        }
+
+        [Fact]
+        public void GuideWithoutListingsShowsEmptyColumns()
+        {
+            TestHome.Site();
+            zzEPGMainForm f = TestHome.OpenMainForm(TestHome.Fresh());
+            try { Assert.Empty(Shown(ToggleGuide(f), "M1")); }
+            finally { if (zzEPGMainForm.myEPGWindow != null) ToggleGuide(f); TestHome.Close(f); }
+        }
+
+        [Fact]
+        public void WatermarkCountsDownToTheNextFavourite()
+        {
+            string home;
+            zzEPGMainForm f = Open(out home, feed => feed.Replace("M2 műsor 3</title><genre>hír", "M2 műsor 3</title><genre>film"));
+            try
+            {
+                TestHome.Call(f, "ToggleWatermarkWindow");
+                TestHome.Pump(3000);
+                object layer = TestHome.Field(f, "layer");
+                Assert.Equal("M2 műsor 3", TestHome.Text(layer, "nextFavoriteName"));
+                Assert.StartsWith("M2", TestHome.Text(layer, "nextFavoriteChannel"));
+                Assert.Matches(@"^(\d+:)?\d\d:\d\d$", TestHome.Text(layer, "nextFavoriteTime"));
+                // Moved by the main menu's item, placed by Esc: the place is kept for the next start.
+                zzEPGMainForm.WatermarkWindowInMovingMode = true;
+                TestHome.Call(layer, "WatermarkForm_KeyDown", layer, new KeyEventArgs(Keys.Escape));
+                while (!Config.QueueIsEmpty()) Config.StepQueue();
+                Assert.Equal(((Form)layer).Right.ToString(), Program.profile.GetValue("WatermarkPanel", "PositionR", ""));
+                TestHome.Call(f, "ToggleWatermarkWindow");
+                TestHome.Pump(300);
+            }
+            finally { TestHome.Close(f); }
+        }
+    }
+}

@@ -1,0 +1,142 @@
+using System;
+using System.Data;
+using System.IO;
+using WindowsApplication1;
+using Xunit;
+
+namespace zzEPG.Tests
+{
+    // The TV viewer driven through myTuner (the user32 stand-in's viewer window is named by
+    // ZZEPG_TV_WINDOW), the program filters and the queued settings writes.
+    public class TunerTests
+    {
+        // A home whose chosen viewer has its own window class (a viewer closed once stays closed
+        // for the stand-in), at 10,10-330,250 on the screen.
+        static string HomeWithViewer(string recordShortcut)
+        {
+            string home = TestHome.Fresh();
+            string viewer = "Viewer" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Environment.SetEnvironmentVariable("ZZEPG_TV_WINDOW", viewer + "|TV|10,10,330,250");
+            string zz = home + "/Data/zzepg.xml";
+            File.WriteAllText(zz, WindowsApplication1.Properties.Resources.zzepg + Environment.NewLine);
+            AMS.Profile.Xml p = new AMS.Profile.Xml(zz);
+            foreach (string use in new[] { "channel change", "docking" })
+            {
+                p.SetValue("Tévéprogram", "TV program window class name (for " + use + ")", viewer);
+                p.SetValue("Tévéprogram", "TV program window caption name (for " + use + ")", "TV");
+            }
+            p.SetValue("Tévéprogram", "Shortcut for recording", recordShortcut);
+            p.SetValue("quickStartWindow", "visibleAtStartUp", "False");
+            return home;
+        }
+
+        static string RecordButtonText(zzEPGMainForm f) { return TestHome.Text(f, "recordDropDown"); }
+
+        [Fact]
+        public void LinkDocksUnderTheViewerAndTheMenuRecordsOnIt()
+        {
+            zzEPGMainForm f = TestHome.OpenMainForm(HomeWithViewer("^r"));
+            try
+            {
+                zzEPGMainForm.requestToggleLinkToTVProgram = true;
+                TestHome.Pump(500);
+                Assert.True(zzEPGMainForm.myTuner.linkedToTVProgram);
+                Assert.Equal(10, f.Left);
+                Assert.Equal(250, f.Top);
+                Assert.Equal(320, f.Width);
+
+                TestHome.Call(f, "mostToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.True(zzEPGMainForm.myTuner.recActive);
+                Assert.Equal("REC", RecordButtonText(f));
+
+                TestHome.Call(f, "megállításMostToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.False(zzEPGMainForm.myTuner.recActive);
+                Assert.Equal("Felvétel", RecordButtonText(f));
+                Assert.True(zzEPGMainForm.myTuner.CheckTVProgramRunning());
+            }
+            finally { TestHome.Close(f); }
+        }
+
+        [Fact]
+        public void ViewerClosingDuringARecordingEndsTheRecordingAndTheLink()
+        {
+            zzEPGMainForm f = TestHome.OpenMainForm(HomeWithViewer("{F9}"));
+            try
+            {
+                zzEPGMainForm.requestToggleLinkToTVProgram = true;
+                TestHome.Pump(300);
+                TestHome.Call(f, "mostToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.True(zzEPGMainForm.myTuner.recActive);
+
+                Environment.SetEnvironmentVariable("ZZEPG_TV_WINDOW", null);
+                TestHome.Pump(300);
+                Assert.False(zzEPGMainForm.myTuner.recActive);
+                Assert.False(zzEPGMainForm.myTuner.linkedToTVProgram);
+                Assert.Equal("Felvétel", RecordButtonText(f));
+            }
+            finally { TestHome.Close(f); }
+        }
+
+        [Fact]
+        public void AShortcutThatCannotBeReadStartsNoRecording()
+        {
+            Program.profile = new AMS.Profile.Xml(HomeWithViewer("") + "/Data/zzepg.xml");
+            TVProgram tuner = new TVProgram();
+            Assert.False(tuner.startRecording());
+            tuner.ShortcutForRecording = "{F5";
+            Assert.False(tuner.startRecording());
+            Assert.False(tuner.recActive);
+        }
+
+        static DataRow Programme(int id, string name, string info)
+        {
+            DataRow r = zzEPGMainForm.EPGDataSetCONN.Tables["programs"].NewRow();
+            r["ID"] = id; r["name"] = name; r["info"] = info; r["detailedInfo"] = ""; r["channel"] = "M1";
+            r["rating"] = 0; r["iconPath"] = ""; r["length"] = 60; r["startTime"] = DateTime.Now.AddDays(-1);
+            return r;
+        }
+
+        [Fact]
+        public void LaterMatchingFilterWinsBadRuleMatchesNothingAndEditsApply()
+        {
+            DataSet ds = new DataSet();
+            ds.ReadXmlSchema(TestHome.ProgramDir + "/Data/EPGDataSet.xsd");
+            zzEPGMainForm.EPGDataSetCONN = ds;
+            DataTable pf = ds.Tables["programFilters"];
+            pf.Rows.Add("Film", "info·contains·film", "3¬.\\StyleIcons\\film.png¬");
+            pf.Rows.Add("Krimi", "name·is·Krimi¸Tetthely", "4¬#¬");
+            pf.Rows.Add("Rossz", "length·<·sok", "5¬#¬");
+
+            DataRow krimi = Programme(1, "Tetthely", "(film) krimi");
+            Filters.ApplyAllFiltersOnProgram(ref krimi);
+            Assert.Equal((byte)4, krimi["rating"]);
+            Assert.Equal(".\\StyleIcons\\film.png", krimi["iconPath"]);
+
+            DataRow other = Programme(2, "Híradó", "hírek");
+            Filters.ApplyAllFiltersOnProgram(ref other);
+            Assert.Equal((byte)0, other["rating"]);
+
+            pf.Rows[1]["Effect"] = "1¬#¬";
+            DataRow again = Programme(1, "Tetthely", "(film) krimi");
+            Filters.ApplyAllFiltersOnProgram(ref again);
+            Assert.Equal((byte)1, again["rating"]);
+        }
+
+        [Fact]
+        public void ASettingChangedBeforeItsWriteIsWrittenOnceWithTheLastValue()
+        {
+            string zz = Path.Combine(Path.GetTempPath(), "zzepg-config-" + Guid.NewGuid().ToString("N") + ".xml");
+            Program.profile = new AMS.Profile.Xml(zz);
+            Config.AddJob("main", "LastWidth", "300", true);
+            Config.AddJob("tvGuidePanel", "fontSize", "8", true);
+            Config.AddJob("main", "LastWidth", "420", true);
+
+            Config.StepQueue();
+            Assert.Equal("420", Program.profile.GetValue("main", "LastWidth", ""));
+            Assert.False(Config.QueueIsEmpty());
+            Config.StepQueue();
+            Assert.True(Config.QueueIsEmpty());
+            Assert.Equal("8", Program.profile.GetValue("tvGuidePanel", "fontSize", ""));
+        }
+    }
+}
