@@ -8,5 +8,11 @@ if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null; then
   DEBIAN_FRONTEND=noninteractive $SUDO apt-get install -y mono-complete xvfb
 fi
 dotnet build tests/zzEPG.Tests.csproj -nologo -v q
-console=$(find "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3" -path '*net48*' -name xunit.console.exe | head -n 1)
-MONO_IOMAP=all MONO_WINFORMS_XIM_STYLE=disabled xvfb-run -a mono "$console" tests/bin/Debug/net48/zzEPG.Tests.dll -parallel none -noshadow
+console=${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
+# Each test class runs in a process of its own, as each start of the program does.
+failed=0
+for class in $(sed -n 's/^ *public class \([A-Za-z]*Tests\)\b.*/\1/p' tests/*.cs); do
+  MONO_IOMAP=all MONO_WINFORMS_XIM_STYLE=disabled xvfb-run -a mono "$console" tests/bin/Debug/net48/zzEPG.Tests.dll \
+    -parallel none -noshadow -noappdomain -class "zzEPG.Tests.$class" || failed=1
+done
+exit $failed

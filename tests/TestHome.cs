@@ -12,7 +12,8 @@ namespace zzEPG.Tests
     // over it as Program.Main does, and the web-site stand-in the program reaches by http_proxy.
     static class TestHome
     {
-        public static string ProgramDir { get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "program"); } }
+        static string TestsDir { get { return Path.GetDirectoryName(typeof(TestHome).Assembly.Location); } }
+        public static string ProgramDir { get { return Path.Combine(TestsDir, "program"); } }
 
         public static string Fresh()
         {
@@ -58,6 +59,7 @@ namespace zzEPG.Tests
         public static void Close(zzEPGMainForm form)
         {
             typeof(zzEPGMainForm).GetField("allowQuiting", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
+            ((NotifyIcon)Field(form, "zzEPGnotifyIcon")).Dispose();
             form.Close();
             form.Dispose();
             Pump(100);
@@ -116,7 +118,7 @@ namespace zzEPG.Tests
             Directory.CreateDirectory(siteData + "/listings");
             System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             l.Start(); int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port; l.Stop();
-            string script = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/site/site.py"));
+            string script = Path.GetFullPath(Path.Combine(TestsDir, "../../../../stubs/site/site.py"));
             Process server = Process.Start(new ProcessStartInfo("sh", "-c \"exec python3 '" + script + "' --port " + port + " --data '" + siteData + "' >/dev/null 2>&1\"") { UseShellExecute = false });
             EventHandler stop = delegate { if (!server.HasExited) server.Kill(); };
             AppDomain.CurrentDomain.DomainUnload += stop;
