@@ -174,6 +174,8 @@ namespace WindowsApplication1
             if (args.Length > 1) requestFromCommandline = args[1];
 
             Application.Idle += new EventHandler(Application_Idle);
+            // Application.Idle is static: a disposed window must not be served any more.
+            this.Disposed += delegate { Application.Idle -= new EventHandler(Application_Idle); };
             recordingTimer = new System.Threading.Timer(new System.Threading.TimerCallback(recordingTimer_Checker), null, 10000, 1000);
             recommendsTimer = new System.Threading.Timer(new System.Threading.TimerCallback(recommendsFetch), null, 3600000, 3600000);
         }

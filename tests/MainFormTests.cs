@@ -20,7 +20,7 @@ namespace zzEPG.Tests
         {
             f.GetType().GetField("allowQuiting", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(f, true);
             f.Close();
-            Quit(f);
+            f.Dispose();
         }
 
         static string HomeWithChannels()
