@@ -80,6 +80,23 @@ namespace zzEPG.Tests
             dismisser.Start();
         }
 
+        [System.Runtime.InteropServices.DllImport("libc")] static extern int dup(int fd);
+        [System.Runtime.InteropServices.DllImport("libc")] static extern int dup2(int fd, int fd2);
+        [System.Runtime.InteropServices.DllImport("libc")] static extern int open(string path, int flags, int mode);
+        [System.Runtime.InteropServices.DllImport("libc")] static extern int close(int fd);
+
+        // What the desktop-API stand-in prints on standard error while the action runs: the keys
+        // and messages sent to other windows.
+        public static string StandardError(Action action)
+        {
+            string file = Path.GetTempFileName();
+            int saved = dup(2), fd = open(file, 1 | 0x400, 0); // O_WRONLY | O_APPEND
+            dup2(fd, 2); close(fd);
+            try { action(); }
+            finally { dup2(saved, 2); close(saved); }
+            return File.ReadAllText(file);
+        }
+
         public static string Text(object form, string control) { return ((Control)Field(form, control)).Text; }
 
         static void WriteDefault(string home, string name, string content)

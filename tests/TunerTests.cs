@@ -58,6 +58,24 @@ namespace zzEPG.Tests
         }
 
         [Fact]
+        public void ChoosingANumberedChannelSendsItsNumberToTheLinkedViewer()
+        {
+            zzEPGMainForm f = TestHome.OpenMainForm(HomeWithViewer("^r"));
+            try
+            {
+                zzEPGMainForm.requestToggleLinkToTVProgram = true;
+                TestHome.Pump(300);
+                string sent = TestHome.StandardError(delegate
+                {
+                    zzEPGMainForm.currentProgramRequestedChannelToChange = "Duna";
+                    TestHome.Pump(300);
+                });
+                Assert.Contains("3 (0x33) down", sent);
+            }
+            finally { TestHome.Close(f); }
+        }
+
+        [Fact]
         public void ViewerClosingDuringARecordingEndsTheRecordingAndTheLink()
         {
             zzEPGMainForm f = TestHome.OpenMainForm(HomeWithViewer("{F9}"));
