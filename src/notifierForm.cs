@@ -173,18 +173,7 @@ namespace WindowsApplication1
         private void switchButton_Click(object sender, EventArgs e)
         {
             if (shownProgram == null) return;
-            string channel = (string)shownProgram["channel"];
-            if (zzEPGMainForm.myTuner != null &&
-                (zzEPGMainForm.myTuner.TVProgramWindowName != "" && zzEPGMainForm.myTuner.TVProgramWindowClassName != "" &&
-                zzEPGMainForm.myTuner.CheckTVProgramRunning() || zzEPGMainForm.myTuner.linkedToTVProgram))
-            {
-                zzEPGMainForm.currentProgramRequestedChannelToChange = channel;
-            }
-            else
-            {
-                zzEPGMainForm.requestMainWindowToRestoreFromTray = true;
-                zzEPGMainForm.currentProgramRequestedChannel = channel;
-            }
+            placeHolder.RequestChannel((string)shownProgram["channel"]);
             ShowNext();
         }
 

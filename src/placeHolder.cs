@@ -42,6 +42,25 @@ namespace WindowsApplication1
         private const string ruleNamePrefix = "name·is·";
 
         #region Main menu
+        /// <summary>
+        /// As the TV guide's channel headers: the TV program is switched to the channel if it
+        /// runs or is linked, else the main window shows the channel.
+        /// </summary>
+        internal static void RequestChannel(string channel)
+        {
+            if (zzEPGMainForm.myTuner != null &&
+                (zzEPGMainForm.myTuner.TVProgramWindowName != "" && zzEPGMainForm.myTuner.TVProgramWindowClassName != "" &&
+                zzEPGMainForm.myTuner.CheckTVProgramRunning() || zzEPGMainForm.myTuner.linkedToTVProgram))
+            {
+                zzEPGMainForm.currentProgramRequestedChannelToChange = channel;
+            }
+            else
+            {
+                zzEPGMainForm.requestMainWindowToRestoreFromTray = true;
+                zzEPGMainForm.currentProgramRequestedChannel = channel;
+            }
+        }
+
         public static KryptonContextMenu GetMainMenu()
         {
             if (mainMenu == null)
