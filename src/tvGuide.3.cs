@@ -714,5 +714,34 @@ namespace WindowsApplication1
             zzEPGMainForm.EPGWindowExists = false;
             zzEPGMainForm.requestBalloonIfNoWindowVisible = true;
         }
+
+        private void newsGetter_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            // The news are the recommendations the main window's fetcher keeps (today's and
+            // tomorrow's), a line each; nothing is downloaded here.
+            List<string> news = new List<string>();
+            foreach (recommendItem ri in zzEPGMainForm.recommendItems.ToArray())
+            {
+                news.Add(ri.kezdes.ToString("ddd. HH:mm") + " " + ri.csatorna + ": " + ri.musor + " (" + ri.pont + " pont, " + ri.nev + ")");
+            }
+            e.Result = news;
+        }
+
+        private void newsGetter_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        {
+            newsBox.Controls.Clear();
+            foreach (string line in (List<string>)e.Result)
+            {
+                ComponentFactory.Krypton.Toolkit.KryptonLabel newsLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
+                newsLabel.StateCommon.ShortText.Font = new System.Drawing.Font("Tahoma", 7.5f);
+                newsLabel.Values.Text = line;
+                newsBox.Controls.Add(newsLabel);
+            }
+        }
+
+        private void newsGetterTimer_Tick(object sender, System.EventArgs e)
+        {
+            if (!newsGetter.IsBusy) newsGetter.RunWorkerAsync();
+        }
     }
 }

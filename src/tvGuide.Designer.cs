@@ -844,7 +844,14 @@ namespace WindowsApplication1
             // 
             // newsGetterTimer
             // 
+            this.newsGetterTimer.Enabled = true;
             this.newsGetterTimer.Interval = 600000;
+            this.newsGetterTimer.Tick += new System.EventHandler(this.newsGetterTimer_Tick);
+            // 
+            // newsGetter
+            // 
+            this.newsGetter.DoWork += new System.ComponentModel.DoWorkEventHandler(this.newsGetter_DoWork);
+            this.newsGetter.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.newsGetter_RunWorkerCompleted);
             // 
             // tvGuide
             // 

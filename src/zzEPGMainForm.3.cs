@@ -207,6 +207,7 @@ namespace WindowsApplication1
                     Config.StepQueue();
                 }
                 if (useHotkeys) UnregisterKeys();
+                zzEPGnotifyIcon.Dispose();
             }
         }
 

@@ -808,6 +808,7 @@ namespace WindowsApplication1
 
 			update_tvradioguideFile.Close();
 			update_tvradioguideFile.Dispose();
+			update_tvfilmsFile = update_tvradiochannelsFile = update_tvradioguideFile = null;
 			
 			if (File.Exists(zzEPGdirectory + "\\Data\\channels.xml"))
 			{
@@ -818,6 +819,7 @@ namespace WindowsApplication1
 			}
 			
 			EPGdataSet.Tables[2].DefaultView.Sort = "[name] asc";
+			applyFilterToChannels();
 			
 			EPGDataSetCONN.Tables[0].Clear();
 

@@ -26,14 +26,18 @@ namespace zzEPG.Tests
                 Assert.Equal("false", channels.Tables[0].Select("name = 'TV2'")[0]["useInThisSession"]);
                 Assert.DoesNotContain("M1 műsor", File.ReadAllText(home + "/Data/EPG.xml"));
 
-                // The listings come back from the encrypted EPG.xml into the main window.
+                // The listings come back from the encrypted EPG.xml into the main window, on the
+                // channel the next button steps to among the reloaded channels.
                 TestHome.Call(f, "setChannelTo", "M1");
+                ((System.Windows.Forms.Button)TestHome.Field(f, "button2")).PerformClick();
+                Assert.Equal("Duna", TestHome.Text(f, "infoChannelLabel"));
                 TestHome.Call(f, "LoadCurrentNextFavFromFile");
                 TestHome.Pump(500);
                 TestHome.Call(f, "UpdateCurrentProgramInfo");
-                Assert.Equal("M1 műsor 2", TestHome.Text(f, "label1"));
+                Assert.Equal("Duna műsor 2", TestHome.Text(f, "label1"));
                 Assert.StartsWith("(hír)", TestHome.Text(f, "programInfoLabel"));
                 Assert.Equal(DateTime.Now.Hour + ":00 - " + DateTime.Now.AddHours(1).Hour + ":00", TestHome.Text(f, "currentStartLabel"));
+                TestHome.Call(f, "changeToNextFavChannel"); // the reloaded channels have a favourite flag
             }
             finally { TestHome.Close(f); }
         }
@@ -49,9 +53,15 @@ namespace zzEPG.Tests
             {
                 TestHome.Call(f, "downloadAndUpdateTVPrograms");
                 string before = File.ReadAllText(home + "/Data/EPG.xml");
+                // A feed with no files: the feed message, no error report, the listings stay.
+                foreach (string l in Directory.GetFiles(site + "/listings")) File.Delete(l);
+                TestHome.DismissDialogs();
+                TestHome.Call(f, "downloadAndUpdateTVPrograms");
+                Assert.False(File.Exists(home + "/Data/errorlog.txt"));
+                Assert.Equal(before, File.ReadAllText(home + "/Data/EPG.xml"));
+                TestHome.Listings(site + "/listings");
                 // A feed whose guide cannot be read: UpdatePrograms fails and puts the old EPG.xml back.
                 File.WriteAllText(site + "/listings/tvradioguide_1.xml", "<EPGDataSet><event>");
-                TestHome.DismissDialogs();
                 TestHome.Call(f, "downloadAndUpdateTVPrograms");
                 Assert.Equal(before, File.ReadAllText(home + "/Data/EPG.xml"));
             }

@@ -55,11 +55,10 @@ namespace zzEPG.Tests
             return form;
         }
 
-        // Quits as the main menu's quit does (allowQuiting), so the tray icon goes with the window.
+        // Quits as the main menu's quit does (allowQuiting); the program's closing disposes the tray icon.
         public static void Close(zzEPGMainForm form)
         {
             typeof(zzEPGMainForm).GetField("allowQuiting", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
-            ((NotifyIcon)Field(form, "zzEPGnotifyIcon")).Dispose();
             form.Close();
             form.Dispose();
             Pump(100);
