@@ -25,5 +25,16 @@ namespace zzEPG.Tests
             }
             finally { if (!p.HasExited) p.Kill(); }
         }
+
+        [Fact]
+        public void QuitDisposesTheTrayIconBeforeTheWindowCloses()
+        {
+            WindowsApplication1.zzEPGMainForm f = TestHome.OpenMainForm(TestHome.Fresh());
+            bool iconGone = false, goneAtClose = false;
+            ((System.ComponentModel.Component)TestHome.Field(f, "zzEPGnotifyIcon")).Disposed += delegate { iconGone = true; };
+            f.FormClosed += delegate { goneAtClose = iconGone; };
+            TestHome.Close(f);
+            Assert.True(goneAtClose);
+        }
     }
 }
