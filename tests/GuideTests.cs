@@ -84,7 +84,7 @@ namespace zzEPG.Tests
         }
 
         [Fact]
-        public void OthersFavouritesOfTheDayAreCountedOnTheirProgramme()
+        public void OthersFavouritesOfTheDayAreCountedOnTheirProgrammeAndListedInTheNews()
         {
             string home;
             zzEPGMainForm f = Open(out home);
@@ -105,8 +105,18 @@ namespace zzEPG.Tests
                 Assert.Equal(mine[0]["id"], mine[1]["id"]);
                 Assert.NotEqual(DBNull.Value, mine[0]["id"]);
                 Assert.Single(Directory.GetFiles(home + "/LocalCache", "othersFavProgs_R[" + DateTime.Now.ToString("yyMMdd") + "]*.xml"));
+
+                // The open guide's news list them after the next fetch of recommendations.
+                tvGuide g = ToggleGuide(f);
+                TestHome.Call(f, "recommendsFetch", (object)null);
+                for (int i = 0; i < 30 && zzEPGMainForm.recommendItems.Count(r => r.nev.StartsWith("guide")) < 2; i++) TestHome.Pump(200);
+                TestHome.Call(g, "newsGetterTimer_Tick", null, EventArgs.Empty);
+                TestHome.Pump(500);
+                string news = string.Join("\n", ((Control)TestHome.Field(g, "newsBox")).Controls.Cast<Control>().Select(c => c.Text));
+                Assert.Contains(start.ToString("ddd. HH:mm") + " Duna: Duna műsor 3 (4 pont, guideA)", news);
+                Assert.Contains("Duna: Duna műsor 3 (4 pont, guideB)", news);
             }
-            finally { TestHome.Close(f); }
+            finally { if (zzEPGMainForm.myEPGWindow != null) ToggleGuide(f); TestHome.Close(f); }
         }
 
         [Fact]
