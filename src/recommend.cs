@@ -16,9 +16,6 @@ namespace WindowsApplication1
 				this.AllowFormChrome = true;
 			recommendForm.Url = new System.Uri("about:blank");
 			recommendList.Url = new System.Uri("about:blank");
-			// The list is set to about:blank first so that Document exists here; the MouseOver
-			// handler binds to that blank document only.
-			recommendList.Document.MouseOver += new System.Windows.Forms.HtmlElementEventHandler(Document_MouseOver);
 		}
 
 		private void Document_MouseOver(object sender, System.Windows.Forms.HtmlElementEventArgs e)
@@ -36,6 +33,8 @@ namespace WindowsApplication1
 
 		private void recommendList_DocumentCompleted(object sender, System.Windows.Forms.WebBrowserDocumentCompletedEventArgs e)
 		{
+			// The MouseOver handler binds to each document the list loads.
+			recommendList.Document.MouseOver += new System.Windows.Forms.HtmlElementEventHandler(Document_MouseOver);
 			foreach (System.Windows.Forms.HtmlElement link in recommendList.Document.Links)
 			{
 				// Opens every top-list link in a new window rather than replacing the list page.

@@ -147,5 +147,23 @@ namespace zzEPG.Tests
             }
             finally { TestHome.Close(f); }
         }
+
+        [Fact]
+        public void RecommendWindowOpensFromTheMainMenuAndClosesWithTheProgramRunning()
+        {
+            zzEPGMainForm f = TestHome.OpenMainForm(TestHome.Fresh());
+            try
+            {
+                Item(placeHolder.GetMainMenu(), "Ajánld másoknak a zzEPG-t!").PerformClick();
+                TestHome.Pump(500);
+                recommend w = Application.OpenForms.OfType<recommend>().Single();
+                Assert.True(zzEPGMainForm.recommenderWindowExists);
+                w.Close();
+                TestHome.Pump(200);
+                Assert.False(zzEPGMainForm.recommenderWindowExists);
+                Assert.True(f.Visible);
+            }
+            finally { TestHome.Close(f); }
+        }
     }
 }
