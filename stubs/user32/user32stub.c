@@ -116,7 +116,7 @@ int32_t GetClassName(HWND h, char *buf, int32_t max)
     return copy_out(buf, max, c);
 }
 
-/* Every window here but the TV viewer is one of this process's own. */
+/* Every window here, the TV viewer too, is this process's own. */
 uint32_t GetWindowThreadProcessId(HWND h, uint32_t *pid)
 {
     if (h == 0) { if (pid) *pid = 0; return 0; }
