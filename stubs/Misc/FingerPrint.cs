@@ -1,14 +1,13 @@
-// Stand-in for JCS.FingerPrint (a machine fingerprint library): the identifiers chosen by the
-// Use* switches are read from what .NET can read on this machine (machine name, OS version,
-// processor, DMI files, drives, screen, MAC addresses), hashed, and Value gives ReturnLength
-// hex characters of the hash.
+// Stand-in for JCS.FingerPrint (a machine fingerprint library): the BIOS, base and MAC ids
+// chosen by the Use* switches (Program.Main turns the others off) are read from the DMI files,
+// machine name, OS version and MAC addresses, hashed, and Value gives ReturnLength hex
+// characters of the hash.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.NetworkInformation;
 using System.Security.Cryptography;
 using System.Text;
-using System.Windows.Forms;
 
 namespace JCS
 {
@@ -23,11 +22,8 @@ namespace JCS
             {
                 if (ReturnLength < 1) throw new ArgumentOutOfRangeException("ReturnLength");
                 StringBuilder ids = new StringBuilder();
-                if (UseCpuID) ids.Append("CPU>").Append(Environment.ProcessorCount).Append(Environment.GetEnvironmentVariable("PROCESSOR_IDENTIFIER")).Append(Environment.Is64BitOperatingSystem);
                 if (UseBiosID) ids.Append("BIOS>").Append(Dmi("bios_vendor")).Append(Dmi("bios_version")).Append(Dmi("bios_date"));
-                if (UseDiskID) ids.Append("DISK>").Append(SystemDrive());
                 if (UseBaseID) ids.Append("BASE>").Append(Dmi("board_vendor")).Append(Dmi("board_name")).Append(Environment.MachineName).Append(Environment.OSVersion.VersionString);
-                if (UseVideoID) ids.Append("VIDEO>").Append(Screen.PrimaryScreen == null ? "" : Screen.PrimaryScreen.Bounds + "/" + Screen.PrimaryScreen.BitsPerPixel);
                 if (UseMacID) ids.Append("MAC>").Append(Macs());
 
                 StringBuilder hex = new StringBuilder();
@@ -55,14 +51,6 @@ namespace JCS
             {
                 return "";
             }
-        }
-
-        private static string SystemDrive()
-        {
-            string root = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System));
-            if (string.IsNullOrEmpty(root)) root = "/";
-            DriveInfo d = new DriveInfo(root);
-            return d.IsReady ? d.DriveFormat + d.TotalSize : "";
         }
 
         private static string Macs()
