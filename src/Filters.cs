@@ -241,7 +241,7 @@ namespace WindowsApplication1
         /// Favourites starting later today or tomorrow wait in toSyncItems for the syncer, each
         /// program once.
         /// </summary>
-        private static void QueueForSync(DataRow program, string rating)
+        internal static void QueueForSync(DataRow program, string rating)
         {
             if (!zzEPGMainForm.syncFavorites) return;
             if (program["ID"] == DBNull.Value || program["startTime"] == DBNull.Value) return;

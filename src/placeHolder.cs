@@ -287,21 +287,7 @@ namespace WindowsApplication1
             Filters.ApplyAllFiltersOnProgram(ref rated);
             byte rating = (rated["rating"] != DBNull.Value && (byte)rated["rating"] > 0) ? (byte)rated["rating"] : (byte)5;
 
-            lock (Filters.toSyncItems)
-            {
-                for (int i = 0; i < Filters.toSyncItems.Count; i++)
-                {
-                    if (Filters.toSyncItems[i].toSyncProgramID == programID) return;
-                }
-                Filters.syncItem item = new Filters.syncItem();
-                item.toSyncProgramID = programID;
-                item.toSyncProgramName = (string)programMenuSenderProgram["name"];
-                item.toSyncChannelName = (string)programMenuSenderProgram["channel"];
-                item.toSyncRating = rating.ToString();
-                item.toSyncidForTHLink = programMenuSenderProgram["idForTHLink"] == DBNull.Value ? "" : (string)programMenuSenderProgram["idForTHLink"];
-                item.toSyncStartDateTime = startTime;
-                Filters.toSyncItems.Add(item);
-            }
+            Filters.QueueForSync(programMenuSenderProgram, rating.ToString());
         }
         #endregion
 
