@@ -338,7 +338,7 @@ namespace WindowsApplication1
         /// <summary>
         /// Source 2 is the main window, which takes the group through requestedChannelGroup. Source
         /// 1 is the TV guide, which reads the group back from channelChooserCurrentSelection when
-        /// it rebuilds. Source 3 is the Műsoroló window.
+        /// it rebuilds.
         /// </summary>
         private static void channelGroup_Click(object sender, EventArgs e)
         {
@@ -351,10 +351,6 @@ namespace WindowsApplication1
             else if (zzEPGMainForm.channelGroupChooserSource == 1)
             {
                 zzEPGMainForm.tvGuideWindowNeedRebuild = true;
-            }
-            else if (zzEPGMainForm.channelGroupChooserSource == 3)
-            {
-                programLine.requestedChannelGroup = groupName;
             }
         }
         #endregion
