@@ -13,16 +13,6 @@ namespace zzEPG.Tests
     // start hands on.
     public class MainFormTests
     {
-        static string Text(object f, string control) { return ((Control)TestHome.Field(f, control)).Text; }
-
-        // Quitting as the main menu does: FormClosing saves and frees the hot keys for the next window.
-        static void Quit(zzEPGMainForm f)
-        {
-            f.GetType().GetField("allowQuiting", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(f, true);
-            f.Close();
-            f.Dispose();
-        }
-
         static string HomeWithChannels()
         {
             string home = TestHome.Fresh();
@@ -57,8 +47,8 @@ namespace zzEPG.Tests
             Assert.Equal("Beta=0 Zeta=1", Group("Kedvencek"));
             Assert.Equal("Alfa=0 Gamma=1 Zeta=2", Group("Műsorfigyelő"));
             Assert.Contains("<groupName>Műsoroló</groupName>", File.ReadAllText(home + "/Data/channelGroups.xml"));
-            Assert.Equal("Alfa", Text(f, "infoChannelLabel"));
-            Quit(f);
+            Assert.Equal("Alfa", TestHome.Text(f, "infoChannelLabel"));
+            TestHome.Close(f);
         }
 
         [Fact]
@@ -67,13 +57,13 @@ namespace zzEPG.Tests
             zzEPGMainForm f = TestHome.OpenMainForm(HomeWithChannels());
             Button next = (Button)TestHome.Field(f, "button2"), prev = (Button)TestHome.Field(f, "button3");
             next.PerformClick();
-            Assert.Equal("Zeta", Text(f, "infoChannelLabel"));
+            Assert.Equal("Zeta", TestHome.Text(f, "infoChannelLabel"));
             next.PerformClick();
-            Assert.Equal("Beta", Text(f, "infoChannelLabel"));
+            Assert.Equal("Beta", TestHome.Text(f, "infoChannelLabel"));
             prev.PerformClick();
             prev.PerformClick();
-            Assert.Equal("Alfa", Text(f, "infoChannelLabel"));
-            Quit(f);
+            Assert.Equal("Alfa", TestHome.Text(f, "infoChannelLabel"));
+            TestHome.Close(f);
         }
 
         [Fact]
@@ -90,7 +80,7 @@ namespace zzEPG.Tests
             Assert.Equal("name·contains·news¸sport¬channel·isnot·M1", pf.Rows[0]["Rule"]);
             Assert.Equal("3¬#¬", pf.Rows[0]["Effect"]);
             Assert.Contains("name·contains·news¸sport", File.ReadAllText(home + "/Data/programFilters.xml"));
-            Quit(f);
+            TestHome.Close(f);
         }
 
         [Fact]

@@ -34,14 +34,6 @@ namespace zzEPG.Tests
             TestHome.Pump(200);
         }
 
-        // the main menu's "Kilépés" answered Yes (saves, frees the hot keys), then the windows left open
-        static void Quit(zzEPGMainForm f)
-        {
-            TestHome.Close(f);
-            for (int i = Application.OpenForms.Count - 1; i >= 0; i--) Application.OpenForms[i].Close();
-            TestHome.Pump(200);
-        }
-
         static T C<T>(object o, string name) { return (T)TestHome.Field(o, name); }
 
         static void Page(aboutForm o, string page)
@@ -64,7 +56,7 @@ namespace zzEPG.Tests
             Assert.Contains("\"minutesToLeaveBeforeAfterRecording\">12<", zz);
 
             // a new start begins from the defaults and reads the file
-            Quit(f);
+            TestHome.Close(f);
             zzEPGMainForm.notifierShowBefore30min = false;
             zzEPGMainForm.c_minutesToLeaveBeforeAfterRecording = 8;
             zzEPGMainForm.trayIconDoubleClick = zzEPGviews.vCsatornafigyelo;
@@ -73,7 +65,7 @@ namespace zzEPG.Tests
             Assert.True(C<CheckBox>(o, "checkBox3").Checked);
             Assert.Equal(12m, C<NumericUpDown>(o, "numericUpDown1").Value);
             Assert.Equal(2, C<ComboBox>(o, "comboBox2").SelectedIndex);
-            Quit(f);
+            TestHome.Close(f);
         }
 
         [Fact]
@@ -87,7 +79,7 @@ namespace zzEPG.Tests
             Assert.True(o.IsDisposed);
             Assert.Equal(before, zzEPGMainForm.notifierShowBefore6hour);
             Assert.DoesNotContain("notifierShowBefore6hour", File.ReadAllText(home + "/Data/zzepg.xml"));
-            Quit(f);
+            TestHome.Close(f);
         }
 
         [Fact]
@@ -115,7 +107,7 @@ namespace zzEPG.Tests
             Assert.Equal(2, rows.Length);
             Assert.Equal(second, rows[0]["channelName"]);
             Assert.Equal(first, rows[1]["channelName"]);
-            Quit(f);
+            TestHome.Close(f);
         }
 
         [Fact]
@@ -134,7 +126,7 @@ namespace zzEPG.Tests
             Assert.Equal("/opt/nezo2", Program.profile.GetValue("Néző 2", "Path to program", ""));
             C<Button>(o, "okForSettings").PerformClick();
             Assert.Equal("Néző 2", zzEPGMainForm.myTuner.tvProgramName);
-            Quit(f);
+            TestHome.Close(f);
         }
 
         [Fact]
@@ -151,7 +143,7 @@ namespace zzEPG.Tests
                 C<Button>(o, "finderRemoteSTOP").PerformClick();
                 Assert.Equal("Néző ablak", C<TextBox>(o, "textBox8").Text);
                 Assert.Equal("ViewerClass", C<TextBox>(o, "textBox9").Text);
-                Quit(f);
+                TestHome.Close(f);
             }
             finally { Environment.SetEnvironmentVariable("ZZEPG_TV_WINDOW", null); }
         }
@@ -178,7 +170,7 @@ namespace zzEPG.Tests
             foreach (ListViewItem item in list.Items) Assert.Contains("műsor 3", item.Text);
             C<Button>(o, "button10").PerformClick();
             Assert.Empty(list.Items);
-            Quit(f);
+            TestHome.Close(f);
         }
     }
 }

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace zzEPG.Tests
 {
-    // The jobs that talk to the web site (issue 8), against the site stand-in of TestHome.Site().
+    // The jobs that talk to the web site, against the site stand-in of TestHome.Site().
     public class SiteJobsTests
     {
         // Runs the job while a user answers its windows: the update window is left for later,
@@ -116,9 +116,10 @@ namespace zzEPG.Tests
 
                 // The syncer's timer (every 10 s) sends it and marks it sent.
                 DataTable promoted = zzEPGMainForm.EPGDataSetCONN.Tables["promotedProgs"];
-                for (int i = 0; i < 100 && !promoted.Rows.Contains(id); i++) TestHome.Pump(200);
+                string sent = home + "/LocalCache/promotedProgs.xml";
+                for (int i = 0; i < 100 && !(File.Exists(sent) && File.ReadAllText(sent).Contains(">" + id + "<")); i++) TestHome.Pump(200);
                 Assert.True(promoted.Rows.Contains(id));
-                Assert.Contains(">" + id + "<", File.ReadAllText(home + "/LocalCache/promotedProgs.xml"));
+                Assert.Contains(">" + id + "<", File.ReadAllText(sent));
                 Assert.Empty(Filters.toSyncItems);
 
                 // It comes back among the others' favourites.

@@ -55,14 +55,16 @@ namespace zzEPG.Tests
             return form;
         }
 
-        // Quits as the main menu's quit does (allowQuiting), so the tray icon goes with the window.
+        // Quits as the main menu's quit does (allowQuiting: FormClosing saves and frees the hot
+        // keys); the tray icon and the windows left open go with it.
         public static void Close(zzEPGMainForm form)
         {
             typeof(zzEPGMainForm).GetField("allowQuiting", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
             ((NotifyIcon)Field(form, "zzEPGnotifyIcon")).Dispose();
             form.Close();
             form.Dispose();
-            Pump(100);
+            foreach (Form open in new System.Collections.ArrayList(Application.OpenForms)) open.Close();
+            Pump(200);
         }
 
         static System.Windows.Forms.Timer dismisser;

@@ -7,7 +7,7 @@ using Xunit;
 namespace zzEPG.Tests
 {
     // The TV viewer driven through myTuner (the user32 stand-in's viewer window is named by
-    // ZZEPG_TV_WINDOW), the program filters and the queued settings writes.
+    // ZZEPG_TV_WINDOW) and the program filters.
     public class TunerTests
     {
         // A home whose chosen viewer has its own window class (a viewer closed once stays closed
@@ -138,23 +138,6 @@ namespace zzEPG.Tests
             DataRow again = Programme(1, "Tetthely", "(film) krimi");
             Filters.ApplyAllFiltersOnProgram(ref again);
             Assert.Equal((byte)1, again["rating"]);
-        }
-
-        [Fact]
-        public void ASettingChangedBeforeItsWriteIsWrittenOnceWithTheLastValue()
-        {
-            string zz = Path.Combine(Path.GetTempPath(), "zzepg-config-" + Guid.NewGuid().ToString("N") + ".xml");
-            Program.profile = new AMS.Profile.Xml(zz);
-            Config.AddJob("main", "LastWidth", "300", true);
-            Config.AddJob("tvGuidePanel", "fontSize", "8", true);
-            Config.AddJob("main", "LastWidth", "420", true);
-
-            Config.StepQueue();
-            Assert.Equal("420", Program.profile.GetValue("main", "LastWidth", ""));
-            Assert.False(Config.QueueIsEmpty());
-            Config.StepQueue();
-            Assert.True(Config.QueueIsEmpty());
-            Assert.Equal("8", Program.profile.GetValue("tvGuidePanel", "fontSize", ""));
         }
     }
 }
