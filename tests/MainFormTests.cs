@@ -67,6 +67,19 @@ namespace zzEPG.Tests
         }
 
         [Fact]
+        public void HotKeysPageUpStepsToTheNextChannelAnd3OpensTheGuide()
+        {
+            zzEPGMainForm f = TestHome.OpenMainForm(HomeWithChannels());
+            // WM_HOTKEY as Windows sends it for Ctrl+Shift+Alt+PageUp and Ctrl+Alt+3 (ids of RegisterKeys)
+            TestHome.Call(f, "WndProc", Message.Create(f.Handle, 0x0312, (IntPtr)0x71, (IntPtr)((int)Keys.PageUp << 16 | 7)));
+            Assert.Equal("Zeta", TestHome.Text(f, "infoChannelLabel"));
+            TestHome.Call(f, "WndProc", Message.Create(f.Handle, 0x0312, (IntPtr)0x7b, (IntPtr)((int)Keys.D3 << 16 | 3)));
+            TestHome.Pump(1500);
+            Assert.True(zzEPGMainForm.EPGWindowExists);
+            TestHome.Close(f);
+        }
+
+        [Fact]
         public void LegacyFiltersBecomeProgramFilterRules()
         {
             string home = TestHome.Fresh();

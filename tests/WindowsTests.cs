@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -8,7 +9,7 @@ using Xunit;
 
 namespace zzEPG.Tests
 {
-    // The shared menus (placeHolder), the filters window, the reminder notifier, the quick start.
+    // The shared menus (placeHolder), the views they open, the filters window, the reminder notifier, the wizard.
     public class WindowsTests
     {
         static KryptonContextMenuItem Item(KryptonContextMenu menu, string text)
@@ -32,6 +33,95 @@ namespace zzEPG.Tests
         }
 
         static void Click(object form, string button) { ((Button)TestHome.Field(form, button)).PerformClick(); }
+
+        static zzEPGMainForm WithListings()
+        {
+            TestHome.Listings(TestHome.Site() + "/listings");
+            zzEPGMainForm f = TestHome.OpenMainForm(TestHome.Fresh());
+            TestHome.Call(f, "downloadAndUpdateTVPrograms");
+            TestHome.Pump(1000);
+            return f;
+        }
+
+        // A view opened from the main menu, as Application_Idle opens it.
+        static T Open<T>(string item) where T : Form
+        {
+            Item(placeHolder.GetMainMenu(), item).PerformClick();
+            TestHome.Pump(300);
+            return Application.OpenForms.OfType<T>().Single();
+        }
+
+        static string Names(IEnumerable<DataRow> rows) { return string.Join(", ", rows.Select(r => (string)r["name"])); }
+
+        [Fact]
+        public void CurrentProgrammesWindowShowsEachChannelsProgrammeAndARowClickShowsTheChannel()
+        {
+            zzEPGMainForm f = WithListings();
+            try
+            {
+                currentTVForm w = Open<currentTVForm>("Műsorfigyelő");
+                Assert.Equal("Duna műsor 2, M1 műsor 2, M2 műsor 2", Names((List<DataRow>)TestHome.Field(w, "programRows")));
+                Assert.Equal("Duna", TestHome.Text(f, "infoChannelLabel"));
+                TestHome.Call(w, "listPanel_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, 50, 25, 0)); // the second row
+                TestHome.Pump(300);
+                Assert.Equal("M1", TestHome.Text(f, "infoChannelLabel"));
+            }
+            finally { TestHome.Close(f); }
+        }
+
+        [Fact]
+        public void ProgrammeLineShowsTheNextHoursOfTheMusoroloGroupsChannels()
+        {
+            zzEPGMainForm f = WithListings();
+            try
+            {
+                zzEPGMainForm.EPGDataSetCONN.Tables[4].Select("groupName = 'Műsoroló' AND channelName = 'M2'")[0].Delete();
+                programLine w = Open<programLine>("Műsoroló");
+                Assert.Equal(new[] { "Duna műsor 2, Duna műsor 3", "M1 műsor 2, M1 műsor 3" }, ((List<List<DataRow>>)TestHome.Field(w, "channelPrograms")).Select(Names));
+            }
+            finally { TestHome.Close(f); }
+        }
+
+        [Fact]
+        public void OnlinePlayerPlaysTheChosenTVThenRadioStation()
+        {
+            zzEPGMainForm f = TestHome.OpenMainForm(TestHome.Fresh());
+            try
+            {
+                onlinePlayer p = Open<onlinePlayer>("Online tévé és rádió");
+                ListBox tv = (ListBox)TestHome.Field(p, "tvList"), radio = (ListBox)TestHome.Field(p, "radioList");
+                object player = TestHome.Field(p, "mediaPlayer");
+                tv.SelectedIndex = 1;
+                TestHome.Call(p, "tvList_DoubleClick", tv, EventArgs.Empty);
+                Assert.Equal("http://stream.example/tv/duna Lejátszás", TestHome.Field(player, "url") + " " + TestHome.Field(player, "state"));
+                radio.SelectedIndex = 0;
+                TestHome.Call(p, "radioList_DoubleClick", radio, EventArgs.Empty);
+                Assert.Equal("http://stream.example/radio/kossuth Lejátszás", TestHome.Field(player, "url") + " " + TestHome.Field(player, "state"));
+                Assert.Equal(-1, tv.SelectedIndex);
+            }
+            finally { TestHome.Close(f); }
+        }
+
+        [Fact]
+        public void WizardsMegsemLeavesItForTheNextStartAndKeszLoadsTheListings()
+        {
+            TestHome.Listings(TestHome.Site() + "/listings");
+            string home = TestHome.Fresh();
+            zzEPGMainForm f = TestHome.OpenMainForm(home);
+            Click(Application.OpenForms.OfType<Wizard>().Single(), "cancelButton");
+            TestHome.Close(f);
+            TestHome.DismissDialogs();
+            f = TestHome.OpenMainForm(home);
+            try
+            {
+                Wizard w = Application.OpenForms.OfType<Wizard>().Single();
+                ((CheckBox)TestHome.Field(w, "downloadCheckBox")).Checked = true;
+                for (int i = 0; i < 3; i++) Click(w, "nextButton");
+                TestHome.Pump(1000);
+                Assert.Equal("Duna műsor 2", Names(Programs.GetCurrentQuery("channel = 'Duna'")));
+            }
+            finally { TestHome.Close(f); }
+        }
 
         [Fact]
         public void MainMenuItemOpensTheQuickStartAndClosingLetsItOpenAgain()
