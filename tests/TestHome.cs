@@ -55,13 +55,15 @@ namespace zzEPG.Tests
             return form;
         }
 
-        // Quits as the main menu's quit does (allowQuiting); the program's closing disposes the tray icon.
+        // Quits as the main menu's quit does (allowQuiting: FormClosing saves, frees the hot keys
+        // and disposes the tray icon); the windows left open go with it.
         public static void Close(zzEPGMainForm form)
         {
             typeof(zzEPGMainForm).GetField("allowQuiting", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
             form.Close();
             form.Dispose();
-            Pump(100);
+            foreach (Form open in new System.Collections.ArrayList(Application.OpenForms)) open.Close();
+            Pump(200);
         }
 
         static System.Windows.Forms.Timer dismisser;
