@@ -195,7 +195,7 @@ namespace WindowsApplication1
                         case 5: zzEPGMainForm.imageListMusorTipusShared.Images.Add(iconPath, Resources.favstar5); break;
                     }
                 } else if (File.Exists(iconPath)) {
-                    zzEPGMainForm.imageListMusorTipusShared.Images.Add(iconPath, Image.FromFile(iconPath));
+                    zzEPGMainForm.imageListMusorTipusShared.Images.Add(iconPath, Image.FromFile(iconPath.Replace('\\', Path.DirectorySeparatorChar)));
                 } else {
                     iconPath = zzEPGMainForm.zzEPGdirectory + "\\StyleIcons\\dummy.png";
                     zzEPGMainForm.imageListMusorTipusShared.Images.Add(iconPath, Resources.dummy_program);

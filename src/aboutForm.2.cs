@@ -159,7 +159,7 @@ namespace WindowsApplication1
                     // ellenőrizzük, hogy van-e csatorna logó az adott csatornához..
                     if (File.Exists(zzEPGMainForm.zzEPGdirectory + "\\ChannelIcons\\" + (string)dr[i]["channelName"] + ".png"))
                     {
-                        Image temp = Image.FromFile(zzEPGMainForm.zzEPGdirectory + "\\ChannelIcons\\" + (string)dr[i]["channelName"] + ".png");
+                        Image temp = Image.FromFile((zzEPGMainForm.zzEPGdirectory + "\\ChannelIcons\\" + (string)dr[i]["channelName"] + ".png").Replace('\\', Path.DirectorySeparatorChar));
                         kl.Image = Utils.FixedSize(temp, 14, 14);
                     }
                     channelGroupResultList.Items.Add(kl);

@@ -264,7 +264,7 @@ namespace WindowsApplication1
 
 					if (File.Exists(zzEPGMainForm.zzEPGdirectory + "\\ChannelIcons\\" + (string)rows[i]["name"] + ".png"))
 					{
-						Image img = Image.FromFile(zzEPGMainForm.zzEPGdirectory + "\\ChannelIcons\\" + (string)rows[i]["name"] + ".png");
+						Image img = Image.FromFile((zzEPGMainForm.zzEPGdirectory + "\\ChannelIcons\\" + (string)rows[i]["name"] + ".png").Replace('\\', Path.DirectorySeparatorChar));
 						item.Image = Utils.FixedSize(img, 14, 14);
 					}
 					else

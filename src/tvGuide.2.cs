@@ -201,7 +201,7 @@ namespace WindowsApplication1
                         channelHeaderFromNewPanneler.Text = (string)channelsAvailableForTVGuide[i]["name"];
                         if (File.Exists(zzEPGMainForm.zzEPGdirectory + @"\ChannelIcons\" + (string)channelsAvailableForTVGuide[i]["name"] + ".png"))
                         {
-                            Image ar = Image.FromFile(zzEPGMainForm.zzEPGdirectory + @"\ChannelIcons\" + (string)channelsAvailableForTVGuide[i]["name"] + ".png");
+                            Image ar = Image.FromFile((zzEPGMainForm.zzEPGdirectory + @"\ChannelIcons\" + (string)channelsAvailableForTVGuide[i]["name"] + ".png").Replace('\\', Path.DirectorySeparatorChar));
                             channelHeaderFromNewPanneler.Values.Image = Utils.FixedSize(ar, 52, 38);
                             channelHeaderFromNewPanneler.Values.ImageTransparentColor = Color.White;
                         }

@@ -293,7 +293,7 @@ namespace WindowsApplication1 {
 				if (File.Exists(iconPath)) {
 					// A channel with no matching PNG in ChannelIcons gets no image, and a stale
 					// image on a reused item is cleared.
-					Image icon = Image.FromFile(iconPath);
+					Image icon = Image.FromFile(iconPath.Replace('\\', Path.DirectorySeparatorChar));
 					item.Image = Utils.FixedSize(icon, 14, 14);
 				} else {
 					item.Image = null;

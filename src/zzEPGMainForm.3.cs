@@ -999,7 +999,7 @@ namespace WindowsApplication1
             else
             {
                 // Image.FromFile keeps the file locked until the image is disposed.
-                logoPicture = Image.FromFile(picpath);
+                logoPicture = Image.FromFile(picpath.Replace('\\', Path.DirectorySeparatorChar));
             }
             channelButton.Values.Image = Utils.FixedSize(logoPicture, channelButton.Width - 6, channelButton.Height - 18);
         }

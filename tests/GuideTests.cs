@@ -167,5 +167,30 @@ namespace zzEPG.Tests
             }
             finally { TestHome.Close(f); }
         }
+
+        [Fact]
+        public void UsersIconFilesShowOnFilteredProgrammesAndChannels()
+        {
+            string home;
+            zzEPGMainForm f = Open(out home);
+            Func<System.Drawing.Image, bool> red = i => ((System.Drawing.Bitmap)i).GetPixel(i.Width / 2, i.Height / 2).ToArgb() == System.Drawing.Color.Red.ToArgb();
+            try
+            {
+                foreach (string icon in new[] { "/StyleIcons/sajat.png", "/ChannelIcons/M1.png" })
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(home + icon));
+                    using (var b = new System.Drawing.Bitmap(8, 8)) { System.Drawing.Graphics.FromImage(b).Clear(System.Drawing.Color.Red); b.Save(home + icon); }
+                }
+                // as the filter editor stores a chosen icon
+                zzEPGMainForm.EPGDataSetCONN.Tables["programFilters"].Rows.Add("Ikon", "name·contains·műsor", "#¬.\\StyleIcons\\sajat.png¬");
+                tvGuide g = ToggleGuide(f);
+                DataRow row = (DataRow)((List<FlowLayoutPanel>)TestHome.Field(g, "visibleProgsContainers"))[0].Controls[0].Tag;
+                Assert.True(red(zzEPGMainForm.imageListMusorTipusShared.Images[Utils.GetIconPath(ref row)]));
+                Assert.True(red(((ComponentFactory.Krypton.Toolkit.KryptonButton)g.Controls.Find("M1|TVG_ChHeader", true)[0]).Values.Image));
+                ((Control)TestHome.Field(f, "infoChannelLabel")).Text = "M1";
+                Assert.True(red(((ComponentFactory.Krypton.Toolkit.KryptonDropButton)TestHome.Field(f, "channelButton")).Values.Image));
+            }
+            finally { if (zzEPGMainForm.myEPGWindow != null) ToggleGuide(f); TestHome.Close(f); }
+        }
     }
 }
