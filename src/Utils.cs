@@ -281,6 +281,7 @@ namespace WindowsApplication1
                 string[] rules = filterstr.Split('¬');
                 for (int i = 0; i < rules.Length; i++) {
                     if (!rules[i].Contains("<Kattints ide a szerkesztéshez>")) {
+                        if (queryText.Length > 0) queryText.Append(" AND ");
                         queryText.Append("(");
                         string[] property = rules[i].Split('·');
                         string[] values = property[2].Split('¸');
@@ -328,7 +329,6 @@ namespace WindowsApplication1
                             }
                         }
                         queryText.Append(")");
-                        if (i < rules.Length - 1) queryText.Append(" AND ");
                     }
                 }
             }

@@ -156,5 +156,17 @@ namespace zzEPG.Tests
             Assert.True(Config.QueueIsEmpty());
             Assert.Equal("8", Program.profile.GetValue("tvGuidePanel", "fontSize", ""));
         }
+
+        [Fact]
+        public void AnUneditedLastConditionIsLeftOutOfTheFilter()
+        {
+            DataSet ds = new DataSet();
+            ds.ReadXmlSchema(TestHome.ProgramDir + "/Data/EPGDataSet.xsd");
+            zzEPGMainForm.EPGDataSetCONN = ds;
+            ds.Tables["programFilters"].Rows.Add("Híradó", "name·contains·Híradó¬name·contains·<Kattints ide a szerkesztéshez>", "3¬#¬");
+            DataRow r = Programme(3, "Híradó", "hírek");
+            Filters.ApplyAllFiltersOnProgram(ref r);
+            Assert.Equal((byte)3, r["rating"]);
+        }
     }
 }
