@@ -239,15 +239,16 @@ namespace WindowsApplication1
         private void channelGroupResultList_MouseDown(object sender, MouseEventArgs e)
         {
             object dragged = channelGroupResultList.SelectedItem;
+            int draggedIndex = channelGroupResultList.SelectedIndex;
             if (channelGroupResultList.DoDragDrop(channelGroupResultList.Text, DragDropEffects.All) != DragDropEffects.None && dragged != null)
             {
-                // a drop inserted the channel's text at its new place: the old item goes and the group keeps the new order
-                channelGroupResultList.Items.Remove(dragged);
-                DataRow[] dr = channelGroupsToEdit.Select("[groupName] = '" + channelGroupsList.SelectedItem.ToString().Replace("'", "''") + "'");
+                // a drop inserted the channel's text at its new place: the old item goes (one further when the drop landed above it) and the group keeps the new order
+                channelGroupResultList.Items.RemoveAt(channelGroupResultList.Items[draggedIndex] == dragged ? draggedIndex : draggedIndex + 1);
+                DataRow[] dr = channelGroupsToEdit.Select();
                 int n = 0;
                 for (int i = 0; i < channelGroupResultList.Items.Count; i++)
                     for (int j = 0; j < dr.Length; j++)
-                        if ((string)dr[j]["channelName"] == channelGroupResultList.Items[i].ToString())
+                        if (dr[j]["groupName"].ToString() == channelGroupsList.SelectedItem.ToString() && (string)dr[j]["channelName"] == channelGroupResultList.Items[i].ToString())
                         {
                             dr[j]["orderNumber"] = n++;
                             break;
