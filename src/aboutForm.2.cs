@@ -84,6 +84,7 @@ namespace WindowsApplication1
         /// </summary>
         private void tabPage4_Enter(object sender, EventArgs e)
         {
+            if (tabControl1.SelectedTab != tabPage4) return;
             try
             {
                 RefreshScheduledRecordingsList();

@@ -297,6 +297,7 @@ namespace WindowsApplication1
 			this.tabControl1.Name = "tabControl1";
 			this.tabControl1.Size = new System.Drawing.Size(506, 448);
 			this.tabControl1.TabIndex = 8;
+			this.tabControl1.SelectedIndexChanged += new System.EventHandler(this.tabPage4_Enter);
 			// 
 			// okForSettings
 			// 
@@ -1731,7 +1732,6 @@ namespace WindowsApplication1
 			this.tabPage4.Padding = new System.Windows.Forms.Padding(3);
 			this.tabPage4.AutoScroll = true;
 			this.tabPage4.UseVisualStyleBackColor = true;
-			this.tabPage4.Enter += new System.EventHandler(this.tabPage4_Enter);
 			// 
 			// tabPage2
 			// 

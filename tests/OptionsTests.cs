@@ -180,5 +180,27 @@ namespace zzEPG.Tests
             Assert.Empty(list.Items);
             Quit(f);
         }
+
+        [Fact]
+        public void DeleteRemovesTheSelectedScheduledRecordingOnly()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "zzepg-tasks-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("ZZEPG_TASKS_DIR", dir);
+            TaskScheduler.ScheduledTasks tasks = new TaskScheduler.ScheduledTasks();
+            for (int i = 0; i < 3; i++) tasks.CreateTask("zzEPG Ütemezett Felvétel " + i).Save();
+            aboutForm o = Start();
+            Page(o, "tabPage4");
+            ListView list = C<ListView>(o, "listView1");
+            Button delete = C<Button>(o, "button9");
+            list.Focus();
+            list.Items[1].Selected = true;
+            delete.Focus(); // clicking the button moves the focus inside the page
+            TestHome.Pump(100);
+            string gone = (string)list.Items[1].Tag;
+            delete.PerformClick();
+            Assert.Equal(2, Directory.GetFiles(dir).Length);
+            Assert.False(File.Exists(dir + "/" + gone + ".job"));
+            Quit(f);
+        }
     }
 }
