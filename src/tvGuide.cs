@@ -631,12 +631,18 @@ namespace WindowsApplication1 {
 		}
 
 		private void addChannelBtn_Click(object sender, EventArgs e) {
-			// One more (or one less) channel column fits after the resize.
+			// One more (or one less) channel column fits after the resize: Panel1 stays fixed
+			// meanwhile, so the channel columns' panel takes it.
+			splitContainer1.FixedPanel = FixedPanel.Panel1;
 			Width = Math.Min(Width + 154 + SystemInformation.VerticalScrollBarWidth + 10 + 6, Screen.GetWorkingArea(this).Width);
+			splitContainer1.FixedPanel = FixedPanel.Panel2;
 		}
 
 		private void removeChannelBtn_Click(object sender, EventArgs e) {
+			splitContainer1.FixedPanel = FixedPanel.Panel1;
+			MinimumSize = new Size(channelsPanelsHolder.DisplayRectangle.Width + 240 - (154 + SystemInformation.VerticalScrollBarWidth + 10 + 6), 260);
 			Width = Math.Max(Width - (154 + SystemInformation.VerticalScrollBarWidth + 10 + 6), MinimumSize.Width);
+			splitContainer1.FixedPanel = FixedPanel.Panel2;
 		}
 
 		private void channelGroupButton_MouseDown(object sender, MouseEventArgs e) {

@@ -192,5 +192,23 @@ namespace zzEPG.Tests
             }
             finally { if (zzEPGMainForm.myEPGWindow != null) ToggleGuide(f); TestHome.Close(f); }
         }
+
+        [Fact]
+        public void MoreAndFewerChannelsAddAndRemoveOneColumn()
+        {
+            zzEPGMainForm f = Open(out _);
+            try
+            {
+                tvGuide g = ToggleGuide(f);
+                int n = (int)TestHome.Field(g, "numberOfChannelsFitInView");
+                foreach (string button in new[] { "removeChannelBtn", "addChannelBtn", "addChannelBtn" })
+                {
+                    ((Button)TestHome.Field(g, button)).PerformClick();
+                    TestHome.Pump(500);
+                    Assert.Equal(button == "addChannelBtn" ? ++n : --n, (int)TestHome.Field(g, "numberOfChannelsFitInView"));
+                }
+            }
+            finally { if (zzEPGMainForm.myEPGWindow != null) ToggleGuide(f); TestHome.Close(f); }
+        }
     }
 }
