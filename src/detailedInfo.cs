@@ -140,6 +140,7 @@ namespace WindowsApplication1
             // 
             // infoDetailsGroup.Panel
             // 
+            this.infoDetailsGroup.Panel.Size = new System.Drawing.Size(182, 196);
             this.infoDetailsGroup.Panel.Controls.Add(this.pictureBox2);
             this.infoDetailsGroup.Panel.Controls.Add(this.infoTimeBack);
             this.infoDetailsGroup.Panel.Controls.Add(this.infoPictureHolder);
@@ -278,6 +279,7 @@ namespace WindowsApplication1
             // 
             // infoChannelBack.Panel
             // 
+            this.infoChannelBack.Panel.Size = new System.Drawing.Size(156, 21);
             this.infoChannelBack.Panel.Controls.Add(this.googleSearch);
             this.infoChannelBack.Panel.Controls.Add(this.porthuSearch);
             this.infoChannelBack.Panel.Controls.Add(this.infoChannelLabel);

@@ -210,5 +210,26 @@ namespace zzEPG.Tests
             }
             finally { if (zzEPGMainForm.myEPGWindow != null) ToggleGuide(f); TestHome.Close(f); }
         }
+
+        [Fact]
+        public void HoveredProgrammeShowsTheChannelStripAtThePopupsBottom()
+        {
+            zzEPGMainForm f = Open(out _);
+            try
+            {
+                tvGuide g = ToggleGuide(f);
+                Control duna = ((List<FlowLayoutPanel>)TestHome.Field(g, "visibleProgsContainers"))[0].Controls[0];
+                TestHome.Call(g, "TVGnew_program_MouseEnter", duna, EventArgs.Empty);
+                TestHome.Pump(300);
+                Assert.Equal("Duna [3]", TestHome.Text(zzEPGMainForm.detailedInfoForm, "infoChannelLabel"));
+                foreach (string name in new[] { "infoChannelBack", "infoChannelLabel" })
+                {
+                    Control c = (Control)TestHome.Field(zzEPGMainForm.detailedInfoForm, name);
+                    Assert.InRange(c.Bottom - c.Parent.Height, -8, 8); // at the bottom (the strip's frame overlaps the popup's border)
+                }
+                TestHome.Call(g, "TVGnew_program_MouseLeave", duna, EventArgs.Empty);
+            }
+            finally { if (zzEPGMainForm.myEPGWindow != null) ToggleGuide(f); TestHome.Close(f); }
+        }
     }
 }
