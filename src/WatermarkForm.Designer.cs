@@ -59,6 +59,7 @@ namespace WindowsApplication1
             // 
             // infoTimeBack.Panel
             // 
+            this.infoTimeBack.Panel.Size = new System.Drawing.Size(219, 52);
             this.infoTimeBack.Panel.Controls.Add(this.back);
             this.infoTimeBack.Size = new System.Drawing.Size(221, 54);
             this.infoTimeBack.StateCommon.Back.Color1 = System.Drawing.Color.WhiteSmoke;

@@ -231,5 +231,23 @@ namespace zzEPG.Tests
             }
             finally { if (zzEPGMainForm.myEPGWindow != null) ToggleGuide(f); TestHome.Close(f); }
         }
+
+        [Fact]
+        public void WatermarkWidensToALongProgrammeName()
+        {
+            string name = "M2 műsor 3 különkiadás a hét eseményeiről";
+            zzEPGMainForm f = Open(out _, feed => feed.Replace("M2 műsor 3</title><genre>hír", name + "</title><genre>film"));
+            try
+            {
+                TestHome.Call(f, "ToggleWatermarkWindow");
+                TestHome.Pump(3000);
+                ComponentFactory.Krypton.Toolkit.KryptonLabel label = (ComponentFactory.Krypton.Toolkit.KryptonLabel)TestHome.Field(TestHome.Field(f, "layer"), "nextFavoriteName");
+                Assert.Equal(name, label.Text);
+                Assert.InRange(label.Width, TextRenderer.MeasureText(name, label.StateCommon.ShortText.Font).Width, label.Parent.Parent.Width - label.Parent.Left); // inside the window
+                TestHome.Call(f, "ToggleWatermarkWindow");
+                TestHome.Pump(300);
+            }
+            finally { TestHome.Close(f); }
+        }
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for the ComponentFactory Krypton Toolkit (a Windows Forms UI toolkit), written from
 // the calls this program makes: ButtonSpecAny, a small extra button that a text box or header
-// shows at its right end (a plain flat Button here).
+// shows at its right end (a plain framed Label here: Mono draws no text on a button this low).
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -50,9 +50,9 @@ namespace ComponentFactory.Krypton.Toolkit
         protected override void InsertItem(int index, ButtonSpecAny spec)
         {
             base.InsertItem(index, spec);
-            Button b = new Button();
-            b.FlatStyle = FlatStyle.Flat;
-            b.FlatAppearance.BorderSize = 0;
+            Label b = new Label();
+            b.BorderStyle = BorderStyle.FixedSingle;
+            b.TextAlign = ContentAlignment.MiddleCenter;
             b.BackColor = SystemColors.Control;
             b.TabStop = false;
             b.Dock = DockStyle.Right;
@@ -73,7 +73,7 @@ namespace ComponentFactory.Krypton.Toolkit
             base.RemoveItem(index);
         }
 
-        private static void ShowSpec(Button b, ButtonSpecAny spec)
+        private static void ShowSpec(Label b, ButtonSpecAny spec)
         {
             b.Image = spec.Image;
             b.Text = spec.Image == null ? spec.Text : "";

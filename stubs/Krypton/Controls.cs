@@ -79,7 +79,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public override Size GetPreferredSize(Size proposedSize)
         {
             if (Values == null) return base.GetPreferredSize(proposedSize);
-            Size s = Look.Measure(ContentLook.From(this, Values.Text, Values.ExtraText, Values.DrawnImage, StateCommon), AutoSize ? 0 : ClientSize.Width - ContentPadding().Horizontal);
+            Size s = Look.Measure(ContentLook.From(this, Values.Text, Values.ExtraText, Values.DrawnImage, StateCommon), 0);
             Padding p = ContentPadding();
             return new Size(s.Width + p.Horizontal + 2, s.Height + p.Vertical);
         }

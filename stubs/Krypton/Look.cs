@@ -164,17 +164,17 @@ namespace ComponentFactory.Krypton.Toolkit
             }
         }
 
-        /// <summary>An image with no placement of its own stands before the texts, and image and texts
-        /// are aligned as one block. Otherwise each part goes to the column (Near, Center, Far) its
-        /// horizontal alignment names; the parts of one column are stacked, those aligned Near from
-        /// the top, those aligned Far from the bottom, the rest in the middle.</summary>
+        /// <summary>An image with no placement of its own, or placed as the text is, stands before the
+        /// texts, and image and texts are aligned as one block. Otherwise each part goes to the column
+        /// (Near, Center, Far) its horizontal alignment names; the parts of one column are stacked, those
+        /// aligned Near from the top, those aligned Far from the bottom, the rest in the middle.</summary>
         private static Size Layout(Graphics g, Rectangle r, ContentLook c, bool draw)
         {
             PaletteRelativeAlign inh = PaletteRelativeAlign.Inherit;
             bool hasImage = c.Image != null, hasText = !string.IsNullOrEmpty(c.Text), hasExtra = !string.IsNullOrEmpty(c.ExtraText);
             PaletteRelativeAlign textH = c.TextH == inh ? PaletteRelativeAlign.Near : c.TextH;
             PaletteRelativeAlign extraH = c.ExtraH == inh ? textH : c.ExtraH;
-            bool beside = hasImage && c.ImageH == inh && (hasText || hasExtra);
+            bool beside = hasImage && (c.ImageH == inh || c.ImageH == textH && c.ImageV == c.TextV) && (hasText || hasExtra);
             PaletteRelativeAlign imageH = c.ImageH == inh ? (beside ? textH : PaletteRelativeAlign.Center) : c.ImageH;
             int imageRoom = hasImage && (beside || (imageH != textH && imageH != PaletteRelativeAlign.Center)) ? c.Image.Width + 3 : 0;
             int textWidth = Math.Max(1, r.Width - imageRoom);
