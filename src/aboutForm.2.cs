@@ -84,6 +84,7 @@ namespace WindowsApplication1
         /// </summary>
         private void tabPage4_Enter(object sender, EventArgs e)
         {
+            if (tabControl1.SelectedTab != tabPage4) return;
             try
             {
                 RefreshScheduledRecordingsList();
@@ -159,7 +160,7 @@ namespace WindowsApplication1
                     // ellenőrizzük, hogy van-e csatorna logó az adott csatornához..
                     if (File.Exists(zzEPGMainForm.zzEPGdirectory + "\\ChannelIcons\\" + (string)dr[i]["channelName"] + ".png"))
                     {
-                        Image temp = Image.FromFile(zzEPGMainForm.zzEPGdirectory + "\\ChannelIcons\\" + (string)dr[i]["channelName"] + ".png");
+                        Image temp = Image.FromFile((zzEPGMainForm.zzEPGdirectory + "\\ChannelIcons\\" + (string)dr[i]["channelName"] + ".png").Replace('\\', Path.DirectorySeparatorChar));
                         kl.Image = Utils.FixedSize(temp, 14, 14);
                     }
                     channelGroupResultList.Items.Add(kl);

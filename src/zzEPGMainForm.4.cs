@@ -270,7 +270,7 @@ namespace WindowsApplication1
            kmi.Text = (string)channelsToUseInCurrent[i]["name"];
            if (File.Exists(zzEPGdirectory + "\\ChannelIcons\\" + (string)channelsToUseInCurrent[i]["name"] + ".png"))
            {
-              Image img = Image.FromFile(zzEPGdirectory + "\\ChannelIcons\\" + (string)channelsToUseInCurrent[i]["name"] + ".png");
+              Image img = Image.FromFile((zzEPGdirectory + "\\ChannelIcons\\" + (string)channelsToUseInCurrent[i]["name"] + ".png").Replace('\\', Path.DirectorySeparatorChar));
               kmi.Image = Utils.FixedSize(img, 18, 18);
               kmi.ImageTransparentColor = Color.White;
            }

@@ -177,5 +177,88 @@ namespace zzEPG.Tests
             }
             finally { TestHome.Close(f); }
         }
+
+        [Fact]
+        public void UsersIconFilesShowOnFilteredProgrammesAndChannels()
+        {
+            string home;
+            zzEPGMainForm f = Open(out home);
+            Func<System.Drawing.Image, bool> red = i => ((System.Drawing.Bitmap)i).GetPixel(i.Width / 2, i.Height / 2).ToArgb() == System.Drawing.Color.Red.ToArgb();
+            try
+            {
+                foreach (string icon in new[] { "/StyleIcons/sajat.png", "/ChannelIcons/M1.png" })
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(home + icon));
+                    using (var b = new System.Drawing.Bitmap(8, 8)) { System.Drawing.Graphics.FromImage(b).Clear(System.Drawing.Color.Red); b.Save(home + icon); }
+                }
+                // as the filter editor stores a chosen icon
+                zzEPGMainForm.EPGDataSetCONN.Tables["programFilters"].Rows.Add("Ikon", "name·contains·műsor", "#¬.\\StyleIcons\\sajat.png¬");
+                TestHome.Call(f, "applyFilterToChannels"); // the main window's channel menu, with the icons
+                tvGuide g = ToggleGuide(f);
+                DataRow row = (DataRow)((List<FlowLayoutPanel>)TestHome.Field(g, "visibleProgsContainers"))[0].Controls[0].Tag;
+                Assert.True(red(zzEPGMainForm.imageListMusorTipusShared.Images[Utils.GetIconPath(ref row)]));
+                Assert.True(red(((ComponentFactory.Krypton.Toolkit.KryptonButton)g.Controls.Find("M1|TVG_ChHeader", true)[0]).Values.Image));
+                ((Control)TestHome.Field(f, "infoChannelLabel")).Text = "M1";
+                Assert.True(red(((ComponentFactory.Krypton.Toolkit.KryptonDropButton)TestHome.Field(f, "channelButton")).Values.Image));
+            }
+            finally { if (zzEPGMainForm.myEPGWindow != null) ToggleGuide(f); TestHome.Close(f); }
+        }
+
+        [Fact]
+        public void MoreAndFewerChannelsAddAndRemoveOneColumn()
+        {
+            zzEPGMainForm f = Open(out _);
+            try
+            {
+                tvGuide g = ToggleGuide(f);
+                int n = (int)TestHome.Field(g, "numberOfChannelsFitInView");
+                foreach (string button in new[] { "removeChannelBtn", "addChannelBtn", "addChannelBtn" })
+                {
+                    ((Button)TestHome.Field(g, button)).PerformClick();
+                    TestHome.Pump(500);
+                    Assert.Equal(button == "addChannelBtn" ? ++n : --n, (int)TestHome.Field(g, "numberOfChannelsFitInView"));
+                }
+            }
+            finally { if (zzEPGMainForm.myEPGWindow != null) ToggleGuide(f); TestHome.Close(f); }
+        }
+
+        [Fact]
+        public void HoveredProgrammeShowsTheChannelStripAtThePopupsBottom()
+        {
+            zzEPGMainForm f = Open(out _);
+            try
+            {
+                tvGuide g = ToggleGuide(f);
+                Control duna = ((List<FlowLayoutPanel>)TestHome.Field(g, "visibleProgsContainers"))[0].Controls[0];
+                TestHome.Call(g, "TVGnew_program_MouseEnter", duna, EventArgs.Empty);
+                TestHome.Pump(300);
+                Assert.Equal("Duna [3]", TestHome.Text(zzEPGMainForm.detailedInfoForm, "infoChannelLabel"));
+                foreach (string name in new[] { "infoChannelBack", "infoChannelLabel" })
+                {
+                    Control c = (Control)TestHome.Field(zzEPGMainForm.detailedInfoForm, name);
+                    Assert.InRange(c.Bottom - c.Parent.Height, -8, 8); // at the bottom (the strip's frame overlaps the popup's border)
+                }
+                TestHome.Call(g, "TVGnew_program_MouseLeave", duna, EventArgs.Empty);
+            }
+            finally { if (zzEPGMainForm.myEPGWindow != null) ToggleGuide(f); TestHome.Close(f); }
+        }
+
+        [Fact]
+        public void WatermarkWidensToALongProgrammeName()
+        {
+            string name = "M2 műsor 3 különkiadás a hét eseményeiről";
+            zzEPGMainForm f = Open(out _, feed => feed.Replace("M2 műsor 3</title><genre>hír", name + "</title><genre>film"));
+            try
+            {
+                TestHome.Call(f, "ToggleWatermarkWindow");
+                TestHome.Pump(3000);
+                ComponentFactory.Krypton.Toolkit.KryptonLabel label = (ComponentFactory.Krypton.Toolkit.KryptonLabel)TestHome.Field(TestHome.Field(f, "layer"), "nextFavoriteName");
+                Assert.Equal(name, label.Text);
+                Assert.InRange(label.Width, TextRenderer.MeasureText(name, label.StateCommon.ShortText.Font).Width, label.Parent.Parent.Width - label.Parent.Left); // inside the window
+                TestHome.Call(f, "ToggleWatermarkWindow");
+                TestHome.Pump(300);
+            }
+            finally { TestHome.Close(f); }
+        }
     }
 }

@@ -139,5 +139,17 @@ namespace zzEPG.Tests
             Filters.ApplyAllFiltersOnProgram(ref again);
             Assert.Equal((byte)1, again["rating"]);
         }
+
+        [Fact]
+        public void AnUneditedLastConditionIsLeftOutOfTheFilter()
+        {
+            DataSet ds = new DataSet();
+            ds.ReadXmlSchema(TestHome.ProgramDir + "/Data/EPGDataSet.xsd");
+            zzEPGMainForm.EPGDataSetCONN = ds;
+            ds.Tables["programFilters"].Rows.Add("Híradó", "name·contains·Híradó¬name·contains·<Kattints ide a szerkesztéshez>", "3¬#¬");
+            DataRow r = Programme(3, "Híradó", "hírek");
+            Filters.ApplyAllFiltersOnProgram(ref r);
+            Assert.Equal((byte)3, r["rating"]);
+        }
     }
 }
