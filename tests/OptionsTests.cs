@@ -192,7 +192,7 @@ namespace zzEPG.Tests
             delete.PerformClick();
             Assert.Equal(2, Directory.GetFiles(dir).Length);
             Assert.False(File.Exists(dir + "/" + gone + ".job"));
-            Quit(f);
+            TestHome.Close(f);
         }
     }
 }
