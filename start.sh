@@ -10,6 +10,6 @@ mkdir -p "$data/listings"
 python3 stubs/site/site.py --port "$port" --data "$data" &
 site=$!
 trap 'kill $site' EXIT
-export http_proxy=http://127.0.0.1:$port MONO_IOMAP=all MONO_WINFORMS_XIM_STYLE=disabled
+export http_proxy=http://127.0.0.1:$port MONO_IOMAP=all MONO_WINFORMS_XIM_STYLE=disabled PATH=$PWD/stubs/shutdown:$PATH
 cd "$out"
 if [ -n "${DISPLAY:-}" ]; then mono zzEPG.exe "$@"; else xvfb-run -a mono zzEPG.exe "$@"; fi

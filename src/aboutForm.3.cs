@@ -236,26 +236,13 @@ namespace WindowsApplication1
             Win32.BeepMe();
         }
 
+        // The item a drag starts from: the drop moves it, also when Mono delivers the drop after DoDragDrop has returned.
+        private int draggedIndex = -1;
+
         private void channelGroupResultList_MouseDown(object sender, MouseEventArgs e)
         {
-            object dragged = channelGroupResultList.SelectedItem;
-            int draggedIndex = channelGroupResultList.SelectedIndex;
-            if (channelGroupResultList.DoDragDrop(channelGroupResultList.Text, DragDropEffects.All) != DragDropEffects.None && dragged != null)
-            {
-                // a drop inserted the channel's text at its new place: the old item goes (one further when the drop landed above it) and the group keeps the new order
-                channelGroupResultList.Items.RemoveAt(channelGroupResultList.Items[draggedIndex] == dragged ? draggedIndex : draggedIndex + 1);
-                DataRow[] dr = channelGroupsToEdit.Select();
-                int n = 0;
-                for (int i = 0; i < channelGroupResultList.Items.Count; i++)
-                    for (int j = 0; j < dr.Length; j++)
-                        if (dr[j]["groupName"].ToString() == channelGroupsList.SelectedItem.ToString() && (string)dr[j]["channelName"] == channelGroupResultList.Items[i].ToString())
-                        {
-                            dr[j]["orderNumber"] = n++;
-                            break;
-                        }
-                RefreshGroupView();
-                channelsModified = true;
-            }
+            draggedIndex = channelGroupResultList.SelectedIndex;
+            channelGroupResultList.DoDragDrop(channelGroupResultList.Text, DragDropEffects.All);
         }
 
         private void channelGroupResultList_DragEnter(object sender, DragEventArgs e)
@@ -268,7 +255,9 @@ namespace WindowsApplication1
 
         private void channelGroupResultList_DragDrop(object sender, DragEventArgs e)
         {
-            if (e.Effect == DragDropEffects.Copy || e.Effect == DragDropEffects.Move)
+            // a drop that does not carry the item pressed last (Mono hands a click the last drag's data) changes nothing
+            if ((e.Effect == DragDropEffects.Copy || e.Effect == DragDropEffects.Move) && draggedIndex != -1
+                && e.Data.GetData(DataFormats.Text).ToString() == channelGroupResultList.Items[draggedIndex].ToString())
             {
                 Point p = new Point();
                 p.X = e.X;
@@ -282,6 +271,20 @@ namespace WindowsApplication1
                 {
                     channelGroupResultList.Items.Insert(channelGroupResultList.ListBox.IndexFromPoint(channelGroupResultList.ListBox.PointToClient(p)), e.Data.GetData(DataFormats.Text).ToString());
                 }
+                // the old item goes (one further when the drop landed above it) and the group keeps the new order
+                channelGroupResultList.Items.RemoveAt(iOver != -1 && iOver <= draggedIndex ? draggedIndex + 1 : draggedIndex);
+                draggedIndex = -1;
+                DataRow[] dr = channelGroupsToEdit.Select();
+                int n = 0;
+                for (int i = 0; i < channelGroupResultList.Items.Count; i++)
+                    for (int j = 0; j < dr.Length; j++)
+                        if (dr[j]["groupName"].ToString() == channelGroupsList.SelectedItem.ToString() && (string)dr[j]["channelName"] == channelGroupResultList.Items[i].ToString())
+                        {
+                            dr[j]["orderNumber"] = n++;
+                            break;
+                        }
+                RefreshGroupView();
+                channelsModified = true;
             }
         }
 

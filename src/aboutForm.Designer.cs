@@ -956,7 +956,7 @@ namespace WindowsApplication1
 			this.currentTVWindowShowIconsCheckBox.Location = new System.Drawing.Point(250, 182);
 			this.currentTVWindowShowIconsCheckBox.Name = "currentTVWindowShowIconsCheckBox";
 			this.currentTVWindowShowIconsCheckBox.TabIndex = 6;
-			this.currentTVWindowShowIconsCheckBox.Text = "Ikonok a Csatornafigyelőben";
+			this.currentTVWindowShowIconsCheckBox.Text = "Ikonok a Műsorfigyelőben";
 			this.currentTVWindowShowIconsCheckBox.UseVisualStyleBackColor = true;
 			// 
 			// runAtStartupCheckBox

@@ -273,6 +273,7 @@ namespace WindowsApplication1
             // 
             this.headerTopicBack.Location = new System.Drawing.Point(-6, -4);
             this.headerTopicBack.Name = "headerTopicBack";
+            this.headerTopicBack.Panel.Size = new System.Drawing.Size(315, 72);
             this.headerTopicBack.Panel.Controls.Add(this.headerTopicLabel);
             this.headerTopicBack.Size = new System.Drawing.Size(316, 74);
             this.headerTopicBack.StateCommon.Back.Color1 = System.Drawing.Color.White;

@@ -31,6 +31,8 @@ namespace WindowsApplication1 {
 		private DataTable allDaysPrograms;
 		private detailedInfo detailedInfoForm;
 		private DataTable othersFavsTable;
+		// Set by the main window when it has kept new recommendations: the news box is filled again.
+		internal static bool notify_newsWanted = false;
 
 		private SplitContainer splitContainer1;
 		private FlowLayoutPanel channelsPanelsHolder;
@@ -441,6 +443,10 @@ namespace WindowsApplication1 {
 		private DateTime lastRefreshTime = DateTime.MinValue;
 
 		private void checkForRefresh_Tick(object sender, EventArgs e) {
+			if (notify_newsWanted && !newsGetter.IsBusy) {
+				notify_newsWanted = false;
+				newsGetter.RunWorkerAsync();
+			}
 			if (allDaysPrograms == null) return;
 			if (zzEPGMainForm.tvGuideWindowNeedRebuild) {
 				// A group chosen in the channel group menu opened from this window.

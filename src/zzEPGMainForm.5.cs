@@ -519,7 +519,7 @@ namespace WindowsApplication1
 				myProgressWindow.Refresh();
 				
 				// Clone copies only the schema; the old channels.xml is read into it so the user's
-				// channel numbers can be carried over by name.
+				// channel numbers, favourites and visibility ticks can be carried over by name.
 				var channelsXML = EPGdataSet.Tables[2].Clone();
 				
 				if (File.Exists(zzEPGdirectory + "\\Data\\channels.xml"))
@@ -552,6 +552,9 @@ namespace WindowsApplication1
 						if (oldRow.Length > 0)
 						{
 							newRow["number"] = oldRow[0]["number"];
+							newRow["favorite"] = oldRow[0]["favorite"];
+							newRow["visibleInProgramWatcher"] = oldRow[0]["visibleInProgramWatcher"];
+							newRow["visibleInTVGuide"] = oldRow[0]["visibleInTVGuide"];
 							// A matched old row is removed, so after the loop channelsXML holds
 							// only the channels missing from the new feed.
 							channelsXML.Rows.Remove(oldRow[0]);

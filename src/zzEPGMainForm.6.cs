@@ -322,6 +322,7 @@ namespace WindowsApplication1
                     recommendItems.Add(ri);
                 }
             }
+            tvGuide.notify_newsWanted = true;
         }
 
         private void linkLabel2_Click(object sender, EventArgs e)

@@ -88,12 +88,12 @@ namespace zzEPG.Tests
         {
             string home;
             zzEPGMainForm f = Open(out home);
-            DateTime start = DateTime.Now.Date.AddHours(DateTime.Now.Hour + 1);
+            DateTime start = DateTime.Now.Date.AddHours(DateTime.Now.Hour);
             foreach (string nick in new[] { "guideA", "guideB" })
             {
                 using (WebClient wc = new WebClient { Proxy = new WebProxy(Environment.GetEnvironmentVariable("http_proxy")) })
                     wc.UploadValues("http://epgservice.example/zzepg/kedvencek.php", new System.Collections.Specialized.NameValueCollection {
-                        { "nev", nick }, { "musor", "Duna műsor 3" }, { "pont", "4" }, { "csatorna", "Duna" }, { "kezdes", start.ToString("yyyy. MM. dd. HH:mm:ss") } });
+                        { "nev", nick }, { "musor", "Duna műsor 2" }, { "pont", "4" }, { "csatorna", "Duna" }, { "kezdes", start.ToString("yyyy. MM. dd. HH:mm:ss") } });
             }
             try
             {
@@ -106,15 +106,17 @@ namespace zzEPG.Tests
                 Assert.NotEqual(DBNull.Value, mine[0]["id"]);
                 Assert.Single(Directory.GetFiles(home + "/LocalCache", "othersFavProgs_R[" + DateTime.Now.ToString("yyMMdd") + "]*.xml"));
 
-                // The open guide's news list them after the next fetch of recommendations.
+                // The open guide's news list them once the next fetch of recommendations has kept them.
                 tvGuide g = ToggleGuide(f);
                 TestHome.Call(f, "recommendsFetch", (object)null);
-                for (int i = 0; i < 30 && zzEPGMainForm.recommendItems.Count(r => r.nev.StartsWith("guide")) < 2; i++) TestHome.Pump(200);
-                TestHome.Call(g, "newsGetterTimer_Tick", null, EventArgs.Empty);
-                TestHome.Pump(500);
-                string news = string.Join("\n", ((Control)TestHome.Field(g, "newsBox")).Controls.Cast<Control>().Select(c => c.Text));
-                Assert.Contains(start.ToString("ddd. HH:mm") + " Duna: Duna műsor 3 (4 pont, guideA)", news);
-                Assert.Contains("Duna: Duna műsor 3 (4 pont, guideB)", news);
+                string news = "";
+                for (int i = 0; i < 40 && !news.Contains("guideB"); i++)
+                {
+                    TestHome.Pump(200);
+                    news = string.Join("\n", ((Control)TestHome.Field(g, "newsBox")).Controls.Cast<Control>().Select(c => c.Text));
+                }
+                Assert.Contains(start.ToString("ddd. HH:mm") + " Duna: Duna műsor 2 (4 pont, guideA)", news);
+                Assert.Contains("Duna: Duna műsor 2 (4 pont, guideB)", news);
             }
             finally { if (zzEPGMainForm.myEPGWindow != null) ToggleGuide(f); TestHome.Close(f); }
         }

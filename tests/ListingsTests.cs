@@ -19,10 +19,11 @@ namespace zzEPG.Tests
                 TestHome.Call(f, "downloadAndUpdateTVPrograms");
                 TestHome.Pump(500);
 
-                // The user's channel numbers stay; a channel missing from the feed is kept, off.
+                // The user's channel numbers and ticks stay; a channel missing from the feed is kept, off.
                 System.Data.DataSet channels = new System.Data.DataSet();
                 channels.ReadXml(home + "/Data/channels.xml");
                 Assert.Equal("1", channels.Tables[0].Select("name = 'M1'")[0]["number"]);
+                Assert.Equal("true", channels.Tables[0].Select("name = 'M1'")[0]["favorite"]);
                 Assert.Equal("false", channels.Tables[0].Select("name = 'TV2'")[0]["useInThisSession"]);
                 Assert.DoesNotContain("M1 műsor", File.ReadAllText(home + "/Data/EPG.xml"));
 

@@ -101,12 +101,21 @@ namespace zzEPG.Tests
             group.SelectedIndex = 1;
             C<Button>(o, "moveUpInGroup").PerformClick();
             Assert.Equal(second, group.Items[0].ToString());
+            // the top channel dropped below the last row goes last; a drop of another channel's text (a click after a drag) changes nothing
+            System.Drawing.Point below = group.PointToScreen(new System.Drawing.Point(5, group.ClientSize.Height - 2));
+            foreach (string dropped in new[] { second, second })
+            {
+                typeof(aboutForm).GetField("draggedIndex", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(o, 0);
+                TestHome.Call(o, "channelGroupResultList_DragDrop", group, new DragEventArgs(new DataObject(DataFormats.Text, dropped), 0, below.X, below.Y, DragDropEffects.All, DragDropEffects.Move));
+            }
+            Assert.Equal(new[] { first, second }, new[] { group.Items[0].ToString(), group.Items[1].ToString() });
+            Assert.Equal(2, group.Items.Count);
             C<Button>(o, "okForSettings").PerformClick();
             TestHome.Pump(500);
             DataRow[] rows = zzEPGMainForm.EPGDataSetCONN.Tables[4].Select("groupName = 'Teszt'", "orderNumber asc");
             Assert.Equal(2, rows.Length);
-            Assert.Equal(second, rows[0]["channelName"]);
-            Assert.Equal(first, rows[1]["channelName"]);
+            Assert.Equal(first, rows[0]["channelName"]);
+            Assert.Equal(second, rows[1]["channelName"]);
             TestHome.Close(f);
         }
 
