@@ -579,7 +579,6 @@ namespace WindowsApplication1
             this.kryptonGroup1.Panel.Controls.Add(this.kryptonBorderEdge1);
             this.kryptonGroup1.Panel.Controls.Add(this.toggleAlwaysOnTop);
             this.kryptonGroup1.Panel.Controls.Add(this.mainMenuDrop);
-            this.kryptonGroup1.Panel.Padding = new System.Windows.Forms.Padding(2);
             this.kryptonGroup1.Size = new System.Drawing.Size(235, 32);
             this.kryptonGroup1.StateCommon.Border.DrawBorders = ComponentFactory.Krypton.Toolkit.PaletteDrawBorders.None;
             this.kryptonGroup1.TabIndex = 0;
@@ -587,9 +586,9 @@ namespace WindowsApplication1
             // mainMenuDrop
             // 
             this.mainMenuDrop.Dock = System.Windows.Forms.DockStyle.Left;
-            this.mainMenuDrop.Location = new System.Drawing.Point(2, 2);
+            this.mainMenuDrop.Location = new System.Drawing.Point(0, 0);
             this.mainMenuDrop.Name = "mainMenuDrop";
-            this.mainMenuDrop.Size = new System.Drawing.Size(30, 28);
+            this.mainMenuDrop.Size = new System.Drawing.Size(30, 32);
             this.mainMenuDrop.TabIndex = 0;
             this.mainMenuDrop.Values.Image = global::WindowsApplication1.Properties.Resources.TV_ikon_1_0_16x16;
             this.mainMenuDrop.Values.Text = "";
@@ -597,9 +596,9 @@ namespace WindowsApplication1
             // toggleAlwaysOnTop
             // 
             this.toggleAlwaysOnTop.Dock = System.Windows.Forms.DockStyle.Left;
-            this.toggleAlwaysOnTop.Location = new System.Drawing.Point(32, 2);
+            this.toggleAlwaysOnTop.Location = new System.Drawing.Point(30, 0);
             this.toggleAlwaysOnTop.Name = "toggleAlwaysOnTop";
-            this.toggleAlwaysOnTop.Size = new System.Drawing.Size(28, 28);
+            this.toggleAlwaysOnTop.Size = new System.Drawing.Size(24, 32);
             this.toggleAlwaysOnTop.TabIndex = 1;
             this.toggleAlwaysOnTop.Values.Image = global::WindowsApplication1.Properties.Resources.f_pin;
             this.toggleAlwaysOnTop.Values.Text = "";
@@ -607,18 +606,18 @@ namespace WindowsApplication1
             // kryptonBorderEdge1
             // 
             this.kryptonBorderEdge1.Dock = System.Windows.Forms.DockStyle.Left;
-            this.kryptonBorderEdge1.Location = new System.Drawing.Point(60, 2);
+            this.kryptonBorderEdge1.Location = new System.Drawing.Point(54, 0);
             this.kryptonBorderEdge1.Name = "kryptonBorderEdge1";
             this.kryptonBorderEdge1.Orientation = System.Windows.Forms.Orientation.Vertical;
-            this.kryptonBorderEdge1.Size = new System.Drawing.Size(6, 28);
+            this.kryptonBorderEdge1.Size = new System.Drawing.Size(4, 32);
             this.kryptonBorderEdge1.Text = "kryptonBorderEdge1";
             // 
             // fontSmaller
             // 
             this.fontSmaller.Dock = System.Windows.Forms.DockStyle.Left;
-            this.fontSmaller.Location = new System.Drawing.Point(66, 2);
+            this.fontSmaller.Location = new System.Drawing.Point(58, 0);
             this.fontSmaller.Name = "fontSmaller";
-            this.fontSmaller.Size = new System.Drawing.Size(28, 28);
+            this.fontSmaller.Size = new System.Drawing.Size(24, 32);
             this.fontSmaller.TabIndex = 2;
             this.fontSmaller.Values.Image = global::WindowsApplication1.Properties.Resources.f_magnifier_zoom_out;
             this.fontSmaller.Values.Text = "";
@@ -627,9 +626,9 @@ namespace WindowsApplication1
             // fontBigger
             // 
             this.fontBigger.Dock = System.Windows.Forms.DockStyle.Left;
-            this.fontBigger.Location = new System.Drawing.Point(94, 2);
+            this.fontBigger.Location = new System.Drawing.Point(82, 0);
             this.fontBigger.Name = "fontBigger";
-            this.fontBigger.Size = new System.Drawing.Size(28, 28);
+            this.fontBigger.Size = new System.Drawing.Size(24, 32);
             this.fontBigger.TabIndex = 3;
             this.fontBigger.Values.Image = global::WindowsApplication1.Properties.Resources.f_magnifier_zoom;
             this.fontBigger.Values.Text = "";
@@ -639,9 +638,9 @@ namespace WindowsApplication1
             // 
             this.toggleViews.Dock = System.Windows.Forms.DockStyle.Fill;
             this.toggleViews.KryptonContextMenu = this.toggleViewsMenu;
-            this.toggleViews.Location = new System.Drawing.Point(122, 2);
+            this.toggleViews.Location = new System.Drawing.Point(106, 0);
             this.toggleViews.Name = "toggleViews";
-            this.toggleViews.Size = new System.Drawing.Size(111, 28);
+            this.toggleViews.Size = new System.Drawing.Size(129, 32);
             this.toggleViews.TabIndex = 4;
             this.tvGuideToolTip.SetToolTip(this.toggleViews, "Mi látszódjon a műsorokon");
             this.toggleViews.Values.Image = global::WindowsApplication1.Properties.Resources.f_application_detail;

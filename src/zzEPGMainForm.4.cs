@@ -350,6 +350,8 @@ namespace WindowsApplication1
 
      private void infoChannelLabel_MouseEnter(object sender, EventArgs e)
      {
+        // The panel is shown first: Mono drops a splitter distance set while a panel is collapsed.
+        currentChannelSplit.Panel2Collapsed = false;
         if (!myTuner.linkedToTVProgram)
         {
            currentChannelSplit.SplitterDistance = this.currentChannelSplit.Width - (this.currentChannelSplit.SplitterWidth + (this.linkLabel2.Right + 8));
@@ -358,8 +360,6 @@ namespace WindowsApplication1
         {
            currentChannelSplit.SplitterDistance = Math.Max(0, this.currentChannelSplit.Width - (this.currentChannelSplit.SplitterWidth + (this.recordDropDown.Right + 4)));
         }
-
-        currentChannelSplit.Panel2Collapsed = false;
      }
 
      private void kryptonContextMenuItem1_Click(object sender, EventArgs e)

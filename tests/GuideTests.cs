@@ -197,7 +197,8 @@ namespace zzEPG.Tests
                 zzEPGMainForm.EPGDataSetCONN.Tables["programFilters"].Rows.Add("Ikon", "name·contains·műsor", "#¬.\\StyleIcons\\sajat.png¬");
                 TestHome.Call(f, "applyFilterToChannels"); // the main window's channel menu, with the icons
                 tvGuide g = ToggleGuide(f);
-                DataRow row = (DataRow)((List<FlowLayoutPanel>)TestHome.Field(g, "visibleProgsContainers"))[0].Controls[0].Tag;
+                // a programme the default film filter leaves unstarred (its stars would show instead)
+                DataRow row = ((List<FlowLayoutPanel>)TestHome.Field(g, "visibleProgsContainers"))[0].Controls.Cast<Control>().Select(c => (DataRow)c.Tag).First(r => r["rating"].ToString() == "0");
                 Assert.True(red(zzEPGMainForm.imageListMusorTipusShared.Images[Utils.GetIconPath(ref row)]));
                 Assert.True(red(((ComponentFactory.Krypton.Toolkit.KryptonButton)g.Controls.Find("M1|TVG_ChHeader", true)[0]).Values.Image));
                 ((Control)TestHome.Field(f, "infoChannelLabel")).Text = "M1";

@@ -101,13 +101,16 @@ namespace zzEPG.Tests
             group.SelectedIndex = 1;
             C<Button>(o, "moveUpInGroup").PerformClick();
             Assert.Equal(second, group.Items[0].ToString());
-            // the top channel dropped below the last row goes last; a drop of another channel's text (a click after a drag) changes nothing
+            // the top channel dropped below the last row goes last; a drop of another channel's text (a click after a drag) touches nothing
             System.Drawing.Point below = group.PointToScreen(new System.Drawing.Point(5, group.ClientSize.Height - 2));
+            object shown = null;
             foreach (string dropped in new[] { second, second })
             {
+                shown = group.Items[0];
                 typeof(aboutForm).GetField("draggedIndex", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(o, 0);
                 TestHome.Call(o, "channelGroupResultList_DragDrop", group, new DragEventArgs(new DataObject(DataFormats.Text, dropped), 0, below.X, below.Y, DragDropEffects.All, DragDropEffects.Move));
             }
+            Assert.Same(shown, group.Items[0]);
             Assert.Equal(new[] { first, second }, new[] { group.Items[0].ToString(), group.Items[1].ToString() });
             Assert.Equal(2, group.Items.Count);
             C<Button>(o, "okForSettings").PerformClick();

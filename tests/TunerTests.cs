@@ -96,6 +96,39 @@ namespace zzEPG.Tests
         }
 
         [Fact]
+        public void AFiveMinuteRecordingThatEndsShutsTheComputerDownAndTheProgramRuns()
+        {
+            zzEPGMainForm f = TestHome.OpenMainForm(HomeWithViewer("^r"));
+            string path = Environment.GetEnvironmentVariable("PATH");
+            try
+            {
+                zzEPGMainForm.requestToggleLinkToTVProgram = true;
+                TestHome.Pump(300);
+                zzEPGMainForm.AfterRecordingBehavior = (int)Form2.eRecordingBehaviors.Állítsdleagépet;
+                // Windows' shutdown command is the stand-in start.sh puts on PATH.
+                Environment.SetEnvironmentVariable("PATH", Path.GetFullPath(TestHome.ProgramDir + "/../../../../../stubs/shutdown") + ":" + path);
+                TestHome.Call(f, "percigToolStripMenuItem_Click", null, EventArgs.Empty);
+                TestHome.Call(f, "stopRecording", true); // the five minutes are over
+                System.Windows.Forms.Timer after = (System.Windows.Forms.Timer)TestHome.Field(f, "AfterRecordingBehaviorTimer");
+                Assert.True(after.Enabled);
+                Assert.Equal(20000, after.Interval);
+                string run = TestHome.StandardError(delegate
+                {
+                    TestHome.Call(f, "AfterRecordingBehaviorTimer_Tick", null, EventArgs.Empty);
+                    System.Threading.Thread.Sleep(1000);
+                });
+                Assert.Contains("Shutdown stand-in: -s -t 20 -c", run);
+                Assert.False(after.Enabled);
+            }
+            finally
+            {
+                zzEPGMainForm.AfterRecordingBehavior = 0;
+                Environment.SetEnvironmentVariable("PATH", path);
+                TestHome.Close(f);
+            }
+        }
+
+        [Fact]
         public void AShortcutThatCannotBeReadStartsNoRecording()
         {
             Program.profile = new AMS.Profile.Xml(HomeWithViewer("") + "/Data/zzepg.xml");

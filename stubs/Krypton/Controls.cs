@@ -19,6 +19,17 @@ namespace ComponentFactory.Krypton.Toolkit
 
         [DefaultValue(true)]
         public bool AllowFormChrome { get; set; }
+
+        /// <summary>A borderless form has no frame: Mono would give one ShowIcon = false sets (WS_EX_DLGMODALFRAME) room inside it.</summary>
+        protected override CreateParams CreateParams
+        {
+            get
+            {
+                CreateParams cp = base.CreateParams;
+                if (FormBorderStyle == FormBorderStyle.None) cp.ExStyle &= ~0x1;
+                return cp;
+            }
+        }
     }
 
     /// <summary>A label drawn from Values (text, extra text, image) and StateCommon.</summary>
