@@ -168,7 +168,7 @@ namespace zzEPG.Tests
                 object layer = TestHome.Field(f, "layer");
                 Assert.Equal("M2 műsor 3", TestHome.Text(layer, "nextFavoriteName"));
                 Assert.StartsWith("M2", TestHome.Text(layer, "nextFavoriteChannel"));
-                Assert.Matches(@"^(\d+:)?\d\d:\d\d$", TestHome.Text(layer, "nextFavoriteTime"));
+                Assert.Matches(@"^((\d+:)?\d\d:)?\d\d$", TestHome.Text(layer, "nextFavoriteTime")); // seconds alone in its last minute
                 // Moved by the main menu's item, placed by Esc: the place is kept for the next start.
                 zzEPGMainForm.WatermarkWindowInMovingMode = true;
                 TestHome.Call(layer, "WatermarkForm_KeyDown", layer, new KeyEventArgs(Keys.Escape));
