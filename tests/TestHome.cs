@@ -14,6 +14,7 @@ namespace zzEPG.Tests
     {
         static string TestsDir { get { return Path.GetDirectoryName(typeof(TestHome).Assembly.Location); } }
         public static string ProgramDir { get { return Path.Combine(TestsDir, "program"); } }
+        public static string StubsDir { get { return Path.GetFullPath(Path.Combine(TestsDir, "../../../../stubs")); } }
 
         public static string Fresh()
         {
@@ -136,7 +137,7 @@ namespace zzEPG.Tests
             Directory.CreateDirectory(siteData + "/listings");
             System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             l.Start(); int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port; l.Stop();
-            string script = Path.GetFullPath(Path.Combine(TestsDir, "../../../../stubs/site/site.py"));
+            string script = StubsDir + "/site/site.py";
             Process server = Process.Start(new ProcessStartInfo("sh", "-c \"exec python3 '" + script + "' --port " + port + " --data '" + siteData + "' >/dev/null 2>&1\"") { UseShellExecute = false });
             EventHandler stop = delegate { if (!server.HasExited) server.Kill(); };
             AppDomain.CurrentDomain.DomainUnload += stop;

@@ -106,7 +106,7 @@ namespace zzEPG.Tests
                 TestHome.Pump(300);
                 zzEPGMainForm.AfterRecordingBehavior = (int)Form2.eRecordingBehaviors.Állítsdleagépet;
                 // Windows' shutdown command is the stand-in start.sh puts on PATH.
-                Environment.SetEnvironmentVariable("PATH", Path.GetFullPath(TestHome.ProgramDir + "/../../../../../stubs/shutdown") + ":" + path);
+                Environment.SetEnvironmentVariable("PATH", TestHome.StubsDir + "/shutdown:" + path);
                 TestHome.Call(f, "percigToolStripMenuItem_Click", null, EventArgs.Empty);
                 TestHome.Call(f, "stopRecording", true); // the five minutes are over
                 System.Windows.Forms.Timer after = (System.Windows.Forms.Timer)TestHome.Field(f, "AfterRecordingBehaviorTimer");
