@@ -179,6 +179,10 @@ namespace WindowsApplication1
                                 FlowLayoutPanel programsHolder = new FlowLayoutPanel();
                                 programsHolder.Dock = DockStyle.Fill;
                                 programsHolder.AutoScroll = true;
+                                // One button under the other: Mono's row layout piles a row
+                                // scrolled wholly above the view onto the next one.
+                                programsHolder.FlowDirection = FlowDirection.TopDown;
+                                programsHolder.WrapContents = false;
                                 programsHolder.BackColor = Color.Transparent;
                                 programsHolder.MouseEnter += new EventHandler(programsHolder_MouseEnter);
                                 slptCont.Panel2.Controls.Add(programsHolder);

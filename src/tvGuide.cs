@@ -403,6 +403,9 @@ namespace WindowsApplication1 {
 			FlowLayoutPanel programsHolder = new FlowLayoutPanel();
 			programsHolder.Dock = DockStyle.Fill;
 			programsHolder.AutoScroll = true;
+			// A column, as BuildTVGuide's holders.
+			programsHolder.FlowDirection = FlowDirection.TopDown;
+			programsHolder.WrapContents = false;
 			programsHolder.BackColor = Color.Transparent;
 			programsHolder.Tag = channelName + "|TVG_ProgramsContainer";
 			programsHolder.MouseEnter += new EventHandler(programsHolder_MouseEnter);

@@ -44,7 +44,12 @@ namespace zzEPG.Tests
         public void GuideShowsTheDayJumpsToATimeAndClosingKeepsItClosed()
         {
             string home;
-            zzEPGMainForm f = Open(out home);
+            // Duna: ten-minute programmes from 17:00 to midnight, more than its column shows.
+            string duna = "";
+            for (DateTime t = DateTime.Now.Date.AddHours(17); t.Hour >= 17; t = t.AddMinutes(10))
+                duna += "<event><channelid>c2</channelid><filmid>0</filmid><title>Duna " + t.ToString("HH:mm") + "</title><genre>hír</genre><info>-</info><starttime>"
+                    + t.ToString("yyyy-MM-ddTHH:mm:ss") + "</starttime><endtime>" + t.AddMinutes(10).ToString("yyyy-MM-ddTHH:mm:ss") + "</endtime></event>";
+            zzEPGMainForm f = Open(out home, s => System.Text.RegularExpressions.Regex.Replace(s, "<event><channelid>c2<.*?</event>", "").Replace("</EPGDataSet>", duna + "</EPGDataSet>"));
             try
             {
                 tvGuide g = ToggleGuide(f);
@@ -54,6 +59,13 @@ namespace zzEPG.Tests
                 TestHome.Call(g, "timeChooserItem_Click", TestHome.Field(g, "kryptonContextMenuItem13"), EventArgs.Empty);
                 Assert.Equal(DateTime.Now.Date.AddHours(18), TestHome.Field(g, "dateTimeToScrollTo"));
                 Assert.Equal("18:00", TestHome.Text(g, "scrollToTimeLabel"));
+                // The 18:00 programme stands whole at the top of its column, the others one under the other.
+                FlowLayoutPanel column = ((List<FlowLayoutPanel>)TestHome.Field(g, "visibleProgsContainers")).First(c => ((string)c.Tag).StartsWith("Duna|"));
+                column.PerformLayout();
+                Control[] buttons = column.Controls.Cast<Control>().ToArray();
+                Control at18 = buttons.First(b => (string)((DataRow)b.Tag)["name"] == "Duna 18:00");
+                Assert.InRange(at18.Top, 0, 3);
+                for (int i = 1; i < buttons.Length; i++) Assert.True(buttons[i].Top >= buttons[i - 1].Bottom, (string)((DataRow)buttons[i].Tag)["name"]);
 
                 ToggleGuide(f);
                 Assert.Null(zzEPGMainForm.myEPGWindow);
