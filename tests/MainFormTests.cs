@@ -67,6 +67,20 @@ namespace zzEPG.Tests
         }
 
         [Fact]
+        public void WideningTheWindowWidensTheInfoLinesToThePictureHoldersPlace()
+        {
+            zzEPGMainForm f = TestHome.OpenMainForm(HomeWithChannels());
+            Control time = (Control)TestHome.Field(f, "infoTimeBack");
+            int gap = time.Parent.ClientSize.Width - time.Right;
+            f.Width += 200;
+            TestHome.Pump(200);
+            TestHome.Call(f, "UpdateCurrentProgramInfo");
+            Assert.Equal(gap, time.Parent.ClientSize.Width - time.Right);
+            Assert.Equal(time.Right, ((Control)TestHome.Field(f, "programInfoLabel")).Right);
+            TestHome.Close(f);
+        }
+
+        [Fact]
         public void HotKeysPageUpStepsToTheNextChannelAnd3OpensTheGuide()
         {
             zzEPGMainForm f = TestHome.OpenMainForm(HomeWithChannels());

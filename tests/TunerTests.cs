@@ -44,6 +44,15 @@ namespace zzEPG.Tests
                 Assert.Equal(10, f.Left);
                 Assert.Equal(250, f.Top);
                 Assert.Equal(320, f.Width);
+                // The bar holds the whole info group, progress bar included, at every link.
+                System.Windows.Forms.Control bar = (System.Windows.Forms.Control)TestHome.Field(f, "currentProgramProgressbar");
+                Assert.InRange(bar.Bottom, 0, bar.Parent.ClientSize.Height);
+                int height = f.Height;
+                zzEPGMainForm.requestToggleLinkToTVProgram = true;
+                TestHome.Pump(500);
+                zzEPGMainForm.requestToggleLinkToTVProgram = true;
+                TestHome.Pump(500);
+                Assert.Equal(height, f.Height);
 
                 TestHome.Call(f, "mostToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.True(zzEPGMainForm.myTuner.recActive);

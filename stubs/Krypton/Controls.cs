@@ -30,6 +30,16 @@ namespace ComponentFactory.Krypton.Toolkit
                 return cp;
             }
         }
+
+        /// <summary>Windows holds a window's height within MinimumSize and MaximumSize whatever resizes it;
+        /// Mono lets the size its window system reports after a border style change pass them.</summary>
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            int height = Math.Max(Height, MinimumSize.Height);
+            if (MaximumSize.Height > 0) height = Math.Min(height, MaximumSize.Height);
+            if (WindowState == FormWindowState.Normal && height != Height) Height = height;
+        }
     }
 
     /// <summary>A label drawn from Values (text, extra text, image) and StateCommon.</summary>
@@ -199,6 +209,39 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public void BeginInit() { }
         public void EndInit() { }
+
+        // Windows Forms keeps a hidden group anchored to its parent's right and bottom edges too;
+        // Mono's layout passes hidden controls over, so a hidden group follows its parent here.
+        private Control anchorParent;
+        private Size anchorParentSize;
+        private bool shown = true;
+
+        protected override void SetVisibleCore(bool value)
+        {
+            shown = value;
+            base.SetVisibleCore(value);
+        }
+
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (anchorParent != null) anchorParent.Resize -= ParentResized;
+            anchorParent = Parent;
+            if (anchorParent == null) return;
+            anchorParentSize = anchorParent.ClientSize;
+            anchorParent.Resize += ParentResized;
+        }
+
+        private void ParentResized(object sender, EventArgs e)
+        {
+            int dx = anchorParent.ClientSize.Width - anchorParentSize.Width, dy = anchorParent.ClientSize.Height - anchorParentSize.Height;
+            anchorParentSize = anchorParent.ClientSize;
+            if (shown || Dock != DockStyle.None) return;
+            bool left = (Anchor & AnchorStyles.Left) != 0, right = (Anchor & AnchorStyles.Right) != 0;
+            bool top = (Anchor & AnchorStyles.Top) != 0, bottom = (Anchor & AnchorStyles.Bottom) != 0;
+            SetBounds(right && !left ? Left + dx : Left, bottom && !top ? Top + dy : Top,
+                right && left ? Width + dx : Width, bottom && top ? Height + dy : Height);
+        }
     }
 
     /// <summary>A split container whose two sides are KryptonSplitterPanels (each fills the plain side panel).</summary>
