@@ -262,7 +262,7 @@ namespace zzEPG.Tests
         public void WatermarkWidensToALongProgrammeName()
         {
             string name = "M2 műsor 3 különkiadás a hét eseményeiről";
-            zzEPGMainForm f = Open(out _, feed => feed.Replace("M2 műsor 3</title><genre>hír", name + "</title><genre>film"));
+            zzEPGMainForm f = Open(out _, feed => TestHome.StartLater(feed.Replace("M2 műsor 3</title><genre>hír", name + "</title><genre>film"), name));
             try
             {
                 TestHome.Call(f, "ToggleWatermarkWindow");

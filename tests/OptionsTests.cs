@@ -164,7 +164,9 @@ namespace zzEPG.Tests
         public void FiveStarProgrammesOnNumberedChannelsBecomeScheduledRecordings()
         {
             Environment.SetEnvironmentVariable("ZZEPG_TASKS_DIR", Path.Combine(Path.GetTempPath(), "zzepg-tasks-" + Guid.NewGuid().ToString("N")));
+            string guide = TestHome.Site() + "/listings/tvradioguide_1.xml";
             TestHome.Listings(TestHome.Site() + "/listings");
+            File.WriteAllText(guide, TestHome.StartLater(File.ReadAllText(guide), "műsor 3"));
             home = TestHome.Fresh();
             f = TestHome.OpenMainForm(home);
             TestHome.Call(f, "downloadAndUpdateTVPrograms");

@@ -149,6 +149,15 @@ namespace zzEPG.Tests
             }
             return siteData;
         }
+
+        // The feed with the programmes named title starting half an hour later, so that the one a
+        // test expects next never starts during the test, whatever the minute.
+        public static string StartLater(string feed, string title)
+        {
+            return System.Text.RegularExpressions.Regex.Replace(feed, "(" + title + "</title>.*?<starttime>)([^<]+)",
+                m => m.Groups[1].Value + System.Xml.XmlConvert.ToString(DateTime.Parse(m.Groups[2].Value).AddMinutes(30), "yyyy-MM-ddTHH:mm:ss"));
+        }
+
             // Listings as the web site serves them: channels M1, M2 and Duna, each with programmes from
         // two hours ago to two hours ahead, in UTC+1 as the feed gives them (usersTimezone +1).
         public static void Listings(string dir)
