@@ -12,23 +12,27 @@ namespace WindowsApplication1
 
         public static DataView GetCurrentDefaultView() { //read
             rw.AcquireReaderLock(-1);
-            DataView dv = currentPrograms.DefaultView;
+            DataView dv = new DataView(currentPrograms.Copy(), currentPrograms.DefaultView.RowFilter, currentPrograms.DefaultView.Sort, DataViewRowState.CurrentRows);
             rw.ReleaseReaderLock();
             return dv;
         }
 
         public static DataView GetCurrentView() { //read
             rw.AcquireReaderLock(-1);
-            DataView dv = new DataView(currentPrograms);
+            DataView dv = new DataView(currentPrograms.Copy());
             rw.ReleaseReaderLock();
             return dv;
         }
 
         public static DataRow[] GetCurrentQuery(string queryString) { //write
             rw.AcquireWriterLock(-1);
-            DataRow[] dr = currentPrograms.Select(queryString);
-            rw.ReleaseWriterLock();
-            return dr;
+            try {
+                DataRow[] dr = currentPrograms.Select(queryString);
+                return dr;
+            }
+            finally {
+                rw.ReleaseWriterLock();
+            }
         }
 
         public static void ClearCurrent() { //write
@@ -41,8 +45,12 @@ namespace WindowsApplication1
 
         public static void SetCurrentDefaultViewSort(string sortString) { //write
             rw.AcquireWriterLock(-1);
-            currentPrograms.DefaultView.Sort = sortString;
-            rw.ReleaseWriterLock();
+            try {
+                currentPrograms.DefaultView.Sort = sortString;
+            }
+            finally {
+                rw.ReleaseWriterLock();
+            }
         }
 
         public static void SetCurrentPrograms(ref DataTable newPrograms) { //write
@@ -57,16 +65,24 @@ namespace WindowsApplication1
 
         public static DataRow[] GetNextQuery(string queryString) { //write
             rw.AcquireWriterLock(-1);
-            DataRow[] dr = nextPrograms.Select(queryString);
-            rw.ReleaseWriterLock();
-            return dr;
+            try {
+                DataRow[] dr = nextPrograms.Select(queryString);
+                return dr;
+            }
+            finally {
+                rw.ReleaseWriterLock();
+            }
         }
 
         public static DataRow[] GetNextQuery(string queryString, string sort) { //write
             rw.AcquireWriterLock(-1);
-            DataRow[] dr = nextPrograms.Select(queryString, sort);
-            rw.ReleaseWriterLock();
-            return dr;
+            try {
+                DataRow[] dr = nextPrograms.Select(queryString, sort);
+                return dr;
+            }
+            finally {
+                rw.ReleaseWriterLock();
+            }
         }
 
         public static void SetNextPrograms(ref DataTable newPrograms) { //write
@@ -80,8 +96,12 @@ namespace WindowsApplication1
 
         public static void SetNextDefaultViewSort(string sortString) { //write
             rw.AcquireWriterLock(-1);
-            nextPrograms.DefaultView.Sort = sortString;
-            rw.ReleaseWriterLock();
+            try {
+                nextPrograms.DefaultView.Sort = sortString;
+            }
+            finally {
+                rw.ReleaseWriterLock();
+            }
         }
 
         public static void ClearNext() { //write
@@ -93,7 +113,7 @@ namespace WindowsApplication1
 
         public static DataView GetNextView() { //read
             rw.AcquireReaderLock(-1);
-            DataView dv = new DataView(nextPrograms);
+            DataView dv = new DataView(nextPrograms.Copy());
             rw.ReleaseReaderLock();
             return dv;
         }

@@ -50,12 +50,13 @@ namespace WindowsApplication1
         // Fill the grid with channels for DB tab
         private void button11_Click(object sender, EventArgs e)
         {
-            // Copies each channel's name, number, favorite and watcher flags from Tables[2] into
-            // the grid, then sorts by the name column.
+            // Copies each channel's name, number, favorite, watcher and guide flags from Tables[2]
+            // into the emptied grid, then sorts by the name column.
+            dataGridView1.Rows.Clear();
             for (int i = 0; i < zzEPGMainForm.EPGDataSetCONN.Tables[2].Rows.Count; i++)
             {
                 DataRow tempRow = zzEPGMainForm.EPGDataSetCONN.Tables[2].Rows[i];
-                object[] rows = new object[] { tempRow["name"], tempRow["number"], tempRow["favorite"], tempRow["visibleInProgramWatcher"] };
+                object[] rows = new object[] { tempRow["name"], tempRow["number"], tempRow["favorite"], tempRow["visibleInProgramWatcher"], tempRow["visibleInTVGuide"] };
                 dataGridView1.Rows.Add(rows);
             }
             dataGridView1.Sort(dataGridView1.Columns[0], System.ComponentModel.ListSortDirection.Ascending);
@@ -162,6 +163,7 @@ namespace WindowsApplication1
                     {
                         Image temp = Image.FromFile((zzEPGMainForm.zzEPGdirectory + "\\ChannelIcons\\" + (string)dr[i]["channelName"] + ".png").Replace('\\', Path.DirectorySeparatorChar));
                         kl.Image = Utils.FixedSize(temp, 14, 14);
+                        temp.Dispose();
                     }
                     channelGroupResultList.Items.Add(kl);
                 }
@@ -675,6 +677,7 @@ namespace WindowsApplication1
         /// </summary>
         private void moveWhichHasNumber_Click(object sender, EventArgs e)
         {
+            if (channelGroupsList.SelectedItem == null) return;
             DataRow[] r = zzEPGMainForm.EPGDataSetCONN.Tables[2].Select("useInThisSession = true AND number is not null");
 
             DataTable dt = new DataTable();

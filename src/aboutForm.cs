@@ -155,6 +155,7 @@ namespace WindowsApplication1
 				StreamReader sr = new StreamReader(zzEPGMainForm.zzEPGdirectory + "\\Data\\whatsnew.txt", encoding);
 				string text = sr.ReadToEnd();
 				textBox11.Text = text;
+				sr.Close();
 			}
 			catch (Exception e1)
 			{
@@ -266,6 +267,7 @@ namespace WindowsApplication1
 					{
 						Image img = Image.FromFile((zzEPGMainForm.zzEPGdirectory + "\\ChannelIcons\\" + (string)rows[i]["name"] + ".png").Replace('\\', Path.DirectorySeparatorChar));
 						item.Image = Utils.FixedSize(img, 14, 14);
+						img.Dispose();
 					}
 					else
 					{
@@ -773,6 +775,7 @@ namespace WindowsApplication1
 
 					encStream.Close();
 					foStream.Close();
+					Tasks.Dispose();
 
 					encStream.Dispose();
 					foStream.Dispose();

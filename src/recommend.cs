@@ -50,9 +50,8 @@ namespace WindowsApplication1
 
 		private void recommendForm_DocumentCompleted(object sender, System.Windows.Forms.WebBrowserDocumentCompletedEventArgs e)
 		{
-			// This walks the links of recommendList, not recommendForm, so the form's own links
-			// keep their target.
-			foreach (System.Windows.Forms.HtmlElement link in recommendList.Document.Links)
+			// The form page's own links open in a new window too.
+			foreach (System.Windows.Forms.HtmlElement link in recommendForm.Document.Links)
 			{
 				link.SetAttribute("target", "_blank");
 			}

@@ -286,6 +286,11 @@ namespace WindowsApplication1
                 // Sometimes, due to a bad connection between the zzEPGRefresh and the server
                 // the EPG.xml file can become corrupt. If this happens, just ignore.
             }
+            catch (Exception)
+            {
+                // Other damage, such as a cut-off file that is no whole number of DES blocks,
+                // fails in the decryptor: ignored the same way.
+            }
             reminderWantedItems.EndLoadData();
             reminderWantedItems.AcceptChanges();
 
@@ -298,7 +303,14 @@ namespace WindowsApplication1
             Programs.SetNextDefaultViewSort("channel asc");
 
             // Release resources
-            EPGXmlReader.Close();
+            try
+            {
+                EPGXmlReader.Close();
+            }
+            catch (Exception)
+            {
+                // The decryptor of a cut-off file fails once more on closing.
+            }
             CryptReadStreamWF.Close();
             DESReadStreamWF.Close();
             CryptReadStreamWF.Dispose();
@@ -382,9 +394,8 @@ namespace WindowsApplication1
                             c_minutesToLeaveBeforeAfterRecording * 60
                             );
 
-                        // The channel name is inserted directly into the filter expression, so it
-                        // is read as part of the expression syntax.
-                        nextTable.DefaultView.RowFilter = "channel = '" + queuePossibleCheck.Rows[0]["channel"] + "'";
+                        // A quote in the channel name is doubled to escape it inside the filter.
+                        nextTable.DefaultView.RowFilter = "channel = '" + ((string)queuePossibleCheck.Rows[0]["channel"]).Replace("'", "''") + "'";
                         // Check whether the next check-up-able program is a unbroken series. If so, let the recording
                         // continue for as long as there are programs in a row on the same channel.
                         if (nextTable.DefaultView.Count > 1)

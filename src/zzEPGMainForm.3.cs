@@ -227,8 +227,9 @@ namespace WindowsApplication1
             }
             
             // This matches the form's TopMost to the menu toggle whichever way they differ, and
-            // saves the state only when a change was made.
-            if (this.TopMost && !toggleAlwaysOnTop.Checked)
+            // saves the state only when a change was made. Docked to a topmost TV program, the
+            // form stays on top as docking set it.
+            if (this.TopMost && !toggleAlwaysOnTop.Checked && !(myTuner.linkedToTVProgram && TVProgramAlwaysOnTop))
             {
                 toggleAlwaysOnTop.Checked = false;
                 this.TopMost = toggleAlwaysOnTop.Checked;

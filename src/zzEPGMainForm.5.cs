@@ -614,7 +614,7 @@ namespace WindowsApplication1
 					}
 					
 					// es a detailedinfot
-					var movieId = EPGdataSet.Tables["film"].Rows.Find((string)EPGdataSet.Tables["event"].Rows[i]["filmid"]);
+					var movieId = EPGdataSet.Tables["film"].Rows.Find(EPGdataSet.Tables["event"].Rows[i]["filmid"]);
 					
 					if (movieId != null)
 					{
@@ -789,6 +789,10 @@ namespace WindowsApplication1
 				
 				if (File.Exists(zzEPGdirectory + "\\Data\\EPG.old"))
 				{
+					if (File.Exists(zzEPGdirectory + "\\Data\\EPG.xml"))
+					{
+						File.Delete(zzEPGdirectory + "\\Data\\EPG.xml");
+					}
 					File.Move(zzEPGdirectory + "\\Data\\EPG.old", zzEPGdirectory + "\\Data\\EPG.xml");
 				}
 			}

@@ -12,6 +12,9 @@ namespace zzEPG.Tests
         {
             string site = TestHome.Site();
             TestHome.Listings(site + "/listings");
+            // events without a film id
+            string guide = site + "/listings/tvradioguide_1.xml";
+            File.WriteAllText(guide, File.ReadAllText(guide).Replace("<filmid>0</filmid>", ""));
             string home = TestHome.Fresh();
             zzEPGMainForm f = TestHome.OpenMainForm(home);
             try
@@ -65,6 +68,19 @@ namespace zzEPG.Tests
                 File.WriteAllText(site + "/listings/tvradioguide_1.xml", "<EPGDataSet><event>");
                 TestHome.Call(f, "downloadAndUpdateTVPrograms");
                 Assert.Equal(before, File.ReadAllText(home + "/Data/EPG.xml"));
+                // A failure after the new EPG.xml is written (a damaged EPGUpdate.xml) puts the old one back too.
+                TestHome.Listings(site + "/listings");
+                File.WriteAllText(site + "/listings/tvradioguide_1.xml", File.ReadAllText(site + "/listings/tvradioguide_1.xml").Replace("műsor", "adás"));
+                File.WriteAllText(home + "/Data/EPGUpdate.xml", "<profile>");
+                TestHome.Call(f, "downloadAndUpdateTVPrograms");
+                Assert.Equal(before, File.ReadAllText(home + "/Data/EPG.xml"));
+                TestHome.Pump(500);
+                // A cut-off EPG.xml is read as far as it goes.
+                byte[] cut = File.ReadAllBytes(home + "/Data/EPG.xml");
+                Array.Resize(ref cut, cut.Length - 3);
+                File.WriteAllBytes(home + "/Data/EPG.xml", cut);
+                TestHome.Call(f, "LoadCurrentNextFavFromFile");
+                Assert.NotEmpty(Programs.GetCurrentQuery(""));
             }
             finally { TestHome.Close(f); }
         }

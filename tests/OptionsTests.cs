@@ -49,6 +49,11 @@ namespace zzEPG.Tests
             C<CheckBox>(o, "checkBox3").Checked = true;
             C<NumericUpDown>(o, "numericUpDown1").Value = 12;
             C<ComboBox>(o, "comboBox2").SelectedIndex = 2;
+            // the channel grid refilled by its fill button holds each channel once, with all its ticks
+            DataGridView grid = C<DataGridView>(o, "dataGridView1");
+            for (int i = 0; i < 2; i++) TestHome.Call(o, "button11_Click", null, EventArgs.Empty);
+            Assert.Equal(zzEPGMainForm.EPGDataSetCONN.Tables[2].Rows.Count, grid.Rows.Count);
+            TestHome.Call(o, "dataGridView1_CellEndEdit", null, null);
             C<Button>(o, "okForSettings").PerformClick();
             Idle(f);
             string zz = File.ReadAllText(home + "/Data/zzepg.xml");
@@ -87,6 +92,8 @@ namespace zzEPG.Tests
         {
             aboutForm o = Start();
             Page(o, "tabPage5");
+            C<ListBox>(o, "channelGroupsList").SelectedIndex = -1; // no group chosen: nothing to add the numbered channels to
+            TestHome.Call(o, "moveWhichHasNumber_Click", null, EventArgs.Empty);
             TestHome.Call(o, "newGroupEdit_Enter", null, EventArgs.Empty);
             C<TextBox>(o, "newGroupEdit").Text = "Teszt";
             TestHome.Call(o, "newGroup_Click", null, EventArgs.Empty);
