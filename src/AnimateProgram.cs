@@ -20,9 +20,9 @@ namespace WindowsApplication1
         public void AnimAsync()
         {
             MethodInvoker AnimateIn_thread = new MethodInvoker(AnimateIn);
-            // Runs AnimateIn on a thread-pool thread, so the caller returns before the animation
-            // ends.
-            AnimateIn_thread.BeginInvoke(null, null);
+            // Posts AnimateIn to the thread that owns the window (AnimateWindow fails on any other),
+            // so the caller returns before the animation ends.
+            Control.FromHandle(controlHandleToAnim).BeginInvoke(AnimateIn_thread);
         }  
     }
 }
