@@ -53,17 +53,24 @@ namespace WindowsApplication1
         public static void SetAutoStart(string keyName, string assemblyLocation) {
             RegistryKey tmpKey = Registry.CurrentUser.CreateSubKey(RUN_LOCATION);
             tmpKey.SetValue(keyName, assemblyLocation);
+            tmpKey.Close();
         }
         public static bool IsAutoStartEnabled(string keyName, string assemblyLocation) {
             RegistryKey tmpKey = Registry.CurrentUser.OpenSubKey(RUN_LOCATION);
             if (tmpKey == null) return false;
             string value = (string)tmpKey.GetValue(keyName);
+            tmpKey.Close();
             if (value == null) return false;
             return (value == assemblyLocation);
         }
         public static void UnSetAutoStart(string keyName) {
             RegistryKey tmpKey = Registry.CurrentUser.CreateSubKey(RUN_LOCATION);
-            tmpKey.DeleteValue(keyName);
+            try {
+                tmpKey.DeleteValue(keyName);
+            }
+            finally {
+                tmpKey.Close();
+            }
         }
 
 
@@ -151,6 +158,7 @@ namespace WindowsApplication1
             g.DrawImage(imageSourceForAverage, 0, 0, 1, 1);
             g.Dispose();
             avgColor = iconImageResized.GetPixel(0, 0);
+            iconImageResized.Dispose();
 
             return avgColor;
         }
@@ -161,7 +169,7 @@ namespace WindowsApplication1
 
             if (program["rating"] != DBNull.Value && (byte)program["rating"] > 0) {
                 if ((byte)program["rating"] <= 5) {
-                    iconPath = zzEPGMainForm.zzEPGdirectory + "\\StyleIcons\\favstar";
+                    iconPath = zzEPGMainForm.zzEPGdirectory + "\\StyleIcons\\favstar" + ((byte)program["rating"]).ToString() + ".png";
                 } else {
                     iconPath = zzEPGMainForm.zzEPGdirectory + "\\StyleIcons\\fav.png";
                 }
@@ -185,8 +193,7 @@ namespace WindowsApplication1
                     zzEPGMainForm.imageListMusorTipusShared.Images.Add(iconPath, Resources.star1);
                 } else if (iconPath == zzEPGMainForm.zzEPGdirectory + "\\StyleIcons\\rec.png") {
                     zzEPGMainForm.imageListMusorTipusShared.Images.Add(iconPath, Resources.f_control_record);
-                } else if (iconPath.EndsWith("favstar")) {
-                    iconPath = iconPath + ((byte)program["rating"]).ToString() + ".png";
+                } else if (iconPath == zzEPGMainForm.zzEPGdirectory + "\\StyleIcons\\favstar" + program["rating"] + ".png") {
                     switch ((byte)program["rating"]) {
                         case 1: zzEPGMainForm.imageListMusorTipusShared.Images.Add(iconPath, Resources.favstar1); break;
                         case 2: zzEPGMainForm.imageListMusorTipusShared.Images.Add(iconPath, Resources.favstar2); break;
@@ -400,9 +407,9 @@ namespace WindowsApplication1
                                     wText.Add(workingText.Substring(0, wi));
                                     workingText = workingText.Substring(wi);
                                     break;
-                                } else { //egybefuggo szoveg...
-                                    wText.Add(workingText.Substring(0, i));
-                                    workingText = workingText.Substring(i);
+                                } else { //egybefuggo szoveg... (at least one character, even where none fits)
+                                    wText.Add(workingText.Substring(0, Math.Max(i, 1)));
+                                    workingText = workingText.Substring(Math.Max(i, 1));
                                     break;
                                 }
                             }

@@ -207,6 +207,7 @@ namespace WindowsApplication1
                         {
                             Image ar = Image.FromFile((zzEPGMainForm.zzEPGdirectory + @"\ChannelIcons\" + (string)channelsAvailableForTVGuide[i]["name"] + ".png").Replace('\\', Path.DirectorySeparatorChar));
                             channelHeaderFromNewPanneler.Values.Image = Utils.FixedSize(ar, 52, 38);
+                            ar.Dispose();
                             channelHeaderFromNewPanneler.Values.ImageTransparentColor = Color.White;
                         }
                         else
@@ -363,8 +364,12 @@ namespace WindowsApplication1
                                     TVGnew_program.MouseLeave += new EventHandler(TVGnew_program_MouseLeave);
                                 }
 
+                                // A reused button's fonts, made here before, are freed as they are
+                                // replaced.
+                                if (!goThroughEventAttach) TVGnew_program.StateCommon.Content.ShortText.Font.Dispose();
                                 TVGnew_program.StateCommon.Content.ShortText.Font = new System.Drawing.Font("Tahoma", tvGuideFontSize, FontStyle.Bold);
 
+                                if (!goThroughEventAttach) TVGnew_program.StateCommon.Content.LongText.Font.Dispose();
                                 TVGnew_program.StateCommon.Content.LongText.Font = new System.Drawing.Font("Tahoma", tvGuideFontSize, FontStyle.Regular);
 
                                 // Start time is shown as "[H:mm] name", for example "[9:05] News",
@@ -619,6 +624,7 @@ namespace WindowsApplication1
             Graphics gr = Graphics.FromImage(b);
 
             gr.DrawImage(zzEPGMainForm.imageListMusorTipusShared.Images[iconName], 4, 5);
+            if (TVGnew_program.StateCommon.Back.Image != null) TVGnew_program.StateCommon.Back.Image.Dispose();
             TVGnew_program.StateCommon.Back.Image = (Image)b;
             TVGnew_program.StateCommon.Back.ImageStyle = PaletteImageStyle.TopLeft;
             TVGnew_program.StateCommon.Content.Padding = new Padding(ColorBar.Width, -1, -1, -1);

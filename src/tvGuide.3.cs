@@ -473,13 +473,27 @@ namespace WindowsApplication1
 
             System.IO.FileStream fileStreamEncrypted = new System.IO.FileStream(zzEPGMainForm.zzEPGdirectory + @"\Data\EPG.xml", System.IO.FileMode.Open, System.IO.FileAccess.Read);
             System.Security.Cryptography.CryptoStream fileStreamDecrypted = new System.Security.Cryptography.CryptoStream(fileStreamEncrypted, cryptoProvider.CreateDecryptor(), System.Security.Cryptography.CryptoStreamMode.Read);
-            System.Xml.XPath.XPathDocument programsEPG = new System.Xml.XPath.XPathDocument(fileStreamDecrypted);
+            System.Xml.XPath.XPathDocument programsEPG;
+            try
+            {
+                // The document is read whole here, so the streams are released right after.
+                programsEPG = new System.Xml.XPath.XPathDocument(fileStreamDecrypted);
+            }
+            finally
+            {
+                fileStreamDecrypted.Close();
+                fileStreamEncrypted.Close();
+                fileStreamDecrypted.Dispose();
+                fileStreamEncrypted.Dispose();
+            }
             System.Xml.XPath.XPathNavigator nav = programsEPG.CreateNavigator();
 
             string channelSelect = "";
             for (int i = 0; i < channelsAvailableForTVGuide.Length; i++)
             {
-                channelSelect = channelSelect + "(../channel = '" + (string)channelsAvailableForTVGuide[i]["name"] + "')";
+                // A name holding an apostrophe is quoted with double quotes.
+                string quote = ((string)channelsAvailableForTVGuide[i]["name"]).Contains("'") ? "\"" : "'";
+                channelSelect = channelSelect + "(../channel = " + quote + (string)channelsAvailableForTVGuide[i]["name"] + quote + ")";
                 if (i != channelsAvailableForTVGuide.Length - 1) channelSelect += "or";
             }
             if (channelSelect == string.Empty) //nincs kijelolt csatorna
@@ -559,11 +573,6 @@ namespace WindowsApplication1
             {
                 System.Windows.Forms.MessageBox.Show(e.Message);
             }
-
-            fileStreamDecrypted.Close();
-            fileStreamEncrypted.Close();
-            fileStreamDecrypted.Dispose();
-            fileStreamEncrypted.Dispose();
 
             this.Cursor = System.Windows.Forms.Cursors.Default;
         }

@@ -297,6 +297,7 @@ namespace WindowsApplication1 {
 					// image on a reused item is cleared.
 					Image icon = Image.FromFile(iconPath.Replace('\\', Path.DirectorySeparatorChar));
 					item.Image = Utils.FixedSize(icon, 14, 14);
+					icon.Dispose();
 				} else {
 					item.Image = null;
 				}
@@ -321,11 +322,13 @@ namespace WindowsApplication1 {
             // Panels are dropped from the highest index down while the fitting count is above what
             // the width now allows. The second condition stops before more than elementCount
             // panels are removed. allowClosingTVGuide is set back to true even when nothing was
-            // removed.
+            // removed. A wider view raises the fitting count, so setupVisibleProgsContainers adds
+            // the panels that now fit.
             while ((numberOfCols <= numberOfChannelsFitInView - 1) && (numberOfChannelsFitInView - numberOfCols < elementCount)) {
                 removeProgramPanel(numberOfChannelsFitInView);
                 numberOfChannelsFitInView--;
             }
+            if (numberOfCols > numberOfChannelsFitInView) numberOfChannelsFitInView = numberOfCols;
             allowClosingTVGuide = true;
         }
 

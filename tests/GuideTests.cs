@@ -52,9 +52,23 @@ namespace zzEPG.Tests
             zzEPGMainForm f = Open(out home, s => System.Text.RegularExpressions.Regex.Replace(s, "<event><channelid>c2<.*?</event>", "").Replace("</EPGDataSet>", duna + "</EPGDataSet>"));
             try
             {
+                // A channel whose name holds an apostrophe is in the guide's group too.
+                DataRow apostrophe = zzEPGMainForm.EPGDataSetCONN.Tables["channels"].NewRow();
+                apostrophe["name"] = "RTL d'Or"; apostrophe["useInThisSession"] = true;
+                zzEPGMainForm.EPGDataSetCONN.Tables["channels"].Rows.Add(apostrophe);
+                zzEPGMainForm.EPGDataSetCONN.Tables["channelGroups"].Rows.Add("Műsorújság", "RTL d'Or", 99);
                 tvGuide g = ToggleGuide(f);
+                Assert.Contains("RTL d'Or", ((DataRow[])TestHome.Field(g, "channelsAvailableForTVGuide")).Select(r => (string)r["name"]));
                 List<string> m1 = Shown(g, "M1");
                 Assert.Equal(new[] { "M1 műsor 2", "M1 műsor 3" }, m1.Skip(m1.Count - 2));
+                // A title wraps a character a line where not one fits the width.
+                System.Threading.Tasks.Task<System.Collections.ArrayList> wrap = System.Threading.Tasks.Task.Run(() =>
+                {
+                    using (System.Drawing.Graphics gr = System.Drawing.Graphics.FromImage(new System.Drawing.Bitmap(1, 1)))
+                        return Utils.wordWrap("Híradó", new System.Drawing.Font("Tahoma", 7.5f), gr, new System.Drawing.Rectangle(0, 0, 2, 0));
+                });
+                Assert.True(wrap.Wait(5000));
+                Assert.Equal(new[] { "H", "í", "r", "a", "d", "ó" }, wrap.Result.Cast<string>());
 
                 TestHome.Call(g, "timeChooserItem_Click", TestHome.Field(g, "kryptonContextMenuItem13"), EventArgs.Empty);
                 Assert.Equal(DateTime.Now.Date.AddHours(18), TestHome.Field(g, "dateTimeToScrollTo"));
@@ -212,6 +226,13 @@ namespace zzEPG.Tests
                 // a programme the default film filter leaves unstarred (its stars would show instead)
                 DataRow row = ((List<FlowLayoutPanel>)TestHome.Field(g, "visibleProgsContainers"))[0].Controls.Cast<Control>().Select(c => (DataRow)c.Tag).First(r => r["rating"].ToString() == "0");
                 Assert.True(red(zzEPGMainForm.imageListMusorTipusShared.Images[Utils.GetIconPath(ref row)]));
+                // A starred programme's star image is put in the shared list once, however often it is asked for.
+                DataRow starred = row.Table.NewRow();
+                starred["rating"] = (byte)3;
+                Utils.GetIconPath(ref starred);
+                int images = zzEPGMainForm.imageListMusorTipusShared.Images.Count;
+                Assert.Equal(home + "\\StyleIcons\\favstar3.png", Utils.GetIconPath(ref starred));
+                Assert.Equal(images, zzEPGMainForm.imageListMusorTipusShared.Images.Count);
                 Assert.True(red(((ComponentFactory.Krypton.Toolkit.KryptonButton)g.Controls.Find("M1|TVG_ChHeader", true)[0]).Values.Image));
                 ((Control)TestHome.Field(f, "infoChannelLabel")).Text = "M1";
                 Assert.True(red(((ComponentFactory.Krypton.Toolkit.KryptonDropButton)TestHome.Field(f, "channelButton")).Values.Image));
@@ -233,6 +254,10 @@ namespace zzEPG.Tests
                     TestHome.Pump(500);
                     Assert.Equal(button == "addChannelBtn" ? ++n : --n, (int)TestHome.Field(g, "numberOfChannelsFitInView"));
                 }
+                // Counted again after a widening that left the count one column short: all that fit.
+                typeof(tvGuide).GetField("numberOfChannelsFitInView", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(g, n - 1);
+                TestHome.Call(g, "RecalculateChannelsFitInViewIfNeeded");
+                Assert.Equal(n, (int)TestHome.Field(g, "numberOfChannelsFitInView"));
             }
             finally { if (zzEPGMainForm.myEPGWindow != null) ToggleGuide(f); TestHome.Close(f); }
         }
