@@ -12,6 +12,7 @@ namespace WindowsApplication1
     {
         private static bool downloadInProgress = false;
         private static byte[] downloadResult;
+        private static Exception downloadError;
 
         public static void fillTable(ref DataTable targetTable, DateTime targetDate)
         {
@@ -55,12 +56,15 @@ namespace WindowsApplication1
                     BackgroundWorker DownloadWorker = new BackgroundWorker();
                     DownloadWorker.DoWork += new DoWorkEventHandler(DownloadWorker_DoWork);
                     downloadInProgress = true;
+                    downloadError = null;
                     DownloadWorker.RunWorkerAsync(targetDate);
                     do
                     {
                         if (DateTime.Now.Millisecond % 20 == 0) dlg.Refresh();
                     } while (downloadInProgress);
                     DownloadWorker.Dispose();
+                    // A failed download is this run's failure, shown below, not an older result.
+                    if (downloadError != null) throw downloadError;
 
                     if (downloadResult.Length > 0)
                     {
@@ -70,7 +74,7 @@ namespace WindowsApplication1
                         dlg.Refresh();
 
                         //removing 3 bytes
-                        for (int i = 3; i < downloadResult.Length - 3; i++)
+                        for (int i = 3; i < downloadResult.Length; i++)
                             tempBytes[i - 3] = downloadResult[i];
 
                         dlg.SetMessage("Közjegyzői rápillantás...");
@@ -116,11 +120,17 @@ namespace WindowsApplication1
 
                                     System.IO.FileStream fsread = new System.IO.FileStream(zzEPGMainForm.zzEPGdirectory + "\\Data\\EPG.xml", System.IO.FileMode.Open, System.IO.FileAccess.Read);
                                     System.Security.Cryptography.CryptoStream css = new System.Security.Cryptography.CryptoStream(fsread, DES.CreateDecryptor(), System.Security.Cryptography.CryptoStreamMode.Read);
-                                    foundPrograms.BeginLoadData();
-                                    foundPrograms.ReadXml(css);
-                                    foundPrograms.EndLoadData();
-                                    css.Close();
-                                    fsread.Close();
+                                    try
+                                    {
+                                        foundPrograms.BeginLoadData();
+                                        foundPrograms.ReadXml(css);
+                                        foundPrograms.EndLoadData();
+                                    }
+                                    finally
+                                    {
+                                        css.Close();
+                                        fsread.Close();
+                                    }
 
                                     css.Dispose();
                                     fsread.Dispose();
@@ -185,15 +195,16 @@ namespace WindowsApplication1
             try
             {
 
-                WebClient wcl = new WebClient();
-                string targetURL = "http://tvguide.example/zzepg/kedvencekzip.php?k=10000&kezdes=" + ((DateTime)e.Argument).ToString("yyyy. MM. dd.");
-                byte[] bytes = wcl.DownloadData(targetURL);
-                wcl.Dispose();
-                downloadResult = bytes;
+                using (WebClient wcl = new WebClient())
+                {
+                    string targetURL = "http://tvguide.example/zzepg/kedvencekzip.php?k=10000&kezdes=" + ((DateTime)e.Argument).ToString("yyyy. MM. dd.");
+                    byte[] bytes = wcl.DownloadData(targetURL);
+                    downloadResult = bytes;
+                }
             }
-            catch(Exception)
+            catch(Exception ex)
             {
-
+                downloadError = ex;
             }
             downloadInProgress = false;
         }

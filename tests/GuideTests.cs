@@ -131,6 +131,12 @@ namespace zzEPG.Tests
                 Assert.Equal(mine[0]["id"], mine[1]["id"]);
                 Assert.NotEqual(DBNull.Value, mine[0]["id"]);
                 Assert.Single(Directory.GetFiles(home + "/LocalCache", "othersFavProgs_R[" + DateTime.Now.ToString("yyMMdd") + "]*.xml"));
+                // Tomorrow's, while the site cannot be reached: none, not today's again.
+                IWebProxy proxy = WebRequest.DefaultWebProxy;
+                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
+                try { othersFavs.fillTable(ref favs, DateTime.Now.AddDays(1)); }
+                finally { WebRequest.DefaultWebProxy = proxy; }
+                Assert.Empty(favs.Select("who IN ('guideA', 'guideB')"));
 
                 // The open guide's news list them once the next fetch of recommendations has kept them.
                 tvGuide g = ToggleGuide(f);
