@@ -241,6 +241,11 @@ namespace WindowsApplication1 {
                 }
             }
             catch (XmlException) { }
+            finally {
+                reader.Close();
+                CryptIn.Close();
+                readFile.Close();
+            }
 
             if (nextFavorites.Count > 0) {
                 e.Result = nextFavorites.ToArray();
@@ -250,15 +255,13 @@ namespace WindowsApplication1 {
             }
 
             channelsAdded.Clear(); nextFavorites.Clear();
-            reader.Close();
-            CryptIn.Close();
-            readFile.Close();
             CryptIn.Dispose();
             readFile.Dispose();
             watch.Stop();
         }
         void getNextFavorite_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
-            if (e.Result != null) {
+            // A worker that failed (no data file, say) has no Result to read: no favourite is shown.
+            if (e.Error == null && e.Result != null) {
                 nextFavoritesArray = (DataRow[])e.Result;
                 DataRow newProgram = zzEPGMainForm.EPGDataSetCONN.Tables["programs"].NewRow();
                 newProgram.ItemArray = nextFavoritesArray[0].ItemArray;
@@ -441,24 +444,32 @@ namespace WindowsApplication1 {
         void AnimateBorder(IAsyncResult ar) {
             if (this.IsDisposed) return;
             Animating = true;
-            infoTimeBack.StateCommon.Back.Color1 = Color.Transparent;
-            infoTimeBack.StateCommon.Back.Color2 = Color.Orange;
-            infoTimeBack.StateCommon.Back.ColorAngle = 90;
-            infoTimeBack.StateCommon.Back.ColorStyle = ComponentFactory.Krypton.Toolkit.PaletteColorStyle.Linear40;
-            while (infoTimeBack.StateCommon.Back.ColorAngle < 450) {
-                infoTimeBack.StateCommon.Back.ColorAngle += 1;
-                Thread.Sleep(5);
+            // A pool thread runs this callback: the palette is changed on the window's thread.
+            try {
+                this.Invoke((MethodInvoker)delegate {
+                    infoTimeBack.StateCommon.Back.Color1 = Color.Transparent;
+                    infoTimeBack.StateCommon.Back.Color2 = Color.Orange;
+                    infoTimeBack.StateCommon.Back.ColorAngle = 90;
+                    infoTimeBack.StateCommon.Back.ColorStyle = ComponentFactory.Krypton.Toolkit.PaletteColorStyle.Linear40;
+                });
+                while (infoTimeBack.StateCommon.Back.ColorAngle < 450) {
+                    this.Invoke((MethodInvoker)delegate { infoTimeBack.StateCommon.Back.ColorAngle += 1; });
+                    Thread.Sleep(5);
+                }
+                this.Invoke((MethodInvoker)delegate {
+                    if (tickerChangeDelay != 1) {
+                        infoTimeBack.StateCommon.Back.Color1 = Color.Transparent;
+                        infoTimeBack.StateCommon.Back.Color2 = Color.Transparent;
+                        infoTimeBack.StateCommon.Back.ColorStyle = ComponentFactory.Krypton.Toolkit.PaletteColorStyle.Solid;
+                    }
+                    else {
+                        infoTimeBack.StateCommon.Back.Color1 = Color.Orange;
+                        infoTimeBack.StateCommon.Back.Color2 = Color.Transparent;
+                        infoTimeBack.StateCommon.Back.ColorStyle = ComponentFactory.Krypton.Toolkit.PaletteColorStyle.Solid;
+                    }
+                });
             }
-            if (tickerChangeDelay != 1) {
-                infoTimeBack.StateCommon.Back.Color1 = Color.Transparent;
-                infoTimeBack.StateCommon.Back.Color2 = Color.Transparent;
-                infoTimeBack.StateCommon.Back.ColorStyle = ComponentFactory.Krypton.Toolkit.PaletteColorStyle.Solid;
-            }
-            else {
-                infoTimeBack.StateCommon.Back.Color1 = Color.Orange;
-                infoTimeBack.StateCommon.Back.Color2 = Color.Transparent;
-                infoTimeBack.StateCommon.Back.ColorStyle = ComponentFactory.Krypton.Toolkit.PaletteColorStyle.Solid;
-            }
+            catch (Exception) { }
             Animating = false;
         }
     }

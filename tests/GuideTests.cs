@@ -208,6 +208,14 @@ namespace zzEPG.Tests
                 Assert.Equal(((Form)layer).Right.ToString(), Program.profile.GetValue("WatermarkPanel", "PositionR", ""));
                 TestHome.Call(f, "ToggleWatermarkWindow");
                 TestHome.Pump(300);
+                // Without a listings file there is no favourite to show, and the search is over.
+                File.Delete(home + "/Data/EPG.xml");
+                TestHome.Call(f, "ToggleWatermarkWindow");
+                TestHome.Pump(1000);
+                Assert.Equal("Nincs kedvenc műsor.", TestHome.Text(TestHome.Field(f, "layer"), "nextFavoriteName"));
+                Assert.False(zzEPGMainForm.threadBusy_getNextFavoriteForWatermark);
+                TestHome.Call(f, "ToggleWatermarkWindow");
+                TestHome.Pump(300);
             }
             finally { TestHome.Close(f); }
         }
