@@ -1004,6 +1004,8 @@ namespace WindowsApplication1
                 logoPicture = Image.FromFile(picpath.Replace('\\', Path.DirectorySeparatorChar));
             }
             channelButton.Values.Image = Utils.FixedSize(logoPicture, channelButton.Width - 6, channelButton.Height - 18);
+            // The file's image is released; the placeholder is the resource's own.
+            if (picpath != zzEPGdirectory + "\\ChannelIcons\\TV_ures.png") logoPicture.Dispose();
         }
     }
 }

@@ -272,6 +272,7 @@ namespace WindowsApplication1
            {
               Image img = Image.FromFile((zzEPGdirectory + "\\ChannelIcons\\" + (string)channelsToUseInCurrent[i]["name"] + ".png").Replace('\\', Path.DirectorySeparatorChar));
               kmi.Image = Utils.FixedSize(img, 18, 18);
+              img.Dispose();
               kmi.ImageTransparentColor = Color.White;
            }
            else
@@ -415,7 +416,7 @@ namespace WindowsApplication1
         if (mainMenuVisible == false)  // tooltip should work only in MainForm (any other windows are on top of it, and covers be completely or at least partially)
         {
            // list items
-           if (currentChannelLaterList.RectangleToScreen(currentChannelLaterList.Bounds).Contains(Cursor.Position))  // mouseEnter doesnot work, beacause the label is on the top of a panel (and it is the panel what enters the mouse into and out from the picturebox, not the label)
+           if (currentChannelLaterList.RectangleToScreen(currentChannelLaterList.ClientRectangle).Contains(Cursor.Position))  // mouseEnter doesnot work, beacause the label is on the top of a panel (and it is the panel what enters the mouse into and out from the picturebox, not the label)
            {
               int index = currentChannelLaterList.IndexFromPoint(currentChannelLaterList.PointToClient(Cursor.Position));
               if ((index != -1) && (currentChannelLaterList.Items.Count > 0))

@@ -102,7 +102,9 @@ namespace WindowsApplication1
 					// kept.
 					if (WindowState != FormWindowState.Minimized && programInfoLabel.Width > 0)
 					{
-						infoWrapped = Utils.wordWrap(newInfoRowInfo, programInfoLabel.Font, Graphics.FromHwnd(programInfoLabel.Handle), new Rectangle(0, 0, this.programInfoLabel.Width - 12, 0));
+						Graphics infoGraphics = Graphics.FromHwnd(programInfoLabel.Handle);
+						infoWrapped = Utils.wordWrap(newInfoRowInfo, programInfoLabel.Font, infoGraphics, new Rectangle(0, 0, this.programInfoLabel.Width - 12, 0));
+						infoGraphics.Dispose();
 					
 					// Every wrapped line except the last gets " ..." so that, while the fader
 					// cycles through them, the viewer can see the text goes on.
@@ -361,7 +363,9 @@ namespace WindowsApplication1
 					
 					if (programInfoLabel.Width > 0)
 					{
-						infoWrapped = Utils.wordWrap(newInfoRowInfo, programInfoLabel.Font, Graphics.FromHwnd(programInfoLabel.Handle), new Rectangle(0, 0, this.programInfoLabel.Width - 12, 0));
+						Graphics infoGraphics = Graphics.FromHwnd(programInfoLabel.Handle);
+						infoWrapped = Utils.wordWrap(newInfoRowInfo, programInfoLabel.Font, infoGraphics, new Rectangle(0, 0, this.programInfoLabel.Width - 12, 0));
+						infoGraphics.Dispose();
 					
 					for (int i = 0; i < infoWrapped.Count; i++)
 					{

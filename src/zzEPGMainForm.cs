@@ -741,11 +741,12 @@ namespace WindowsApplication1
                             MessageBoxButtons.YesNo,
                             MessageBoxIcon.Asterisk);
                     // Application.Exit only posts the close request, so the rest of this method
-                    // still runs before the application ends.
+                    // is left here.
                     if (res == DialogResult.No)
                     {
                         //close this instance of zzEPG
                         Application.Exit();
+                        return;
                     }
                 }
                 

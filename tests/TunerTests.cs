@@ -138,6 +138,36 @@ namespace zzEPG.Tests
         }
 
         [Fact]
+        public void AFiveStarProgrammeAboutToStartIsRecordedAlsoOnAChannelWithAQuoteInItsName()
+        {
+            string site = TestHome.Site();
+            TestHome.Listings(site + "/listings");
+            string channels = site + "/listings/tvradiochannels_1.xml", guide = site + "/listings/tvradioguide_1.xml";
+            File.WriteAllText(channels, File.ReadAllText(channels).Replace("<name>Duna</name>", "<name>Kids' TV</name>"));
+            // its next programme starts in two minutes
+            File.WriteAllText(guide, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(guide), "(Duna műsor 3</title>.*?<starttime>)([^<]+)",
+                m => m.Groups[1].Value + System.Xml.XmlConvert.ToString(DateTime.Now.AddMinutes(2), "yyyy-MM-ddTHH:mm:ss")));
+            string home = HomeWithViewer("^r");
+            new AMS.Profile.Xml(home + "/Data/zzepg.xml").SetValue("Tévéprogram", "Shortcut for stop recording", "^s");
+            zzEPGMainForm f = TestHome.OpenMainForm(home);
+            try
+            {
+                TestHome.Call(f, "downloadAndUpdateTVPrograms");
+                zzEPGMainForm.requestToggleLinkToTVProgram = true;
+                TestHome.Pump(300);
+                zzEPGMainForm.EPGDataSetCONN.Tables["programFilters"].Rows.Add("Felvesz", "name·contains·Duna műsor 3", "5¬#¬");
+                TestHome.Call(f, "LoadCurrentNextFavFromFile");
+                Assert.True(zzEPGMainForm.myTuner.recActive);
+                Assert.Equal("REC", RecordButtonText(f));
+            }
+            finally
+            {
+                TestHome.Call(f, "stopRecording", false);
+                TestHome.Close(f);
+            }
+        }
+
+        [Fact]
         public void AShortcutThatCannotBeReadStartsNoRecording()
         {
             Program.profile = new AMS.Profile.Xml(HomeWithViewer("") + "/Data/zzepg.xml");
