@@ -179,8 +179,8 @@ def kedvencek_rss(query, form):
 def kedvencekzip(query, form):
     """The favourites of the day in ?kezdes= (yyyy. MM. dd.), at most ?k= of them, as an HTML
     table (a header row, then #, műsor, link id, név, beküldve, pont, csatorna, kezdés) in a zip;
-    the answer starts with a BOM and the zip ends with a 3-byte comment, the framing the
-    program's reader strips."""
+    the answer starts with a BOM, which the program's reader strips, and the zip ends with a
+    3-byte comment."""
     day = parse_time(query.get("kezdes", ""))
     if day is None:
         return 400, "text/plain; charset=utf-8", b"-1"
