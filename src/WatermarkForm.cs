@@ -136,7 +136,7 @@ namespace WindowsApplication1 {
             watch.Reset();
             watch.Start();
             Filters.ReloadMainFilterList();
-            List<string> channelsAdded = new List<string>();
+            List<string> namesAdded = new List<string>();
             DESCryptoServiceProvider cryptic = new DESCryptoServiceProvider();
             cryptic.Key = Encoding.ASCII.GetBytes(Utils.ClearUp3("@Udv{9/5"));
             cryptic.IV = Encoding.ASCII.GetBytes(Utils.ClearUp3("hr79b-24"));
@@ -225,9 +225,9 @@ namespace WindowsApplication1 {
                                     Filters.ApplyAllFiltersOnProgram(ref newProgram);
 
                                     if (newProgram["rating"] != DBNull.Value && (byte)newProgram["rating"] > 0) {
-                                        if (onlyUniqueFavs && !channelsAdded.Contains((string)newProgram["name"])) {
+                                        if (onlyUniqueFavs && !namesAdded.Contains((string)newProgram["name"])) {
                                             nextFavorites.Add(newProgram);
-                                            channelsAdded.Add((string)newProgram["name"]);
+                                            namesAdded.Add((string)newProgram["name"]);
                                         }
                                         else if (!onlyUniqueFavs) {
                                             nextFavorites.Add(newProgram);
@@ -254,7 +254,7 @@ namespace WindowsApplication1 {
                 e.Result = null;
             }
 
-            channelsAdded.Clear(); nextFavorites.Clear();
+            namesAdded.Clear(); nextFavorites.Clear();
             CryptIn.Dispose();
             readFile.Dispose();
             watch.Stop();
