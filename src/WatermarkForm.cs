@@ -334,7 +334,7 @@ namespace WindowsApplication1 {
         void AnimateToNewFavorite() {
             if (this.IsDisposed) return;
             Animating = true;
-            int difference = Math.Max(Math.Max(nextFavoriteChannel.PreferredSize.Width, nextFavoriteName.PreferredSize.Width), nextFavoriteTime.PreferredSize.Width) + 15;
+            int targetWidth = Math.Max(Math.Max(nextFavoriteChannel.PreferredSize.Width, nextFavoriteName.PreferredSize.Width), nextFavoriteTime.PreferredSize.Width) + 15;
             if (tickerChangeDelay == 1 || noFading) {
                 try {
                     favoriteCountDownTimer.Tag = nextFavoritesArray[whichFavoriteVisible];
@@ -342,9 +342,9 @@ namespace WindowsApplication1 {
                 }
                 catch (Exception) {
                 }
-                if (this.Width < difference) {
-                    for (; this.Width < difference; Thread.Sleep(AnimationDelay)) {
-                        if (Math.Max(Math.Max(nextFavoriteChannel.PreferredSize.Width, nextFavoriteName.PreferredSize.Width), nextFavoriteTime.PreferredSize.Width) + 15 != difference) break;
+                if (this.Width < targetWidth) {
+                    for (; this.Width < targetWidth; Thread.Sleep(AnimationDelay)) {
+                        if (Math.Max(Math.Max(nextFavoriteChannel.PreferredSize.Width, nextFavoriteName.PreferredSize.Width), nextFavoriteTime.PreferredSize.Width) + 15 != targetWidth) break;
                         try {
                             if (!this.IsDisposed && !zzEPGMainForm.WatermarkWindowInMovingMode) this.Invoke(new noParamDlgt(ExpandForm));
                             else break;
@@ -352,9 +352,9 @@ namespace WindowsApplication1 {
                         catch (Exception) { }
                     }
                 }
-                else if (this.Width > difference) {
-                    for (; this.Width > difference; Thread.Sleep(AnimationDelay)) {
-                        if (Math.Max(Math.Max(nextFavoriteChannel.PreferredSize.Width, nextFavoriteName.PreferredSize.Width), nextFavoriteTime.PreferredSize.Width) + 15 != difference) break;
+                else if (this.Width > targetWidth) {
+                    for (; this.Width > targetWidth; Thread.Sleep(AnimationDelay)) {
+                        if (Math.Max(Math.Max(nextFavoriteChannel.PreferredSize.Width, nextFavoriteName.PreferredSize.Width), nextFavoriteTime.PreferredSize.Width) + 15 != targetWidth) break;
                         try {
                             if (!this.IsDisposed && !zzEPGMainForm.WatermarkWindowInMovingMode) this.Invoke(new noParamDlgt(ShrinkForm));
                             else break;
@@ -362,7 +362,7 @@ namespace WindowsApplication1 {
                         catch (Exception) { }
                     }
                 }
-                if (Math.Max(Math.Max(nextFavoriteChannel.PreferredSize.Width, nextFavoriteName.PreferredSize.Width), nextFavoriteTime.PreferredSize.Width) + 15 != difference) AnimateToNewFavorite();
+                if (Math.Max(Math.Max(nextFavoriteChannel.PreferredSize.Width, nextFavoriteName.PreferredSize.Width), nextFavoriteTime.PreferredSize.Width) + 15 != targetWidth) AnimateToNewFavorite();
             }
             else {
                 if (this.Opacity > .05f) {
