@@ -163,8 +163,7 @@ namespace WindowsApplication1 {
 
             try {
                 while (reader.Read()) {
-                    XmlNodeType nType = reader.NodeType;
-                    if (nType == XmlNodeType.Element) {
+                    if (reader.NodeType == XmlNodeType.Element) {
                         switch (reader.Name) {
                             case "startTime":
                                 startTime = reader.ReadElementContentAsDateTime();
