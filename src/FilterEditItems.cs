@@ -22,13 +22,13 @@ namespace WindowsApplication1
             this.Cursor = Cursors.WaitCursor;
             
             //Feltöltjük a szerkesztő listboxot
-            string[] tmpItems = ruleItems.Split(System.Convert.ToChar("¸"));
-            for (int i = 0; i < tmpItems.Length; i++)
+            string[] items = ruleItems.Split(System.Convert.ToChar("¸"));
+            for (int i = 0; i < items.Length; i++)
 			{
                 // The placeholder text is never loaded as an item. An empty ruleItems splits into
                 // one empty string, which gets added here and is dropped on OK.
-                if (tmpItems[i] != "<Kattints ide a szerkesztéshez>")
-                    ruleItemList.Items.Add(tmpItems[i]);
+                if (items[i] != "<Kattints ide a szerkesztéshez>")
+                    ruleItemList.Items.Add(items[i]);
 			}
 
             //Nullázzuk a szerkesztő listboxba másolt globális elemeket
@@ -97,13 +97,12 @@ namespace WindowsApplication1
             //Hossz (int) szűrő esetében
             if (ruleType == "length")
             {
-                //tmp az aktuális hosszérték
-                uint tmp = 0;
+                uint length = 0;
                 // A failed parse leaves 0, so text that is not a number, negative, zero or too
                 // large for uint is all rejected. The accepted text is stored as typed.
-                uint.TryParse(ruleItemTextBox.Text, out tmp);
+                uint.TryParse(ruleItemTextBox.Text, out length);
                 //ha nullás, akkor nem engedjük hozzáadni
-                if (tmp == 0)
+                if (length == 0)
                 {
                     System.Windows.Forms.MessageBox.Show("Csak pozitív egész számot adhatsz meg műsorhossznak.");
                 }
@@ -119,13 +118,13 @@ namespace WindowsApplication1
                 {
                     //kihagyjuk azokat a speciális karaktereket, amiket tmp helyjelzőként használunk
                     //illetve amik betörhetnek az adatátvitel során
-                    string tmp = ruleItemTextBox.Text;
+                    string item = ruleItemTextBox.Text;
                     // Separator characters become "_", so one item cannot split into several when
                     // the list is joined and split again.
-                    tmp = tmp.Replace("¬", "_");
-                    tmp = tmp.Replace("·", "_");
-                    tmp = tmp.Replace("¸", "_");
-                    ruleItemList.Items.Add(tmp);
+                    item = item.Replace("¬", "_");
+                    item = item.Replace("·", "_");
+                    item = item.Replace("¸", "_");
+                    ruleItemList.Items.Add(item);
                     ruleItemTextBox.Text = "";
                 }
             }
