@@ -19,10 +19,9 @@ namespace WindowsApplication1
 
         public void AnimAsync()
         {
-            MethodInvoker AnimateIn_thread = new MethodInvoker(AnimateIn);
             // Posts AnimateIn to the thread that owns the window (AnimateWindow fails on any other),
             // so the caller returns before the animation ends.
-            Control.FromHandle(controlHandleToAnim).BeginInvoke(AnimateIn_thread);
+            Control.FromHandle(controlHandleToAnim).BeginInvoke(new MethodInvoker(AnimateIn));
         }  
     }
 }
