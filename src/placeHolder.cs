@@ -242,7 +242,7 @@ namespace WindowsApplication1
             if (addRule)
             {
                 DataRow newRule = programFilters.NewRow();
-                newRule["Name"] = (string)programMenuSenderProgram["name"];
+                newRule["Name"] = programMenuSenderProgram["name"];
                 newRule["Rule"] = ruleNamePrefix + programName;
                 newRule["Effect"] = rating.ToString() + "¬#¬";
                 programFilters.Rows.Add(newRule);
