@@ -121,8 +121,8 @@ namespace WindowsApplication1
                     System.TimeSpan durationToNow = new System.TimeSpan(0);
                     short programLength = 0;
                     int programIsCurrent = 0;
-                    int programIsFuture = 0;
-                    int programIsRecentlyCurrent = 0;
+                    int programIsAtScrollTime = 0;
+                    int programIsNext = 0;
                     System.Drawing.Image concatImage = null;
 
                     if (((System.DateTime)((System.Data.DataRow)programButton.Tag)["startTime"] <= zzEPGMainForm.refreshTime) && (short)((System.Data.DataRow)programButton.Tag)["length"] != -1 && ((System.DateTime)((System.Data.DataRow)programButton.Tag)["endTime"] > zzEPGMainForm.refreshTime))
@@ -133,23 +133,23 @@ namespace WindowsApplication1
                     if (currentJumpEndTime != System.DateTime.MinValue && searchString == string.Empty
                         && (System.DateTime)((System.Data.DataRow)programButton.Tag)["startTime"] == currentJumpEndTime)
                     {
-                        programIsRecentlyCurrent = 1;
+                        programIsNext = 1;
                     }
 
                     if (((System.DateTime)((System.Data.DataRow)programButton.Tag)["startTime"] <= dateTimeToScrollTo) && (short)((System.Data.DataRow)programButton.Tag)["length"] != -1 && ((System.DateTime)((System.Data.DataRow)programButton.Tag)["endTime"] > dateTimeToScrollTo))
                     {
-                        programIsFuture = 1;
+                        programIsAtScrollTime = 1;
                     }
                     if (searchString != "")
                     {
-                        programIsFuture = 1;
+                        programIsAtScrollTime = 1;
                     }
 
                     programButton.StateCommon.Border.Color1 = System.Drawing.Color.FromArgb(213, 213, 213);
                     programButton.StateCommon.Border.Color2 = System.Drawing.Color.FromArgb(213, 213, 213);
 
-                    if (programIsCurrent > 0 || programIsFuture > 0 || programIsRecentlyCurrent > 0)
-                    { //current program and maybe a future one
+                    if (programIsCurrent > 0 || programIsAtScrollTime > 0 || programIsNext > 0)
+                    { //current program, the one after it or the one at the scroll time
 
                         concatImage = null;
 
@@ -179,13 +179,13 @@ namespace WindowsApplication1
                             programButton.StateCommon.Back.Color2 = System.Drawing.Color.FromArgb(100, Program.themeColor2);
                         }
 
-                        if (programIsRecentlyCurrent > 0)
+                        if (programIsNext > 0)
                         {
                             programButton.StateCommon.Border.Color2 = System.Drawing.Color.Orange;
                             programButton.StateCommon.Back.Color2 = System.Drawing.Color.FromArgb(40, System.Drawing.Color.Orange);
                         }
 
-                        if (programIsFuture > 0)
+                        if (programIsAtScrollTime > 0)
                         {
                             if (programIsCurrent > 0 && programIsCurrent > 0)
                             {
@@ -223,12 +223,12 @@ namespace WindowsApplication1
                             programButton.StateCommon.Border.Color1 = Program.themeColor1;
                         }
 
-                        if ((programIsCurrent > 0 || programIsFuture > 0))
+                        if ((programIsCurrent > 0 || programIsAtScrollTime > 0))
                         {
-                            System.Drawing.Bitmap combinedImage = new System.Drawing.Bitmap(progPanel.Width, programIsCurrent * 16 + programIsFuture * 20);
+                            System.Drawing.Bitmap combinedImage = new System.Drawing.Bitmap(progPanel.Width, programIsCurrent * 16 + programIsAtScrollTime * 20);
                             System.Drawing.Graphics gfx = System.Drawing.Graphics.FromImage(combinedImage);
                             gfx.DrawImage(hImage, 0, 0);
-                            gfx.DrawImage(bImage, 0, programIsFuture * 20);
+                            gfx.DrawImage(bImage, 0, programIsAtScrollTime * 20);
 
                             concatImage = combinedImage;
                         }
