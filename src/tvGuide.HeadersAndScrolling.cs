@@ -62,7 +62,7 @@ namespace WindowsApplication1
                 System.IO.Directory.CreateDirectory(zzEPGMainForm.zzEPGdirectory + @"\ProgramPictures\");
             }
 
-            string[] existingProgPers = System.IO.Directory.GetFiles(zzEPGMainForm.zzEPGdirectory + @"\ProgramPictures\", "*.jpg");
+            string[] existingProgPics = System.IO.Directory.GetFiles(zzEPGMainForm.zzEPGdirectory + @"\ProgramPictures\", "*.jpg");
             for (int j = 0; j < visibleProgsContainers.Count; j++)
             {
                 System.DateTime currentJumpEndTime = System.DateTime.MinValue;
@@ -246,9 +246,9 @@ namespace WindowsApplication1
 
                     string imgPath = zzEPGMainForm.zzEPGdirectory + @"\ProgramPictures\" + Utils.MakeLegalName((string)((System.Data.DataRow)programButton.Tag)["name"]) + ".jpg";
                     bool imgExists = false;
-                    for (int l = 0; l < existingProgPers.Length; l++)
+                    for (int l = 0; l < existingProgPics.Length; l++)
                     {
-                        if (imgPath.ToUpper() == existingProgPers[l].ToUpper())
+                        if (imgPath.ToUpper() == existingProgPics[l].ToUpper())
                         {
                             imgExists = true;
                             break;
@@ -377,11 +377,11 @@ namespace WindowsApplication1
 
         private void updateTimeScroller()
         {
-            System.DateTime tomorrowDT = dateTimeToScrollTo.Date;
+            System.DateTime scrollToDate = dateTimeToScrollTo.Date;
             int newVal;
-            System.DateTime realTargetDate = tvGuideTargetDate.Date;
-            realTargetDate = realTargetDate.AddDays(1);
-            if (tomorrowDT != realTargetDate.Date)
+            System.DateTime dayAfterTarget = tvGuideTargetDate.Date;
+            dayAfterTarget = dayAfterTarget.AddDays(1);
+            if (scrollToDate != dayAfterTarget.Date)
             {
                 newVal = (int)(dateTimeToScrollTo.TimeOfDay.TotalMinutes / 5);
                 if (timeScroller.Minimum <= newVal && timeScroller.Maximum >= newVal)
