@@ -187,9 +187,9 @@ namespace WindowsApplication1
 
                         if (programIsAtScrollTime > 0)
                         {
-                            if (programIsCurrent > 0 && programIsCurrent > 0)
+                            if (programIsCurrent > 0)
                             {
-                                int minutesLeft = (int)(programLength - (int)(durationToNow.TotalMinutes + 0.5));
+                                int minutesLeft = programLength - (int)(durationToNow.TotalMinutes + 0.5);
                                 if (minutesLeft != 0)
                                 {
                                     string minutesLeftString = "Még ";
@@ -539,7 +539,7 @@ namespace WindowsApplication1
                 {
                     elementCount++;
                     System.Xml.XPath.XPathNavigator navClone = it.Current.Clone();
-                    dr = (System.Data.DataRow)allDaysPrograms.NewRow();
+                    dr = allDaysPrograms.NewRow();
                     bool foundAttr;
 
                     foundAttr = navClone.MoveToChild("startTime", "");
@@ -663,7 +663,6 @@ namespace WindowsApplication1
         {
             this.GetChannelsForTVGuide();
 
-            int numberResetInd = showChannelsFromIndex;
             showChannelsFromIndex = showChannelsFromIndex - numberOfChannelsFitInView;
             if (showChannelsFromIndex < 0)
             {
@@ -689,7 +688,6 @@ namespace WindowsApplication1
         {
             this.GetChannelsForTVGuide();
 
-            int numberResetInd = showChannelsFromIndex;
             int countChannels = channelsAvailableForTVGuide.Length;
             if (searchString != "")
             {
