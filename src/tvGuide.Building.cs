@@ -205,9 +205,9 @@ namespace WindowsApplication1
                         channelHeaderFromNewPanneler.Text = (string)channelsAvailableForTVGuide[i]["name"];
                         if (File.Exists(zzEPGMainForm.zzEPGdirectory + @"\ChannelIcons\" + (string)channelsAvailableForTVGuide[i]["name"] + ".png"))
                         {
-                            Image ar = Image.FromFile((zzEPGMainForm.zzEPGdirectory + @"\ChannelIcons\" + (string)channelsAvailableForTVGuide[i]["name"] + ".png").Replace('\\', Path.DirectorySeparatorChar));
-                            channelHeaderFromNewPanneler.Values.Image = Utils.FixedSize(ar, 52, 38);
-                            ar.Dispose();
+                            Image icon = Image.FromFile((zzEPGMainForm.zzEPGdirectory + @"\ChannelIcons\" + (string)channelsAvailableForTVGuide[i]["name"] + ".png").Replace('\\', Path.DirectorySeparatorChar));
+                            channelHeaderFromNewPanneler.Values.Image = Utils.FixedSize(icon, 52, 38);
+                            icon.Dispose();
                             channelHeaderFromNewPanneler.Values.ImageTransparentColor = Color.White;
                         }
                         else
@@ -255,16 +255,16 @@ namespace WindowsApplication1
                 // shorter.
                 for (int i = 0; i < channelsAvailableForTVGuide.Length; i++)
                 {
-                    for (int ifBC = 0; ifBC < foundInRange.Count; ifBC++)
+                    for (int k = 0; k < foundInRange.Count; k++)
                     {
-                        if (foundInRange[ifBC] == (string)channelsAvailableForTVGuide[i]["name"] + "|TVG_ChContainer")
+                        if (foundInRange[k] == (string)channelsAvailableForTVGuide[i]["name"] + "|TVG_ChContainer")
                         {
-                            Control[] sr = channelsPanelsHolder.Controls.Find(foundInRange[ifBC], false);
+                            Control[] sr = channelsPanelsHolder.Controls.Find(foundInRange[k], false);
                             if (sr.Length > 0)
                             {
                                 channelsPanelsHolder.Controls.SetChildIndex(sr[0], orderCount);
                                 orderCount++;
-                                foundInRange.RemoveAt(ifBC);
+                                foundInRange.RemoveAt(k);
                                 break;
                             }
                         }
@@ -564,11 +564,11 @@ namespace WindowsApplication1
             {
                 zzEPGMainForm.detailedInfoForm = new detailedInfo();
                 zzEPGMainForm.detailedInfoExistsOnCurrentForm = true;
-                zzEPGMainForm.detailedInfoForm._cTtDR = (DataRow)((KryptonButton)sender).Tag; ;
+                zzEPGMainForm.detailedInfoForm._cTtDR = (DataRow)((KryptonButton)sender).Tag;
             }
             else
             {
-                zzEPGMainForm.detailedInfoForm._cTtDR = (DataRow)((KryptonButton)sender).Tag; ;
+                zzEPGMainForm.detailedInfoForm._cTtDR = (DataRow)((KryptonButton)sender).Tag;
             }
         }
 
@@ -619,13 +619,13 @@ namespace WindowsApplication1
 
 
 
-            Bitmap b = new Bitmap(ColorBar.Width, TVGnew_program.Height);
-            ColorBar.DrawToBitmap(b, ColorBar.Bounds);
-            Graphics gr = Graphics.FromImage(b);
+            Bitmap sideBar = new Bitmap(ColorBar.Width, TVGnew_program.Height);
+            ColorBar.DrawToBitmap(sideBar, ColorBar.Bounds);
+            Graphics gr = Graphics.FromImage(sideBar);
 
             gr.DrawImage(zzEPGMainForm.imageListMusorTipusShared.Images[iconName], 4, 5);
             if (TVGnew_program.StateCommon.Back.Image != null) TVGnew_program.StateCommon.Back.Image.Dispose();
-            TVGnew_program.StateCommon.Back.Image = (Image)b;
+            TVGnew_program.StateCommon.Back.Image = sideBar;
             TVGnew_program.StateCommon.Back.ImageStyle = PaletteImageStyle.TopLeft;
             TVGnew_program.StateCommon.Content.Padding = new Padding(ColorBar.Width, -1, -1, -1);
 
