@@ -395,9 +395,9 @@ namespace WindowsApplication1
             // rebuilding until _cTtDR is replaced.
             if (_cTtDR != null && (DataRow)this.Tag != _cTtDR && _cTtDR.RowState != DataRowState.Deleted)
             {
-                DataRow lTtDrTemp = zzEPGMainForm.EPGDataSetCONN.Tables[0].NewRow();
-                lTtDrTemp.ItemArray = _cTtDR.ItemArray;
-                _cTtDR = lTtDrTemp;
+                DataRow rowCopy = zzEPGMainForm.EPGDataSetCONN.Tables[0].NewRow();
+                rowCopy.ItemArray = _cTtDR.ItemArray;
+                _cTtDR = rowCopy;
 
                 this.Tag = _cTtDR;
                 Filters.ApplyAllFiltersOnProgram(ref _cTtDR);
