@@ -198,8 +198,7 @@ namespace WindowsApplication1
                 using (WebClient wcl = new WebClient())
                 {
                     string targetURL = "http://tvguide.example/zzepg/kedvencekzip.php?k=10000&kezdes=" + ((DateTime)e.Argument).ToString("yyyy. MM. dd.");
-                    byte[] bytes = wcl.DownloadData(targetURL);
-                    downloadResult = bytes;
+                    downloadResult = wcl.DownloadData(targetURL);
                 }
             }
             catch(Exception ex)
