@@ -68,21 +68,21 @@ namespace WindowsApplication1
 
                     if (downloadResult.Length > 0)
                     {
-                        byte[] tempBytes = new byte[downloadResult.Length - 3];
+                        byte[] zipBytes = new byte[downloadResult.Length - 3];
 
                         dlg.SetMessage("Közvéleménykutatás...");
                         dlg.Refresh();
 
                         //removing 3 bytes
                         for (int i = 3; i < downloadResult.Length; i++)
-                            tempBytes[i - 3] = downloadResult[i];
+                            zipBytes[i - 3] = downloadResult[i];
 
                         dlg.SetMessage("Közjegyzői rápillantás...");
                         dlg.Refresh();
 
                         MemoryStream unzippedStream = new MemoryStream();
 
-                        using (Ionic.Zip.ZipFile archive = Ionic.Zip.ZipFile.Read(new MemoryStream(tempBytes)))
+                        using (Ionic.Zip.ZipFile archive = Ionic.Zip.ZipFile.Read(new MemoryStream(zipBytes)))
                         {
                             foreach (Ionic.Zip.ZipEntry entry in archive)
                             {
