@@ -62,7 +62,7 @@ namespace WindowsApplication1
                 System.IO.Directory.CreateDirectory(zzEPGMainForm.zzEPGdirectory + @"\ProgramPictures\");
             }
 
-            string[] existingProgPers = System.IO.Directory.GetFiles(zzEPGMainForm.zzEPGdirectory + @"\ProgramPictures\", "*.jpg");
+            string[] existingProgPics = System.IO.Directory.GetFiles(zzEPGMainForm.zzEPGdirectory + @"\ProgramPictures\", "*.jpg");
             for (int j = 0; j < visibleProgsContainers.Count; j++)
             {
                 System.DateTime currentJumpEndTime = System.DateTime.MinValue;
@@ -121,8 +121,8 @@ namespace WindowsApplication1
                     System.TimeSpan durationToNow = new System.TimeSpan(0);
                     short programLength = 0;
                     int programIsCurrent = 0;
-                    int programIsFuture = 0;
-                    int programIsRecentlyCurrent = 0;
+                    int programIsAtScrollTime = 0;
+                    int programIsNext = 0;
                     System.Drawing.Image concatImage = null;
 
                     if (((System.DateTime)((System.Data.DataRow)programButton.Tag)["startTime"] <= zzEPGMainForm.refreshTime) && (short)((System.Data.DataRow)programButton.Tag)["length"] != -1 && ((System.DateTime)((System.Data.DataRow)programButton.Tag)["endTime"] > zzEPGMainForm.refreshTime))
@@ -133,23 +133,23 @@ namespace WindowsApplication1
                     if (currentJumpEndTime != System.DateTime.MinValue && searchString == string.Empty
                         && (System.DateTime)((System.Data.DataRow)programButton.Tag)["startTime"] == currentJumpEndTime)
                     {
-                        programIsRecentlyCurrent = 1;
+                        programIsNext = 1;
                     }
 
                     if (((System.DateTime)((System.Data.DataRow)programButton.Tag)["startTime"] <= dateTimeToScrollTo) && (short)((System.Data.DataRow)programButton.Tag)["length"] != -1 && ((System.DateTime)((System.Data.DataRow)programButton.Tag)["endTime"] > dateTimeToScrollTo))
                     {
-                        programIsFuture = 1;
+                        programIsAtScrollTime = 1;
                     }
                     if (searchString != "")
                     {
-                        programIsFuture = 1;
+                        programIsAtScrollTime = 1;
                     }
 
                     programButton.StateCommon.Border.Color1 = System.Drawing.Color.FromArgb(213, 213, 213);
                     programButton.StateCommon.Border.Color2 = System.Drawing.Color.FromArgb(213, 213, 213);
 
-                    if (programIsCurrent > 0 || programIsFuture > 0 || programIsRecentlyCurrent > 0)
-                    { //current program and maybe a future one
+                    if (programIsCurrent > 0 || programIsAtScrollTime > 0 || programIsNext > 0)
+                    { //current program, the one after it or the one at the scroll time
 
                         concatImage = null;
 
@@ -179,17 +179,17 @@ namespace WindowsApplication1
                             programButton.StateCommon.Back.Color2 = System.Drawing.Color.FromArgb(100, Program.themeColor2);
                         }
 
-                        if (programIsRecentlyCurrent > 0)
+                        if (programIsNext > 0)
                         {
                             programButton.StateCommon.Border.Color2 = System.Drawing.Color.Orange;
                             programButton.StateCommon.Back.Color2 = System.Drawing.Color.FromArgb(40, System.Drawing.Color.Orange);
                         }
 
-                        if (programIsFuture > 0)
+                        if (programIsAtScrollTime > 0)
                         {
-                            if (programIsCurrent > 0 && programIsCurrent > 0)
+                            if (programIsCurrent > 0)
                             {
-                                int minutesLeft = (int)(programLength - (int)(durationToNow.TotalMinutes + 0.5));
+                                int minutesLeft = programLength - (int)(durationToNow.TotalMinutes + 0.5);
                                 if (minutesLeft != 0)
                                 {
                                     string minutesLeftString = "Még ";
@@ -223,12 +223,12 @@ namespace WindowsApplication1
                             programButton.StateCommon.Border.Color1 = Program.themeColor1;
                         }
 
-                        if ((programIsCurrent > 0 || programIsFuture > 0))
+                        if ((programIsCurrent > 0 || programIsAtScrollTime > 0))
                         {
-                            System.Drawing.Bitmap combinedImage = new System.Drawing.Bitmap(progPanel.Width, programIsCurrent * 16 + programIsFuture * 20);
+                            System.Drawing.Bitmap combinedImage = new System.Drawing.Bitmap(progPanel.Width, programIsCurrent * 16 + programIsAtScrollTime * 20);
                             System.Drawing.Graphics gfx = System.Drawing.Graphics.FromImage(combinedImage);
                             gfx.DrawImage(hImage, 0, 0);
-                            gfx.DrawImage(bImage, 0, programIsFuture * 20);
+                            gfx.DrawImage(bImage, 0, programIsAtScrollTime * 20);
 
                             concatImage = combinedImage;
                         }
@@ -246,9 +246,9 @@ namespace WindowsApplication1
 
                     string imgPath = zzEPGMainForm.zzEPGdirectory + @"\ProgramPictures\" + Utils.MakeLegalName((string)((System.Data.DataRow)programButton.Tag)["name"]) + ".jpg";
                     bool imgExists = false;
-                    for (int l = 0; l < existingProgPers.Length; l++)
+                    for (int l = 0; l < existingProgPics.Length; l++)
                     {
-                        if (imgPath.ToUpper() == existingProgPers[l].ToUpper())
+                        if (imgPath.ToUpper() == existingProgPics[l].ToUpper())
                         {
                             imgExists = true;
                             break;
@@ -377,11 +377,11 @@ namespace WindowsApplication1
 
         private void updateTimeScroller()
         {
-            System.DateTime tomorrowDT = dateTimeToScrollTo.Date;
+            System.DateTime scrollToDate = dateTimeToScrollTo.Date;
             int newVal;
-            System.DateTime realTargetDate = tvGuideTargetDate.Date;
-            realTargetDate = realTargetDate.AddDays(1);
-            if (tomorrowDT != realTargetDate.Date)
+            System.DateTime dayAfterTarget = tvGuideTargetDate.Date;
+            dayAfterTarget = dayAfterTarget.AddDays(1);
+            if (scrollToDate != dayAfterTarget.Date)
             {
                 newVal = (int)(dateTimeToScrollTo.TimeOfDay.TotalMinutes / 5);
                 if (timeScroller.Minimum <= newVal && timeScroller.Maximum >= newVal)
@@ -539,7 +539,7 @@ namespace WindowsApplication1
                 {
                     elementCount++;
                     System.Xml.XPath.XPathNavigator navClone = it.Current.Clone();
-                    dr = (System.Data.DataRow)allDaysPrograms.NewRow();
+                    dr = allDaysPrograms.NewRow();
                     bool foundAttr;
 
                     foundAttr = navClone.MoveToChild("startTime", "");
@@ -663,7 +663,6 @@ namespace WindowsApplication1
         {
             this.GetChannelsForTVGuide();
 
-            int numberResetInd = showChannelsFromIndex;
             showChannelsFromIndex = showChannelsFromIndex - numberOfChannelsFitInView;
             if (showChannelsFromIndex < 0)
             {
@@ -689,7 +688,6 @@ namespace WindowsApplication1
         {
             this.GetChannelsForTVGuide();
 
-            int numberResetInd = showChannelsFromIndex;
             int countChannels = channelsAvailableForTVGuide.Length;
             if (searchString != "")
             {
