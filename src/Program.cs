@@ -166,27 +166,26 @@ namespace WindowsApplication1
                 }
 
 
-                // Despite its name, this flag is true while everything is present and is cleared
-                // by any missing file; startup aborts only when it ends up false.
-                bool missingFiles = true;
+                // Any missing file clears this flag; startup aborts only when it ends up false.
+                bool allFilesPresent = true;
 
-                if (!File.Exists(zzEPGMainForm.zzEPGdirectory + "\\Data\\channels.xml")) { missingFiles = false; }
+                if (!File.Exists(zzEPGMainForm.zzEPGdirectory + "\\Data\\channels.xml")) { allFilesPresent = false; }
                 // Either filters.xml or programFilters.xml satisfies the filter requirement; only
                 // the absence of both counts as missing.
-                if (!File.Exists(zzEPGMainForm.zzEPGdirectory + "\\Data\\filters.xml") && !File.Exists(zzEPGMainForm.zzEPGdirectory + "\\Data\\programFilters.xml")) { missingFiles = false; }
-                if (!File.Exists(zzEPGMainForm.zzEPGdirectory + "\\Data\\EPG.xml")) { missingFiles = false; }
-                if (!File.Exists(zzEPGMainForm.zzEPGdirectory + "\\Data\\EPGUpdate.xml")) { missingFiles = false; }
-                if (!File.Exists(zzEPGMainForm.zzEPGdirectory + "\\Data\\zzepg.xml")) { missingFiles = false; }
+                if (!File.Exists(zzEPGMainForm.zzEPGdirectory + "\\Data\\filters.xml") && !File.Exists(zzEPGMainForm.zzEPGdirectory + "\\Data\\programFilters.xml")) { allFilesPresent = false; }
+                if (!File.Exists(zzEPGMainForm.zzEPGdirectory + "\\Data\\EPG.xml")) { allFilesPresent = false; }
+                if (!File.Exists(zzEPGMainForm.zzEPGdirectory + "\\Data\\EPGUpdate.xml")) { allFilesPresent = false; }
+                if (!File.Exists(zzEPGMainForm.zzEPGdirectory + "\\Data\\zzepg.xml")) { allFilesPresent = false; }
 
-                if (!File.Exists(zzEPGMainForm.zzEPGdirectory + "\\AMS.Profile.dll")) { missingFiles = false; }
-                if (!File.Exists(zzEPGMainForm.zzEPGdirectory + "\\ComponentFactory.Krypton.Toolkit.dll")) { missingFiles = false; }
-                if (!File.Exists(zzEPGMainForm.zzEPGdirectory + "\\Interop.Shell32.dll")) { missingFiles = false; }
-                if (!File.Exists(zzEPGMainForm.zzEPGdirectory + "\\Ionic.Zip.Reduced.dll")) { missingFiles = false; }
-                if (!File.Exists(zzEPGMainForm.zzEPGdirectory + "\\TaskScheduler.dll")) { missingFiles = false; }
-                if (!File.Exists(zzEPGMainForm.zzEPGdirectory + "\\AxInterop.WMPLib.dll")) { missingFiles = false; }
-                if (!File.Exists(zzEPGMainForm.zzEPGdirectory + "\\Interop.WMPLib.dll")) { missingFiles = false; }
+                if (!File.Exists(zzEPGMainForm.zzEPGdirectory + "\\AMS.Profile.dll")) { allFilesPresent = false; }
+                if (!File.Exists(zzEPGMainForm.zzEPGdirectory + "\\ComponentFactory.Krypton.Toolkit.dll")) { allFilesPresent = false; }
+                if (!File.Exists(zzEPGMainForm.zzEPGdirectory + "\\Interop.Shell32.dll")) { allFilesPresent = false; }
+                if (!File.Exists(zzEPGMainForm.zzEPGdirectory + "\\Ionic.Zip.Reduced.dll")) { allFilesPresent = false; }
+                if (!File.Exists(zzEPGMainForm.zzEPGdirectory + "\\TaskScheduler.dll")) { allFilesPresent = false; }
+                if (!File.Exists(zzEPGMainForm.zzEPGdirectory + "\\AxInterop.WMPLib.dll")) { allFilesPresent = false; }
+                if (!File.Exists(zzEPGMainForm.zzEPGdirectory + "\\Interop.WMPLib.dll")) { allFilesPresent = false; }
 
-                if (!missingFiles)
+                if (!allFilesPresent)
                 {
                     MessageBox.Show("A zzEPG-hez szükséges fájlok hiányoznak vagy sérültek." + Environment.NewLine + Environment.NewLine + "Kérlek próbáld meg újratelepíteni vagy kicsomagolni az összes fájlt, ami a programhoz tartozik. Ha így is hiányzik valami, akkor próbáld meg újra letölteni a programot, hátha megsérült letöltéskor.", "Valami hiányzik", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
@@ -380,8 +379,7 @@ namespace WindowsApplication1
         /// <param name="e"></param>
         private static void Application_ThreadException(System.Object sender, System.Threading.ThreadExceptionEventArgs e)
         {
-            Exception ex = e.Exception;
-            Utils.logException(ex, true);
+            Utils.logException(e.Exception, true);
         }
 
 
