@@ -602,95 +602,95 @@ namespace WindowsApplication1
 				for (int i = 0; i < EPGdataSet.Tables["event"].Rows.Count; i++)
 				{
 
-					var epgdataSetTablesProgramsRow = EPGdataSet.Tables[0].NewRow();
+					var programRow = EPGdataSet.Tables[0].NewRow();
 					
-					epgdataSetTablesProgramsRow["startTime"] = EPGdataSet.Tables["event"].Rows[i]["starttime"];
+					programRow["startTime"] = EPGdataSet.Tables["event"].Rows[i]["starttime"];
 					
-					epgdataSetTablesProgramsRow["name"] = ((string)EPGdataSet.Tables["event"].Rows[i]["title"]).Trim();
+					programRow["name"] = ((string)EPGdataSet.Tables["event"].Rows[i]["title"]).Trim();
 					
-					var infoForepgdataSetTablesProgramsRow = new StringBuilder("");
-					var detailedInfoForepgdataSetTablesProgramsRow = new StringBuilder("");
+					var infoText = new StringBuilder("");
+					var detailedInfoText = new StringBuilder("");
 					
 					// beallitjuk az infot file-bol
 					if (EPGdataSet.Tables["event"].Rows[i]["genre"] != DBNull.Value && (string)EPGdataSet.Tables["event"].Rows[i]["genre"] != "")
 					{
-						infoForepgdataSetTablesProgramsRow.Append("(" + (string)EPGdataSet.Tables["event"].Rows[i]["genre"] + ") ");
+						infoText.Append("(" + (string)EPGdataSet.Tables["event"].Rows[i]["genre"] + ") ");
 					}
 					
 					// es a detailedinfot
-					var movieId = EPGdataSet.Tables["film"].Rows.Find(EPGdataSet.Tables["event"].Rows[i]["filmid"]);
+					var filmRow = EPGdataSet.Tables["film"].Rows.Find(EPGdataSet.Tables["event"].Rows[i]["filmid"]);
 					
-					if (movieId != null)
+					if (filmRow != null)
 					{
-						if (movieId["description"] != DBNull.Value && (string)movieId["description"] != "")
+						if (filmRow["description"] != DBNull.Value && (string)filmRow["description"] != "")
 						{
-							detailedInfoForepgdataSetTablesProgramsRow.Append(((string)movieId["description"]).Trim().Replace(Environment.NewLine, " ") + " ");
+							detailedInfoText.Append(((string)filmRow["description"]).Trim().Replace(Environment.NewLine, " ") + " ");
 						}
 						
-						if (movieId["staff"] != DBNull.Value && (string)movieId["staff"] != "")
+						if (filmRow["staff"] != DBNull.Value && (string)filmRow["staff"] != "")
 						{
-							detailedInfoForepgdataSetTablesProgramsRow.Append(((string)movieId["staff"]).Trim().Replace(Environment.NewLine, " ") + " ");
+							detailedInfoText.Append(((string)filmRow["staff"]).Trim().Replace(Environment.NewLine, " ") + " ");
 						}
 						
-						if (movieId["origtitle"] != DBNull.Value && (string)movieId["origtitle"] != "")
+						if (filmRow["origtitle"] != DBNull.Value && (string)filmRow["origtitle"] != "")
 						{
-							detailedInfoForepgdataSetTablesProgramsRow.Append("(" + ((string)movieId["origtitle"]).Trim().Replace(Environment.NewLine, " ") + ") ");
+							detailedInfoText.Append("(" + ((string)filmRow["origtitle"]).Trim().Replace(Environment.NewLine, " ") + ") ");
 						}
 					}
 					else
 					{
 						if (EPGdataSet.Tables["event"].Rows[i]["info"] != DBNull.Value && (string)EPGdataSet.Tables["event"].Rows[i]["info"] != "")
 						{
-							detailedInfoForepgdataSetTablesProgramsRow.Append(((string)EPGdataSet.Tables["event"].Rows[i]["info"]).Trim().Replace(Environment.NewLine, " ") + " ");
+							detailedInfoText.Append(((string)EPGdataSet.Tables["event"].Rows[i]["info"]).Trim().Replace(Environment.NewLine, " ") + " ");
 						}
 					}
 
 					// beallitjuk ezt is az infoba
 					if (EPGdataSet.Tables["event"].Rows[i]["episodetitle"] != DBNull.Value && (string)EPGdataSet.Tables["event"].Rows[i]["episodetitle"] != "")
 					{
-						infoForepgdataSetTablesProgramsRow.Append("(" + (string)EPGdataSet.Tables["event"].Rows[i]["episodetitle"] + ") ");
+						infoText.Append("(" + (string)EPGdataSet.Tables["event"].Rows[i]["episodetitle"] + ") ");
 					}
 					
 					// es beállitjuk beleraksa az infoba es a detailedinfoba
-					epgdataSetTablesProgramsRow["info"] = infoForepgdataSetTablesProgramsRow.ToString().TrimEnd();
-					epgdataSetTablesProgramsRow["detailedInfo"] = detailedInfoForepgdataSetTablesProgramsRow.ToString().TrimEnd();
+					programRow["info"] = infoText.ToString().TrimEnd();
+					programRow["detailedInfo"] = detailedInfoText.ToString().TrimEnd();
 
 					// itt átchecking-elek
-					var channelId = EPGdataSet.Tables["tv"].Rows.Find(EPGdataSet.Tables["event"].Rows[i]["channelid"]);
+					var channelRow = EPGdataSet.Tables["tv"].Rows.Find(EPGdataSet.Tables["event"].Rows[i]["channelid"]);
 					
-					if (channelId != null)
+					if (channelRow != null)
 					{
-						epgdataSetTablesProgramsRow["channel"] = channelId["name"];
+						programRow["channel"] = channelRow["name"];
 					}
 					else
 					{
-						epgdataSetTablesProgramsRow["channel"] = "";
+						programRow["channel"] = "";
 					}
 					
-					epgdataSetTablesProgramsRow["endTime"] = EPGdataSet.Tables["event"].Rows[i]["endtime"];
-					epgdataSetTablesProgramsRow["rating"] = 0;
-					epgdataSetTablesProgramsRow["iconPath"] = "";
-					epgdataSetTablesProgramsRow["ID"] = unique;
+					programRow["endTime"] = EPGdataSet.Tables["event"].Rows[i]["endtime"];
+					programRow["rating"] = 0;
+					programRow["iconPath"] = "";
+					programRow["ID"] = unique;
 					
 					// timezone-tol fuggo IDOintervallum
-					epgdataSetTablesProgramsRow["startTime"] = ((DateTime)epgdataSetTablesProgramsRow["startTime"]).AddHours(usersTimezone - 1);
-					epgdataSetTablesProgramsRow["endTime"] = ((DateTime)epgdataSetTablesProgramsRow["endTime"]).AddHours(usersTimezone - 1);
+					programRow["startTime"] = ((DateTime)programRow["startTime"]).AddHours(usersTimezone - 1);
+					programRow["endTime"] = ((DateTime)programRow["endTime"]).AddHours(usersTimezone - 1);
 					
 					// hossz
-					epgdataSetTablesProgramsRow["length"] = ((DateTime)epgdataSetTablesProgramsRow["endTime"]).Subtract((DateTime)epgdataSetTablesProgramsRow["startTime"]).TotalMinutes;
+					programRow["length"] = ((DateTime)programRow["endTime"]).Subtract((DateTime)programRow["startTime"]).TotalMinutes;
 					
-					if ((Int16)epgdataSetTablesProgramsRow["length"] < 0) epgdataSetTablesProgramsRow["length"] = -1;
+					if ((Int16)programRow["length"] < 0) programRow["length"] = -1;
 					
 					if (EPGdataSet.Tables["event"].Rows[i]["filmid"] != DBNull.Value && (string)EPGdataSet.Tables["event"].Rows[i]["filmid"] != "" && (string)EPGdataSet.Tables["event"].Rows[i]["filmid"] != "0")
 					{
-						epgdataSetTablesProgramsRow["idForTHLink"] = (string)EPGdataSet.Tables["event"].Rows[i]["filmid"];
+						programRow["idForTHLink"] = (string)EPGdataSet.Tables["event"].Rows[i]["filmid"];
 					}
 					else
 					{
-						epgdataSetTablesProgramsRow["idForTHLink"] = "";
+						programRow["idForTHLink"] = "";
 					}
 						
-					EPGdataSet.Tables[0].Rows.Add(epgdataSetTablesProgramsRow);
+					EPGdataSet.Tables[0].Rows.Add(programRow);
 
 					unique++;
 
@@ -707,36 +707,36 @@ namespace WindowsApplication1
 				myProgressWindow.Refresh();
 
 				var programsByTime = EPGDataSetCONN.Tables[0].Clone();
-				var tempSortedProgramsArray = EPGDataSetCONN.Tables[0].Select("", "startTime asc");
+				var sortedPrograms = EPGDataSetCONN.Tables[0].Select("", "startTime asc");
 				
-				for (int i = 0; i < tempSortedProgramsArray.Length; i++)
+				for (int i = 0; i < sortedPrograms.Length; i++)
 				{
-					programsByTime.ImportRow(tempSortedProgramsArray[i]);
+					programsByTime.ImportRow(sortedPrograms[i]);
 				}
 				
 				// An empty result raises an error on purpose, so the catch block puts the old
 				// EPG.xml back rather than saving an empty guide.
-				if (tempSortedProgramsArray.Length == 0) throw new SystemException();
+				if (sortedPrograms.Length == 0) throw new SystemException();
 				
 				myProgressWindow.SetMessage("Mentés...");
 				myProgressWindow.Refresh();
 				
 				// OpenOrCreate does not truncate, but EPG.xml was moved away above, so the file is
 				// new here.
-				var tempStreamWriter = new FileStream(zzEPGdirectory + "\\Data\\EPG.xml", FileMode.OpenOrCreate, FileAccess.Write);
+				var epgFileStream = new FileStream(zzEPGdirectory + "\\Data\\EPG.xml", FileMode.OpenOrCreate, FileAccess.Write);
 				var cryptoProvider = new DESCryptoServiceProvider();
 				cryptoProvider.Key = System.Text.UTF8Encoding.ASCII.GetBytes(Utils.ClearUp3("@Udv{9/5"));
 				cryptoProvider.IV = System.Text.UTF8Encoding.ASCII.GetBytes(Utils.ClearUp3("hr79b-24"));
-				var cryptoStream = new CryptoStream(tempStreamWriter, cryptoProvider.CreateEncryptor(), CryptoStreamMode.Write);
+				var cryptoStream = new CryptoStream(epgFileStream, cryptoProvider.CreateEncryptor(), CryptoStreamMode.Write);
 				programsByTime.WriteXml(cryptoStream);
 
                 // The crypto stream is closed first so it writes its final padded block before the
                 // file underneath is closed.
                 cryptoStream.Close();
-				tempStreamWriter.Close();
+				epgFileStream.Close();
 				
 				cryptoStream.Dispose();
-				tempStreamWriter.Dispose();
+				epgFileStream.Dispose();
 				programsByTime.Clear();
 				programsByTime.Dispose();
 
@@ -748,8 +748,8 @@ namespace WindowsApplication1
 				var epgUpdateProfile = new Xml(zzEPGdirectory + "\\Data\\EPGUpdate.xml");
 				// The first and last start times come from the sorted array and are stored with
 				// Program.myCI, then read back with the same culture.
-				epgUpdateProfile.SetValue("main", "FirstProgramInDB", ((DateTime)tempSortedProgramsArray[0]["startTime"]).ToString(Program.myCI));
-				epgUpdateProfile.SetValue("main", "LastProgramInDB", ((DateTime)tempSortedProgramsArray[tempSortedProgramsArray.Length - 1]["startTime"]).ToString(Program.myCI));
+				epgUpdateProfile.SetValue("main", "FirstProgramInDB", ((DateTime)sortedPrograms[0]["startTime"]).ToString(Program.myCI));
+				epgUpdateProfile.SetValue("main", "LastProgramInDB", ((DateTime)sortedPrograms[sortedPrograms.Length - 1]["startTime"]).ToString(Program.myCI));
 				
 				DateTime.TryParse(epgUpdateProfile.GetValue("main", "FirstProgramInDB", ""), Program.myCI, System.Globalization.DateTimeStyles.None, out FirstProgramInDB);
 				DateTime.TryParse(epgUpdateProfile.GetValue("main", "LastProgramInDB", ""), Program.myCI, System.Globalization.DateTimeStyles.None, out LastProgramInDB);
@@ -781,7 +781,7 @@ namespace WindowsApplication1
 				Config.AddJob("main", "SuccessfullProgramUpdatesCount", succesfullProgramUpdatesCount.ToString(), true);
 				
 			}
-			catch (Exception x)
+			catch (Exception ex)
 			{
 				// If the import fails, the raw tables are emptied and the backup is moved back as
 				// the current EPG.xml.
@@ -789,7 +789,7 @@ namespace WindowsApplication1
 				EPGdataSet.Tables["film"].Clear();
 				EPGdataSet.Tables["event"].Clear();
 
-				Utils.logException(x, true);
+				Utils.logException(ex, true);
 				
 				if (File.Exists(zzEPGdirectory + "\\Data\\EPG.old"))
 				{
