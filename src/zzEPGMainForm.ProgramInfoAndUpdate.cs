@@ -205,17 +205,17 @@ namespace WindowsApplication1
 				
 				// The picture is looked up by the program name, made legal for a file name, under
 				// ProgramPictures with a .jpg extension.
-				string tmpFileName = zzEPGdirectory + "\\ProgramPictures\\" + Utils.MakeLegalName((string)newInfoRow["name"]) + ".jpg";
+				string picturePath = zzEPGdirectory + "\\ProgramPictures\\" + Utils.MakeLegalName((string)newInfoRow["name"]) + ".jpg";
 				
-				if (File.Exists(tmpFileName))
+				if (File.Exists(picturePath))
 				{
 					// The image is reloaded only when the path changes, so the same picture is not
 					// loaded again on every refresh.
-					if (infoPictureBoxContentPath == null || (infoPictureBoxContentPath != null && infoPictureBoxContentPath != tmpFileName))
+					if (infoPictureBoxContentPath == null || (infoPictureBoxContentPath != null && infoPictureBoxContentPath != picturePath))
 					{
 						infoPictureBox.Image = null;
-						infoPictureBox.LoadAsync(tmpFileName);
-						infoPictureBoxContentPath = tmpFileName;
+						infoPictureBox.LoadAsync(picturePath);
+						infoPictureBoxContentPath = picturePath;
 					}
 					
                     infoPictureHolder.Visible = true;
@@ -268,30 +268,30 @@ namespace WindowsApplication1
 			if (programChanged)
 			{
 				currentChannelLaterList.Items.Clear();
-				var temp = Programs.GetNextView();
+				var nextView = Programs.GetNextView();
 				
-				temp.RowFilter = "channel = '" + infoChannelLabel.Text.Replace("'", "''") + "'";
-				temp.Sort = "startTime asc";
+				nextView.RowFilter = "channel = '" + infoChannelLabel.Text.Replace("'", "''") + "'";
+				nextView.Sort = "startTime asc";
 				
-				var whitelist = GetTopDataViewRows(temp, 5);
-				for (int j = 0; j < whitelist.Count; j++)
+				var laterPrograms = GetTopDataViewRows(nextView, 5);
+				for (int j = 0; j < laterPrograms.Count; j++)
 				{
-					var temp2 = whitelist[j].Row;
-					Filters.ApplyAllFiltersOnProgram(ref temp2);
+					var laterRow = laterPrograms[j].Row;
+					Filters.ApplyAllFiltersOnProgram(ref laterRow);
 				}
 				
 				currentChannelLaterList.ListBox.BeginUpdate();
 				
-				for (int i = 0; i < whitelist.Count; i++)
+				for (int i = 0; i < laterPrograms.Count; i++)
 				{
-					var item = new KryptonListItem(((string)whitelist[i]["name"]));
+					var item = new KryptonListItem(((string)laterPrograms[i]["name"]));
 					
 					
-					var temp2 = whitelist[i].Row;
-					var iconPathTmp = Utils.GetIconPath(ref temp2);
+					var laterRow = laterPrograms[i].Row;
+					var iconPath = Utils.GetIconPath(ref laterRow);
 					
 					
-					System.Drawing.Image newImg = imageListMusorTipusShared.Images[iconPathTmp];
+					System.Drawing.Image newImg = imageListMusorTipusShared.Images[iconPath];
 					
 
 					item.Image = Utils.FixedSize(newImg, 12, 12);
@@ -299,7 +299,7 @@ namespace WindowsApplication1
 					// Each list item carries its own detached copy of the row, so the item's Tag
 					// stays valid after the view and list are disposed.
 					newInfoRow = EPGDataSetCONN.Tables["programs"].NewRow();
-					newInfoRow.ItemArray = whitelist[i].Row.ItemArray;
+					newInfoRow.ItemArray = laterPrograms[i].Row.ItemArray;
 					item.Tag = newInfoRow;
 					
 					currentChannelLaterList.Items.Add(item);
@@ -307,8 +307,8 @@ namespace WindowsApplication1
 
 				currentChannelLaterList.ListBox.EndUpdate();
 				
-				temp.Dispose();
-				whitelist.Dispose();
+				nextView.Dispose();
+				laterPrograms.Dispose();
 			}
 		}
 		
@@ -352,11 +352,11 @@ namespace WindowsApplication1
 		{
 			if (programInfoLabel.Tag != null)
 			{
-				var query = (DataRow)programInfoLabel.Tag;
+				var shownRow = (DataRow)programInfoLabel.Tag;
 
-				if (query["info"] != DBNull.Value)
+				if (shownRow["info"] != DBNull.Value)
 				{
-					var newInfoRowInfo = ((string)query["info"]).Trim() + " (" + ((Int16)query["length"]).ToString() + "')";
+					var newInfoRowInfo = ((string)shownRow["info"]).Trim() + " (" + ((Int16)shownRow["length"]).ToString() + "')";
 					
 					programInfoLabel.Text = newInfoRowInfo;
 					infoNotWrapped = newInfoRowInfo;
