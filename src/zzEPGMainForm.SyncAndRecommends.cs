@@ -226,8 +226,8 @@ namespace WindowsApplication1
             }
             else
             {
-                DialogResult toWork = MessageBox.Show("Szeretnéd most frissíteni a műsoradatbázisodat?", "Frissítés most?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                if (toWork == DialogResult.Yes)
+                DialogResult answer = MessageBox.Show("Szeretnéd most frissíteni a műsoradatbázisodat?", "Frissítés most?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                if (answer == DialogResult.Yes)
                 {
                     requestToDownloadAndUpdateXML = true;
                 }
@@ -236,7 +236,7 @@ namespace WindowsApplication1
 
         private void recommendsFetcher_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            List<recommendItem> tmp = new List<recommendItem>();
+            List<recommendItem> fetchedItems = new List<recommendItem>();
             try
             {
                 XPathDocument recommendDocument;
@@ -291,7 +291,7 @@ namespace WindowsApplication1
                             ri.pont = pont;
                             ri.csatorna = csatorna;
                             ri.kezdes = kezdes;
-                            tmp.Add(ri);
+                            fetchedItems.Add(ri);
                     }
                 }
             }
@@ -300,25 +300,25 @@ namespace WindowsApplication1
             }
             // Any parse or network error leaves the items gathered so far, possibly none, and the
             // result is never null.
-            e.Result = tmp;
+            e.Result = fetchedItems;
         }
 
         private void recommendsFetcher_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            List<recommendItem> tmp = (List<recommendItem>)e.Result;
+            List<recommendItem> fetchedItems = (List<recommendItem>)e.Result;
             recommendItems.Clear();
-            for (int i = 0; i < tmp.Count; i++)
+            for (int i = 0; i < fetchedItems.Count; i++)
             {
                 // Only recommendations for today or tomorrow are kept; recommendItems is cleared
                 // first, so an empty fetch empties the list.
-                if ((tmp[i].kezdes).Date == DateTime.Now.Date || (tmp[i].kezdes).Date == DateTime.Now.AddDays(1).Date)
+                if ((fetchedItems[i].kezdes).Date == DateTime.Now.Date || (fetchedItems[i].kezdes).Date == DateTime.Now.AddDays(1).Date)
                 {
                     recommendItem ri = new recommendItem();
-                    ri.nev = tmp[i].nev;
-                    ri.musor = tmp[i].musor;
-                    ri.pont = tmp[i].pont;
-                    ri.csatorna = tmp[i].csatorna;
-                    ri.kezdes = tmp[i].kezdes;
+                    ri.nev = fetchedItems[i].nev;
+                    ri.musor = fetchedItems[i].musor;
+                    ri.pont = fetchedItems[i].pont;
+                    ri.csatorna = fetchedItems[i].csatorna;
+                    ri.kezdes = fetchedItems[i].kezdes;
                     recommendItems.Add(ri);
                 }
             }
