@@ -229,13 +229,13 @@ namespace WindowsApplication1
                 sw.WriteLine("--- OS: " + Environment.OSVersion.VersionString);
                 sw.WriteLine("--- Homedir: " + zzEPGMainForm.zzEPGdirectory);
                 sw.WriteLine("--- Version: " + Assembly.GetExecutingAssembly().GetName().Version.ToString());
-                string ret = "";
+                string logEntry = "";
                 if (exception.InnerException != null) {
-                    ret = String.Format("{0:G}: {1}.{2}{3}{4}{5}{6}", System.DateTime.Now, exception.InnerException.Message, Environment.NewLine, exception.Message, Environment.NewLine, exception.StackTrace, Environment.NewLine);
+                    logEntry = String.Format("{0:G}: {1}.{2}{3}{4}{5}{6}", System.DateTime.Now, exception.InnerException.Message, Environment.NewLine, exception.Message, Environment.NewLine, exception.StackTrace, Environment.NewLine);
                 } else {
-                    ret = String.Format("{0:G}: {1}.{2}{3}{4}{5}{6}", System.DateTime.Now, ".No inner exception.", Environment.NewLine, exception.Message, Environment.NewLine, exception.StackTrace, Environment.NewLine);
+                    logEntry = String.Format("{0:G}: {1}.{2}{3}{4}{5}{6}", System.DateTime.Now, ".No inner exception.", Environment.NewLine, exception.Message, Environment.NewLine, exception.StackTrace, Environment.NewLine);
                 }
-                sw.WriteLine(ret);
+                sw.WriteLine(logEntry);
             }
             finally {
                 sw.Close();
@@ -267,13 +267,13 @@ namespace WindowsApplication1
                         data.Add("ERROR", exception.Message);
                         data.Add("TEXT", iEx + "<br />" + exception.StackTrace.Replace("\n", "<br />"));
                         data.Add("MESSAGE", "<br />--- OS: " + Environment.OSVersion.VersionString + "<br />--- Homedir: " + zzEPGMainForm.zzEPGdirectory + "<br />--- Version: " + Application.ProductVersion + " (" + fi.Length.ToString() + ")" + "<br /><br />--- " + feedbackExtraMessage);
-                        byte[] r = wc.UploadValues(new Uri("http://epgsite.example/zzepg/bug.php"), data);
-                        string rr = System.Text.Encoding.UTF8.GetString(r);
-                        if (rr == "\ufeffok") {
+                        byte[] response = wc.UploadValues(new Uri("http://epgsite.example/zzepg/bug.php"), data);
+                        string responseText = System.Text.Encoding.UTF8.GetString(response);
+                        if (responseText == "\ufeffok") {
                             MessageBox.Show("A hibajelentés sikeresen el lett küldve a fejlesztőnek!", "Hibaküldés", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
-                    } catch (Exception result2) {
-                        MessageBox.Show("A hibajelentést nem sikerült elküldeni!" + Environment.NewLine + Environment.NewLine + result2.Message, "Hibaküldés", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    } catch (Exception sendError) {
+                        MessageBox.Show("A hibajelentést nem sikerült elküldeni!" + Environment.NewLine + Environment.NewLine + sendError.Message, "Hibaküldés", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 f.Dispose();
