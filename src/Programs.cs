@@ -27,8 +27,7 @@ namespace WindowsApplication1
         public static DataRow[] GetCurrentQuery(string queryString) { //write
             rw.AcquireWriterLock(-1);
             try {
-                DataRow[] dr = currentPrograms.Select(queryString);
-                return dr;
+                return currentPrograms.Select(queryString);
             }
             finally {
                 rw.ReleaseWriterLock();
@@ -66,8 +65,7 @@ namespace WindowsApplication1
         public static DataRow[] GetNextQuery(string queryString) { //write
             rw.AcquireWriterLock(-1);
             try {
-                DataRow[] dr = nextPrograms.Select(queryString);
-                return dr;
+                return nextPrograms.Select(queryString);
             }
             finally {
                 rw.ReleaseWriterLock();
@@ -77,8 +75,7 @@ namespace WindowsApplication1
         public static DataRow[] GetNextQuery(string queryString, string sort) { //write
             rw.AcquireWriterLock(-1);
             try {
-                DataRow[] dr = nextPrograms.Select(queryString, sort);
-                return dr;
+                return nextPrograms.Select(queryString, sort);
             }
             finally {
                 rw.ReleaseWriterLock();
