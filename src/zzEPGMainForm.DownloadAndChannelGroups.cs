@@ -27,7 +27,7 @@ namespace WindowsApplication1
            {
               if (((ComponentFactory.Krypton.Toolkit.KryptonContextMenuItems)channelChooser.Items[j]).Items[i].GetType().FullName != "ComponentFactory.Krypton.Toolkit.KryptonContextMenuSeparator")
               {
-                 KryptonContextMenuItem myKryptonContextMenuItem = (KryptonContextMenuItem)(((ComponentFactory.Krypton.Toolkit.KryptonContextMenuItems)channelChooser.Items[j]).Items[i] as KryptonContextMenuItem);
+                 KryptonContextMenuItem myKryptonContextMenuItem = ((ComponentFactory.Krypton.Toolkit.KryptonContextMenuItems)channelChooser.Items[j]).Items[i] as KryptonContextMenuItem;
                  if (myKryptonContextMenuItem.Text == infoChannelLabel.Text)
                  {
                     myKryptonContextMenuItem.Checked = true;
