@@ -866,16 +866,16 @@ namespace WindowsApplication1
 
 		public void setChannelTo(string targetChannel)
 		{
-			Point tmpLocation;
+			Point homeLocation;
 			
 			// The channel button slides down and out, blocking with DoEvents until the tween ends,
 			// then returns to its place while hidden.
 			if (Tweening_channelButton == false)
 			{
-				tmpLocation = channelButton.Location;
+				homeLocation = channelButton.Location;
 				Tweening_channelButton = true;
 				var slideIt = new TweenLibrary();
-				slideIt.startTweenEvent(channelButton, tmpLocation.X, tmpLocation.Y + channelButton.Height, "easeincubic", 7);
+				slideIt.startTweenEvent(channelButton, homeLocation.X, homeLocation.Y + channelButton.Height, "easeincubic", 7);
 
 				while (slideIt.getTweenTimerEnabled())
 				{
@@ -883,7 +883,7 @@ namespace WindowsApplication1
 				}
 				
 				channelButton.Hide();
-				channelButton.Location = tmpLocation;
+				channelButton.Location = homeLocation;
 				
 				Tweening_channelButton = false;
 			}
@@ -894,20 +894,20 @@ namespace WindowsApplication1
 			// two slides from running at once.
 			if (Tweening_channelButton == false)
 			{
-				tmpLocation = channelButton.Location;
+				homeLocation = channelButton.Location;
 				Tweening_channelButton = true;
-				channelButton.Top = tmpLocation.Y + channelButton.Height;
+				channelButton.Top = homeLocation.Y + channelButton.Height;
 				channelButton.Show();
 
 				var slideIt = new TweenLibrary();
-				slideIt.startTweenEvent(channelButton, tmpLocation.X, tmpLocation.Y, "easeoutcubic", 7);
+				slideIt.startTweenEvent(channelButton, homeLocation.X, homeLocation.Y, "easeoutcubic", 7);
 				
 				while (slideIt.getTweenTimerEnabled())
 				{
 					Application.DoEvents();
 				}
 
-				channelButton.Location = tmpLocation;
+				channelButton.Location = homeLocation;
 				Tweening_channelButton = false;
 			}
 		}
