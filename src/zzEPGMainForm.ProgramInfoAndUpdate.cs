@@ -205,17 +205,17 @@ namespace WindowsApplication1
 				
 				// The picture is looked up by the program name, made legal for a file name, under
 				// ProgramPictures with a .jpg extension.
-				string tmpFileName = zzEPGdirectory + "\\ProgramPictures\\" + Utils.MakeLegalName((string)newInfoRow["name"]) + ".jpg";
+				string picturePath = zzEPGdirectory + "\\ProgramPictures\\" + Utils.MakeLegalName((string)newInfoRow["name"]) + ".jpg";
 				
-				if (File.Exists(tmpFileName))
+				if (File.Exists(picturePath))
 				{
 					// The image is reloaded only when the path changes, so the same picture is not
 					// loaded again on every refresh.
-					if (infoPictureBoxContentPath == null || (infoPictureBoxContentPath != null && infoPictureBoxContentPath != tmpFileName))
+					if (infoPictureBoxContentPath == null || (infoPictureBoxContentPath != null && infoPictureBoxContentPath != picturePath))
 					{
 						infoPictureBox.Image = null;
-						infoPictureBox.LoadAsync(tmpFileName);
-						infoPictureBoxContentPath = tmpFileName;
+						infoPictureBox.LoadAsync(picturePath);
+						infoPictureBoxContentPath = picturePath;
 					}
 					
                     infoPictureHolder.Visible = true;
@@ -268,30 +268,30 @@ namespace WindowsApplication1
 			if (programChanged)
 			{
 				currentChannelLaterList.Items.Clear();
-				var temp = Programs.GetNextView();
+				var nextView = Programs.GetNextView();
 				
-				temp.RowFilter = "channel = '" + infoChannelLabel.Text.Replace("'", "''") + "'";
-				temp.Sort = "startTime asc";
+				nextView.RowFilter = "channel = '" + infoChannelLabel.Text.Replace("'", "''") + "'";
+				nextView.Sort = "startTime asc";
 				
-				var whitelist = GetTopDataViewRows(temp, 5);
-				for (int j = 0; j < whitelist.Count; j++)
+				var laterPrograms = GetTopDataViewRows(nextView, 5);
+				for (int j = 0; j < laterPrograms.Count; j++)
 				{
-					var temp2 = whitelist[j].Row;
-					Filters.ApplyAllFiltersOnProgram(ref temp2);
+					var laterRow = laterPrograms[j].Row;
+					Filters.ApplyAllFiltersOnProgram(ref laterRow);
 				}
 				
 				currentChannelLaterList.ListBox.BeginUpdate();
 				
-				for (int i = 0; i < whitelist.Count; i++)
+				for (int i = 0; i < laterPrograms.Count; i++)
 				{
-					var item = new KryptonListItem(((string)whitelist[i]["name"]));
+					var item = new KryptonListItem(((string)laterPrograms[i]["name"]));
 					
 					
-					var temp2 = whitelist[i].Row;
-					var iconPathTmp = Utils.GetIconPath(ref temp2);
+					var laterRow = laterPrograms[i].Row;
+					var iconPath = Utils.GetIconPath(ref laterRow);
 					
 					
-					System.Drawing.Image newImg = imageListMusorTipusShared.Images[iconPathTmp];
+					System.Drawing.Image newImg = imageListMusorTipusShared.Images[iconPath];
 					
 
 					item.Image = Utils.FixedSize(newImg, 12, 12);
@@ -299,7 +299,7 @@ namespace WindowsApplication1
 					// Each list item carries its own detached copy of the row, so the item's Tag
 					// stays valid after the view and list are disposed.
 					newInfoRow = EPGDataSetCONN.Tables["programs"].NewRow();
-					newInfoRow.ItemArray = whitelist[i].Row.ItemArray;
+					newInfoRow.ItemArray = laterPrograms[i].Row.ItemArray;
 					item.Tag = newInfoRow;
 					
 					currentChannelLaterList.Items.Add(item);
@@ -307,8 +307,8 @@ namespace WindowsApplication1
 
 				currentChannelLaterList.ListBox.EndUpdate();
 				
-				temp.Dispose();
-				whitelist.Dispose();
+				nextView.Dispose();
+				laterPrograms.Dispose();
 			}
 		}
 		
@@ -352,11 +352,11 @@ namespace WindowsApplication1
 		{
 			if (programInfoLabel.Tag != null)
 			{
-				var query = (DataRow)programInfoLabel.Tag;
+				var shownRow = (DataRow)programInfoLabel.Tag;
 
-				if (query["info"] != DBNull.Value)
+				if (shownRow["info"] != DBNull.Value)
 				{
-					var newInfoRowInfo = ((string)query["info"]).Trim() + " (" + ((Int16)query["length"]).ToString() + "')";
+					var newInfoRowInfo = ((string)shownRow["info"]).Trim() + " (" + ((Int16)shownRow["length"]).ToString() + "')";
 					
 					programInfoLabel.Text = newInfoRowInfo;
 					infoNotWrapped = newInfoRowInfo;
@@ -602,95 +602,95 @@ namespace WindowsApplication1
 				for (int i = 0; i < EPGdataSet.Tables["event"].Rows.Count; i++)
 				{
 
-					var epgdataSetTablesProgramsRow = EPGdataSet.Tables[0].NewRow();
+					var programRow = EPGdataSet.Tables[0].NewRow();
 					
-					epgdataSetTablesProgramsRow["startTime"] = EPGdataSet.Tables["event"].Rows[i]["starttime"];
+					programRow["startTime"] = EPGdataSet.Tables["event"].Rows[i]["starttime"];
 					
-					epgdataSetTablesProgramsRow["name"] = ((string)EPGdataSet.Tables["event"].Rows[i]["title"]).Trim();
+					programRow["name"] = ((string)EPGdataSet.Tables["event"].Rows[i]["title"]).Trim();
 					
-					var infoForepgdataSetTablesProgramsRow = new StringBuilder("");
-					var detailedInfoForepgdataSetTablesProgramsRow = new StringBuilder("");
+					var infoText = new StringBuilder("");
+					var detailedInfoText = new StringBuilder("");
 					
 					// beallitjuk az infot file-bol
 					if (EPGdataSet.Tables["event"].Rows[i]["genre"] != DBNull.Value && (string)EPGdataSet.Tables["event"].Rows[i]["genre"] != "")
 					{
-						infoForepgdataSetTablesProgramsRow.Append("(" + (string)EPGdataSet.Tables["event"].Rows[i]["genre"] + ") ");
+						infoText.Append("(" + (string)EPGdataSet.Tables["event"].Rows[i]["genre"] + ") ");
 					}
 					
 					// es a detailedinfot
-					var movieId = EPGdataSet.Tables["film"].Rows.Find(EPGdataSet.Tables["event"].Rows[i]["filmid"]);
+					var filmRow = EPGdataSet.Tables["film"].Rows.Find(EPGdataSet.Tables["event"].Rows[i]["filmid"]);
 					
-					if (movieId != null)
+					if (filmRow != null)
 					{
-						if (movieId["description"] != DBNull.Value && (string)movieId["description"] != "")
+						if (filmRow["description"] != DBNull.Value && (string)filmRow["description"] != "")
 						{
-							detailedInfoForepgdataSetTablesProgramsRow.Append(((string)movieId["description"]).Trim().Replace(Environment.NewLine, " ") + " ");
+							detailedInfoText.Append(((string)filmRow["description"]).Trim().Replace(Environment.NewLine, " ") + " ");
 						}
 						
-						if (movieId["staff"] != DBNull.Value && (string)movieId["staff"] != "")
+						if (filmRow["staff"] != DBNull.Value && (string)filmRow["staff"] != "")
 						{
-							detailedInfoForepgdataSetTablesProgramsRow.Append(((string)movieId["staff"]).Trim().Replace(Environment.NewLine, " ") + " ");
+							detailedInfoText.Append(((string)filmRow["staff"]).Trim().Replace(Environment.NewLine, " ") + " ");
 						}
 						
-						if (movieId["origtitle"] != DBNull.Value && (string)movieId["origtitle"] != "")
+						if (filmRow["origtitle"] != DBNull.Value && (string)filmRow["origtitle"] != "")
 						{
-							detailedInfoForepgdataSetTablesProgramsRow.Append("(" + ((string)movieId["origtitle"]).Trim().Replace(Environment.NewLine, " ") + ") ");
+							detailedInfoText.Append("(" + ((string)filmRow["origtitle"]).Trim().Replace(Environment.NewLine, " ") + ") ");
 						}
 					}
 					else
 					{
 						if (EPGdataSet.Tables["event"].Rows[i]["info"] != DBNull.Value && (string)EPGdataSet.Tables["event"].Rows[i]["info"] != "")
 						{
-							detailedInfoForepgdataSetTablesProgramsRow.Append(((string)EPGdataSet.Tables["event"].Rows[i]["info"]).Trim().Replace(Environment.NewLine, " ") + " ");
+							detailedInfoText.Append(((string)EPGdataSet.Tables["event"].Rows[i]["info"]).Trim().Replace(Environment.NewLine, " ") + " ");
 						}
 					}
 
 					// beallitjuk ezt is az infoba
 					if (EPGdataSet.Tables["event"].Rows[i]["episodetitle"] != DBNull.Value && (string)EPGdataSet.Tables["event"].Rows[i]["episodetitle"] != "")
 					{
-						infoForepgdataSetTablesProgramsRow.Append("(" + (string)EPGdataSet.Tables["event"].Rows[i]["episodetitle"] + ") ");
+						infoText.Append("(" + (string)EPGdataSet.Tables["event"].Rows[i]["episodetitle"] + ") ");
 					}
 					
 					// es beállitjuk beleraksa az infoba es a detailedinfoba
-					epgdataSetTablesProgramsRow["info"] = infoForepgdataSetTablesProgramsRow.ToString().TrimEnd();
-					epgdataSetTablesProgramsRow["detailedInfo"] = detailedInfoForepgdataSetTablesProgramsRow.ToString().TrimEnd();
+					programRow["info"] = infoText.ToString().TrimEnd();
+					programRow["detailedInfo"] = detailedInfoText.ToString().TrimEnd();
 
 					// itt átchecking-elek
-					var channelId = EPGdataSet.Tables["tv"].Rows.Find(EPGdataSet.Tables["event"].Rows[i]["channelid"]);
+					var channelRow = EPGdataSet.Tables["tv"].Rows.Find(EPGdataSet.Tables["event"].Rows[i]["channelid"]);
 					
-					if (channelId != null)
+					if (channelRow != null)
 					{
-						epgdataSetTablesProgramsRow["channel"] = channelId["name"];
+						programRow["channel"] = channelRow["name"];
 					}
 					else
 					{
-						epgdataSetTablesProgramsRow["channel"] = "";
+						programRow["channel"] = "";
 					}
 					
-					epgdataSetTablesProgramsRow["endTime"] = EPGdataSet.Tables["event"].Rows[i]["endtime"];
-					epgdataSetTablesProgramsRow["rating"] = 0;
-					epgdataSetTablesProgramsRow["iconPath"] = "";
-					epgdataSetTablesProgramsRow["ID"] = unique;
+					programRow["endTime"] = EPGdataSet.Tables["event"].Rows[i]["endtime"];
+					programRow["rating"] = 0;
+					programRow["iconPath"] = "";
+					programRow["ID"] = unique;
 					
 					// timezone-tol fuggo IDOintervallum
-					epgdataSetTablesProgramsRow["startTime"] = ((DateTime)epgdataSetTablesProgramsRow["startTime"]).AddHours(usersTimezone - 1);
-					epgdataSetTablesProgramsRow["endTime"] = ((DateTime)epgdataSetTablesProgramsRow["endTime"]).AddHours(usersTimezone - 1);
+					programRow["startTime"] = ((DateTime)programRow["startTime"]).AddHours(usersTimezone - 1);
+					programRow["endTime"] = ((DateTime)programRow["endTime"]).AddHours(usersTimezone - 1);
 					
 					// hossz
-					epgdataSetTablesProgramsRow["length"] = ((DateTime)epgdataSetTablesProgramsRow["endTime"]).Subtract((DateTime)epgdataSetTablesProgramsRow["startTime"]).TotalMinutes;
+					programRow["length"] = ((DateTime)programRow["endTime"]).Subtract((DateTime)programRow["startTime"]).TotalMinutes;
 					
-					if ((Int16)epgdataSetTablesProgramsRow["length"] < 0) epgdataSetTablesProgramsRow["length"] = -1;
+					if ((Int16)programRow["length"] < 0) programRow["length"] = -1;
 					
 					if (EPGdataSet.Tables["event"].Rows[i]["filmid"] != DBNull.Value && (string)EPGdataSet.Tables["event"].Rows[i]["filmid"] != "" && (string)EPGdataSet.Tables["event"].Rows[i]["filmid"] != "0")
 					{
-						epgdataSetTablesProgramsRow["idForTHLink"] = (string)EPGdataSet.Tables["event"].Rows[i]["filmid"];
+						programRow["idForTHLink"] = (string)EPGdataSet.Tables["event"].Rows[i]["filmid"];
 					}
 					else
 					{
-						epgdataSetTablesProgramsRow["idForTHLink"] = "";
+						programRow["idForTHLink"] = "";
 					}
 						
-					EPGdataSet.Tables[0].Rows.Add(epgdataSetTablesProgramsRow);
+					EPGdataSet.Tables[0].Rows.Add(programRow);
 
 					unique++;
 
@@ -707,36 +707,36 @@ namespace WindowsApplication1
 				myProgressWindow.Refresh();
 
 				var programsByTime = EPGDataSetCONN.Tables[0].Clone();
-				var tempSortedProgramsArray = EPGDataSetCONN.Tables[0].Select("", "startTime asc");
+				var sortedPrograms = EPGDataSetCONN.Tables[0].Select("", "startTime asc");
 				
-				for (int i = 0; i < tempSortedProgramsArray.Length; i++)
+				for (int i = 0; i < sortedPrograms.Length; i++)
 				{
-					programsByTime.ImportRow(tempSortedProgramsArray[i]);
+					programsByTime.ImportRow(sortedPrograms[i]);
 				}
 				
 				// An empty result raises an error on purpose, so the catch block puts the old
 				// EPG.xml back rather than saving an empty guide.
-				if (tempSortedProgramsArray.Length == 0) throw new SystemException();
+				if (sortedPrograms.Length == 0) throw new SystemException();
 				
 				myProgressWindow.SetMessage("Mentés...");
 				myProgressWindow.Refresh();
 				
 				// OpenOrCreate does not truncate, but EPG.xml was moved away above, so the file is
 				// new here.
-				var tempStreamWriter = new FileStream(zzEPGdirectory + "\\Data\\EPG.xml", FileMode.OpenOrCreate, FileAccess.Write);
+				var epgFileStream = new FileStream(zzEPGdirectory + "\\Data\\EPG.xml", FileMode.OpenOrCreate, FileAccess.Write);
 				var cryptoProvider = new DESCryptoServiceProvider();
 				cryptoProvider.Key = System.Text.UTF8Encoding.ASCII.GetBytes(Utils.ClearUp3("@Udv{9/5"));
 				cryptoProvider.IV = System.Text.UTF8Encoding.ASCII.GetBytes(Utils.ClearUp3("hr79b-24"));
-				var cryptoStream = new CryptoStream(tempStreamWriter, cryptoProvider.CreateEncryptor(), CryptoStreamMode.Write);
+				var cryptoStream = new CryptoStream(epgFileStream, cryptoProvider.CreateEncryptor(), CryptoStreamMode.Write);
 				programsByTime.WriteXml(cryptoStream);
 
                 // The crypto stream is closed first so it writes its final padded block before the
                 // file underneath is closed.
                 cryptoStream.Close();
-				tempStreamWriter.Close();
+				epgFileStream.Close();
 				
 				cryptoStream.Dispose();
-				tempStreamWriter.Dispose();
+				epgFileStream.Dispose();
 				programsByTime.Clear();
 				programsByTime.Dispose();
 
@@ -748,8 +748,8 @@ namespace WindowsApplication1
 				var epgUpdateProfile = new Xml(zzEPGdirectory + "\\Data\\EPGUpdate.xml");
 				// The first and last start times come from the sorted array and are stored with
 				// Program.myCI, then read back with the same culture.
-				epgUpdateProfile.SetValue("main", "FirstProgramInDB", ((DateTime)tempSortedProgramsArray[0]["startTime"]).ToString(Program.myCI));
-				epgUpdateProfile.SetValue("main", "LastProgramInDB", ((DateTime)tempSortedProgramsArray[tempSortedProgramsArray.Length - 1]["startTime"]).ToString(Program.myCI));
+				epgUpdateProfile.SetValue("main", "FirstProgramInDB", ((DateTime)sortedPrograms[0]["startTime"]).ToString(Program.myCI));
+				epgUpdateProfile.SetValue("main", "LastProgramInDB", ((DateTime)sortedPrograms[sortedPrograms.Length - 1]["startTime"]).ToString(Program.myCI));
 				
 				DateTime.TryParse(epgUpdateProfile.GetValue("main", "FirstProgramInDB", ""), Program.myCI, System.Globalization.DateTimeStyles.None, out FirstProgramInDB);
 				DateTime.TryParse(epgUpdateProfile.GetValue("main", "LastProgramInDB", ""), Program.myCI, System.Globalization.DateTimeStyles.None, out LastProgramInDB);
@@ -781,7 +781,7 @@ namespace WindowsApplication1
 				Config.AddJob("main", "SuccessfullProgramUpdatesCount", succesfullProgramUpdatesCount.ToString(), true);
 				
 			}
-			catch (Exception x)
+			catch (Exception ex)
 			{
 				// If the import fails, the raw tables are emptied and the backup is moved back as
 				// the current EPG.xml.
@@ -789,7 +789,7 @@ namespace WindowsApplication1
 				EPGdataSet.Tables["film"].Clear();
 				EPGdataSet.Tables["event"].Clear();
 
-				Utils.logException(x, true);
+				Utils.logException(ex, true);
 				
 				if (File.Exists(zzEPGdirectory + "\\Data\\EPG.old"))
 				{
@@ -866,16 +866,16 @@ namespace WindowsApplication1
 
 		public void setChannelTo(string targetChannel)
 		{
-			Point tmpLocation;
+			Point homeLocation;
 			
 			// The channel button slides down and out, blocking with DoEvents until the tween ends,
 			// then returns to its place while hidden.
 			if (Tweening_channelButton == false)
 			{
-				tmpLocation = channelButton.Location;
+				homeLocation = channelButton.Location;
 				Tweening_channelButton = true;
 				var slideIt = new TweenLibrary();
-				slideIt.startTweenEvent(channelButton, tmpLocation.X, tmpLocation.Y + channelButton.Height, "easeincubic", 7);
+				slideIt.startTweenEvent(channelButton, homeLocation.X, homeLocation.Y + channelButton.Height, "easeincubic", 7);
 
 				while (slideIt.getTweenTimerEnabled())
 				{
@@ -883,7 +883,7 @@ namespace WindowsApplication1
 				}
 				
 				channelButton.Hide();
-				channelButton.Location = tmpLocation;
+				channelButton.Location = homeLocation;
 				
 				Tweening_channelButton = false;
 			}
@@ -894,20 +894,20 @@ namespace WindowsApplication1
 			// two slides from running at once.
 			if (Tweening_channelButton == false)
 			{
-				tmpLocation = channelButton.Location;
+				homeLocation = channelButton.Location;
 				Tweening_channelButton = true;
-				channelButton.Top = tmpLocation.Y + channelButton.Height;
+				channelButton.Top = homeLocation.Y + channelButton.Height;
 				channelButton.Show();
 
 				var slideIt = new TweenLibrary();
-				slideIt.startTweenEvent(channelButton, tmpLocation.X, tmpLocation.Y, "easeoutcubic", 7);
+				slideIt.startTweenEvent(channelButton, homeLocation.X, homeLocation.Y, "easeoutcubic", 7);
 				
 				while (slideIt.getTweenTimerEnabled())
 				{
 					Application.DoEvents();
 				}
 
-				channelButton.Location = tmpLocation;
+				channelButton.Location = homeLocation;
 				Tweening_channelButton = false;
 			}
 		}
