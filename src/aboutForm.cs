@@ -58,11 +58,11 @@ namespace WindowsApplication1
 			finderRemoteSTOP.LostFocus += new System.EventHandler(this.finderRemoteSTOP_LostFocus);
 
 			//TV programok listája
-			string[] s1 = Program.profile.GetValue("TVProgram", "allSupported", "").Split(new Char[] { ';' });
+			string[] supportedTVPrograms = Program.profile.GetValue("TVProgram", "allSupported", "").Split(new Char[] { ';' });
 
-			for (int l = 0; l < s1.Length; l++)
+			for (int i = 0; i < supportedTVPrograms.Length; i++)
 			{
-				comboBox1.Items.Add(s1[l]);
+				comboBox1.Items.Add(supportedTVPrograms[i]);
 			}
 
 			comboBox1.Text = zzEPGMainForm.myTuner.tvProgramName;
@@ -557,7 +557,7 @@ namespace WindowsApplication1
 
 				//Az új név mentése a TVProgram/allSupported -ba
 				string newTVPrograms = "";
-				string oldName = textBox2.Text;
+				string savedName = textBox2.Text;
 				for (int i = 0; i < comboBox1.Items.Count; i++)
 				{
 					if (i != comboBox1.SelectedIndex)
@@ -582,17 +582,17 @@ namespace WindowsApplication1
 				while (!Config.QueueIsEmpty())
 					Config.StepQueue();
 				comboBox1.Items.Clear();
-				string[] s1 = Program.profile.GetValue("TVProgram", "allSupported", "").Split(new Char[] { ';' });
+				string[] supportedTVPrograms = Program.profile.GetValue("TVProgram", "allSupported", "").Split(new Char[] { ';' });
 
-				for (int l = 0; l < s1.Length; l++)
+				for (int i = 0; i < supportedTVPrograms.Length; i++)
 				{
-					comboBox1.Items.Add(s1[l]);
+					comboBox1.Items.Add(supportedTVPrograms[i]);
 				}
 
-				if (s1.Length > 0)
+				if (supportedTVPrograms.Length > 0)
 					button4.Enabled = true;
 
-				comboBox1.SelectedIndex = comboBox1.Items.IndexOf(oldName);
+				comboBox1.SelectedIndex = comboBox1.Items.IndexOf(savedName);
 				button6.Enabled = false;
 			}
 		}
