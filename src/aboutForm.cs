@@ -153,8 +153,7 @@ namespace WindowsApplication1
 			{
 				Encoding encoding = Encoding.GetEncoding(1250);
 				StreamReader sr = new StreamReader(zzEPGMainForm.zzEPGdirectory + "\\Data\\whatsnew.txt", encoding);
-				string text = sr.ReadToEnd();
-				textBox11.Text = text;
+				textBox11.Text = sr.ReadToEnd();
 				sr.Close();
 			}
 			catch (Exception e1)
