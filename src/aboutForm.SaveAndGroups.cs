@@ -194,14 +194,13 @@ namespace WindowsApplication1
 
         /// <summary>
         /// Writes all tabs back to the main form, the config and the XML files, then disposes the
-        /// window. The local numberedChannelsChanged only decides whether the current-TV window
-        /// must rebuild. zzEPGMainForm.numberedChannelsChanged is set separately, and only when the
-        /// set of numbered channels differs.
+        /// window. zzEPGMainForm.numberedChannelsChanged is set only when the set of numbered
+        /// channels differs.
         /// </summary>
         private void okForSettings_Click(object sender, EventArgs e)
         {
             okToClose = true;
-            bool numberedChannelsChanged = false;
+            bool currentTVWindowNeedsRebuild = false;
 
             // read changes
             if (tvProgramParamsModified) SaveTVProgramParamsChanges();
@@ -277,7 +276,7 @@ namespace WindowsApplication1
 
                 zzEPGMainForm.tvGuideWindowNeedRebuild = true;
                 programLine.notify_rebuildWanted = true;
-                numberedChannelsChanged = true;
+                currentTVWindowNeedsRebuild = true;
 
                 // ellenőrzés, hogy vannak-e változtatások a számozott csatornákban.
                 if (numberedChannels.Count != numberedChannelsAfterSave.Count)
@@ -301,7 +300,7 @@ namespace WindowsApplication1
                 // ellenőrzés, hogy vannak-e változtatások a visibleInProgramWatcher csatornákban
                 if (visibleInProgramWatcherChannels.Count != visibleInProgramWatcherChannelsAfterSave.Count)
                 {
-                    numberedChannelsChanged = true;
+                    currentTVWindowNeedsRebuild = true;
                 }
                 else
                 {
@@ -311,7 +310,7 @@ namespace WindowsApplication1
                     {
                         if (visibleInProgramWatcherChannels[i] != visibleInProgramWatcherChannelsAfterSave[i])
                         {
-                            numberedChannelsChanged = true;
+                            currentTVWindowNeedsRebuild = true;
                             break;
                         }
                     }
@@ -352,7 +351,7 @@ namespace WindowsApplication1
                     zzEPGMainForm.currentTVWindowShowIcons = currentTVWindowShowIconsCheckBox.Checked;
                     if (zzEPGMainForm.currentProgramsWindowExists)
                     {                        
-                        numberedChannelsChanged = true;
+                        currentTVWindowNeedsRebuild = true;
                     }
                 }
                 Config.AddJob("main", "CurrentTVWindowShowIcons", currentTVWindowShowIconsCheckBox.Checked.ToString(), true);
@@ -498,7 +497,7 @@ namespace WindowsApplication1
                 }
             }
 
-            if (numberedChannelsChanged)
+            if (currentTVWindowNeedsRebuild)
             {
                 zzEPGMainForm.currentTVWindowNeedsRebuildingChannelsChanged = true;
             }
