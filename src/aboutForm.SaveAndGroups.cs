@@ -55,9 +55,9 @@ namespace WindowsApplication1
             dataGridView1.Rows.Clear();
             for (int i = 0; i < zzEPGMainForm.EPGDataSetCONN.Tables[2].Rows.Count; i++)
             {
-                DataRow tempRow = zzEPGMainForm.EPGDataSetCONN.Tables[2].Rows[i];
-                object[] rows = new object[] { tempRow["name"], tempRow["number"], tempRow["favorite"], tempRow["visibleInProgramWatcher"], tempRow["visibleInTVGuide"] };
-                dataGridView1.Rows.Add(rows);
+                DataRow channelRow = zzEPGMainForm.EPGDataSetCONN.Tables[2].Rows[i];
+                object[] cells = new object[] { channelRow["name"], channelRow["number"], channelRow["favorite"], channelRow["visibleInProgramWatcher"], channelRow["visibleInTVGuide"] };
+                dataGridView1.Rows.Add(cells);
             }
             dataGridView1.Sort(dataGridView1.Columns[0], System.ComponentModel.ListSortDirection.Ascending);
         }
