@@ -161,9 +161,9 @@ namespace WindowsApplication1
                     // ellenőrizzük, hogy van-e csatorna logó az adott csatornához..
                     if (File.Exists(zzEPGMainForm.zzEPGdirectory + "\\ChannelIcons\\" + (string)dr[i]["channelName"] + ".png"))
                     {
-                        Image temp = Image.FromFile((zzEPGMainForm.zzEPGdirectory + "\\ChannelIcons\\" + (string)dr[i]["channelName"] + ".png").Replace('\\', Path.DirectorySeparatorChar));
-                        kl.Image = Utils.FixedSize(temp, 14, 14);
-                        temp.Dispose();
+                        Image icon = Image.FromFile((zzEPGMainForm.zzEPGdirectory + "\\ChannelIcons\\" + (string)dr[i]["channelName"] + ".png").Replace('\\', Path.DirectorySeparatorChar));
+                        kl.Image = Utils.FixedSize(icon, 14, 14);
+                        icon.Dispose();
                     }
                     channelGroupResultList.Items.Add(kl);
                 }
