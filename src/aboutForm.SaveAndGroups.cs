@@ -677,7 +677,7 @@ namespace WindowsApplication1
         private void moveWhichHasNumber_Click(object sender, EventArgs e)
         {
             if (channelGroupsList.SelectedItem == null) return;
-            DataRow[] r = zzEPGMainForm.EPGDataSetCONN.Tables[2].Select("useInThisSession = true AND number is not null");
+            DataRow[] numberedRows = zzEPGMainForm.EPGDataSetCONN.Tables[2].Select("useInThisSession = true AND number is not null");
 
             DataTable dt = new DataTable();
             dt.Columns.Add("name", typeof(String));
@@ -686,11 +686,11 @@ namespace WindowsApplication1
             // non-numeric text.
             dt.Columns.Add("number", typeof(int));
 
-            for (int i = 0; i < r.Length; i++)
+            for (int i = 0; i < numberedRows.Length; i++)
             {
                 DataRow dr = dt.NewRow();
-                dr["name"] = r[i]["name"];
-                dr["number"] = int.Parse((string)r[i]["number"]);
+                dr["name"] = numberedRows[i]["name"];
+                dr["number"] = int.Parse((string)numberedRows[i]["number"]);
                 dt.Rows.Add(dr);
             }
             dt.DefaultView.Sort = "[number] asc";
