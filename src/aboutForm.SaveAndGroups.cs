@@ -55,9 +55,9 @@ namespace WindowsApplication1
             dataGridView1.Rows.Clear();
             for (int i = 0; i < zzEPGMainForm.EPGDataSetCONN.Tables[2].Rows.Count; i++)
             {
-                DataRow tempRow = zzEPGMainForm.EPGDataSetCONN.Tables[2].Rows[i];
-                object[] rows = new object[] { tempRow["name"], tempRow["number"], tempRow["favorite"], tempRow["visibleInProgramWatcher"], tempRow["visibleInTVGuide"] };
-                dataGridView1.Rows.Add(rows);
+                DataRow channelRow = zzEPGMainForm.EPGDataSetCONN.Tables[2].Rows[i];
+                object[] cells = new object[] { channelRow["name"], channelRow["number"], channelRow["favorite"], channelRow["visibleInProgramWatcher"], channelRow["visibleInTVGuide"] };
+                dataGridView1.Rows.Add(cells);
             }
             dataGridView1.Sort(dataGridView1.Columns[0], System.ComponentModel.ListSortDirection.Ascending);
         }
@@ -161,9 +161,9 @@ namespace WindowsApplication1
                     // ellenőrizzük, hogy van-e csatorna logó az adott csatornához..
                     if (File.Exists(zzEPGMainForm.zzEPGdirectory + "\\ChannelIcons\\" + (string)dr[i]["channelName"] + ".png"))
                     {
-                        Image temp = Image.FromFile((zzEPGMainForm.zzEPGdirectory + "\\ChannelIcons\\" + (string)dr[i]["channelName"] + ".png").Replace('\\', Path.DirectorySeparatorChar));
-                        kl.Image = Utils.FixedSize(temp, 14, 14);
-                        temp.Dispose();
+                        Image icon = Image.FromFile((zzEPGMainForm.zzEPGdirectory + "\\ChannelIcons\\" + (string)dr[i]["channelName"] + ".png").Replace('\\', Path.DirectorySeparatorChar));
+                        kl.Image = Utils.FixedSize(icon, 14, 14);
+                        icon.Dispose();
                     }
                     channelGroupResultList.Items.Add(kl);
                 }
@@ -194,14 +194,13 @@ namespace WindowsApplication1
 
         /// <summary>
         /// Writes all tabs back to the main form, the config and the XML files, then disposes the
-        /// window. The local numberedChannelsChanged only decides whether the current-TV window
-        /// must rebuild. zzEPGMainForm.numberedChannelsChanged is set separately, and only when the
-        /// set of numbered channels differs.
+        /// window. zzEPGMainForm.numberedChannelsChanged is set only when the set of numbered
+        /// channels differs.
         /// </summary>
         private void okForSettings_Click(object sender, EventArgs e)
         {
             okToClose = true;
-            bool numberedChannelsChanged = false;
+            bool currentTVWindowNeedsRebuild = false;
 
             // read changes
             if (tvProgramParamsModified) SaveTVProgramParamsChanges();
@@ -277,7 +276,7 @@ namespace WindowsApplication1
 
                 zzEPGMainForm.tvGuideWindowNeedRebuild = true;
                 programLine.notify_rebuildWanted = true;
-                numberedChannelsChanged = true;
+                currentTVWindowNeedsRebuild = true;
 
                 // ellenőrzés, hogy vannak-e változtatások a számozott csatornákban.
                 if (numberedChannels.Count != numberedChannelsAfterSave.Count)
@@ -301,7 +300,7 @@ namespace WindowsApplication1
                 // ellenőrzés, hogy vannak-e változtatások a visibleInProgramWatcher csatornákban
                 if (visibleInProgramWatcherChannels.Count != visibleInProgramWatcherChannelsAfterSave.Count)
                 {
-                    numberedChannelsChanged = true;
+                    currentTVWindowNeedsRebuild = true;
                 }
                 else
                 {
@@ -311,7 +310,7 @@ namespace WindowsApplication1
                     {
                         if (visibleInProgramWatcherChannels[i] != visibleInProgramWatcherChannelsAfterSave[i])
                         {
-                            numberedChannelsChanged = true;
+                            currentTVWindowNeedsRebuild = true;
                             break;
                         }
                     }
@@ -352,7 +351,7 @@ namespace WindowsApplication1
                     zzEPGMainForm.currentTVWindowShowIcons = currentTVWindowShowIconsCheckBox.Checked;
                     if (zzEPGMainForm.currentProgramsWindowExists)
                     {                        
-                        numberedChannelsChanged = true;
+                        currentTVWindowNeedsRebuild = true;
                     }
                 }
                 Config.AddJob("main", "CurrentTVWindowShowIcons", currentTVWindowShowIconsCheckBox.Checked.ToString(), true);
@@ -498,7 +497,7 @@ namespace WindowsApplication1
                 }
             }
 
-            if (numberedChannelsChanged)
+            if (currentTVWindowNeedsRebuild)
             {
                 zzEPGMainForm.currentTVWindowNeedsRebuildingChannelsChanged = true;
             }
@@ -678,7 +677,7 @@ namespace WindowsApplication1
         private void moveWhichHasNumber_Click(object sender, EventArgs e)
         {
             if (channelGroupsList.SelectedItem == null) return;
-            DataRow[] r = zzEPGMainForm.EPGDataSetCONN.Tables[2].Select("useInThisSession = true AND number is not null");
+            DataRow[] numberedRows = zzEPGMainForm.EPGDataSetCONN.Tables[2].Select("useInThisSession = true AND number is not null");
 
             DataTable dt = new DataTable();
             dt.Columns.Add("name", typeof(String));
@@ -687,11 +686,11 @@ namespace WindowsApplication1
             // non-numeric text.
             dt.Columns.Add("number", typeof(int));
 
-            for (int i = 0; i < r.Length; i++)
+            for (int i = 0; i < numberedRows.Length; i++)
             {
                 DataRow dr = dt.NewRow();
-                dr["name"] = r[i]["name"];
-                dr["number"] = int.Parse((string)r[i]["number"]);
+                dr["name"] = numberedRows[i]["name"];
+                dr["number"] = int.Parse((string)numberedRows[i]["number"]);
                 dt.Rows.Add(dr);
             }
             dt.DefaultView.Sort = "[number] asc";
