@@ -888,30 +888,30 @@ namespace WindowsApplication1
             mods += (byte)2;
             mods += (byte)1;
             byte virtualkey = (byte)Keys.D1;
-            bool RegResult5 = Win32.RegisterHotKey(this.Handle, 0x79, mods, virtualkey);
+            bool ctrlAlt1Registered = Win32.RegisterHotKey(this.Handle, 0x79, mods, virtualkey);
             virtualkey = (byte)Keys.D2;
-            bool RegResult8 = Win32.RegisterHotKey(this.Handle, 0x7a, mods, virtualkey);
+            bool ctrlAlt2Registered = Win32.RegisterHotKey(this.Handle, 0x7a, mods, virtualkey);
             virtualkey = (byte)Keys.D3;
-            bool RegResult6 = Win32.RegisterHotKey(this.Handle, 0x7b, mods, virtualkey);
+            bool ctrlAlt3Registered = Win32.RegisterHotKey(this.Handle, 0x7b, mods, virtualkey);
             virtualkey = (byte)Keys.D4;
-            bool RegResult7 = Win32.RegisterHotKey(this.Handle, 0x7c, mods, virtualkey);
+            bool ctrlAlt4Registered = Win32.RegisterHotKey(this.Handle, 0x7c, mods, virtualkey);
 
             mods += (byte)4;
             virtualkey = (byte)Keys.PageUp.GetHashCode();
-            bool RegResult = Win32.RegisterHotKey(this.Handle, 0x71, mods, virtualkey);
+            bool pageUpRegistered = Win32.RegisterHotKey(this.Handle, 0x71, mods, virtualkey);
             virtualkey = (byte)Keys.PageDown.GetHashCode();
-            bool RegResult2 = Win32.RegisterHotKey(this.Handle, 0x72, mods, virtualkey);
+            bool pageDownRegistered = Win32.RegisterHotKey(this.Handle, 0x72, mods, virtualkey);
             // Failed registrations are listed together in one message. The other keys stay
             // registered.
-            if (!RegResult || !RegResult2 || !RegResult5 || !RegResult6 || !RegResult7 || !RegResult8)
+            if (!pageUpRegistered || !pageDownRegistered || !ctrlAlt1Registered || !ctrlAlt3Registered || !ctrlAlt4Registered || !ctrlAlt2Registered)
             {
                 String warningText = "A gyorsbillentyű már foglalt: ";
-                if (!RegResult) warningText += "Ctrl-Shift-Alt-PageUp ";
-                if (!RegResult2) warningText += "Ctrl-Shift-Alt-PageDown ";
-                if (!RegResult5) warningText += "Ctrl-Alt-1 ";
-                if (!RegResult8) warningText += "Ctrl-Alt-2 ";
-                if (!RegResult6) warningText += "Ctrl-Alt-3 ";
-                if (!RegResult7) warningText += "Ctrl-Alt-4 ";
+                if (!pageUpRegistered) warningText += "Ctrl-Shift-Alt-PageUp ";
+                if (!pageDownRegistered) warningText += "Ctrl-Shift-Alt-PageDown ";
+                if (!ctrlAlt1Registered) warningText += "Ctrl-Alt-1 ";
+                if (!ctrlAlt2Registered) warningText += "Ctrl-Alt-2 ";
+                if (!ctrlAlt3Registered) warningText += "Ctrl-Alt-3 ";
+                if (!ctrlAlt4Registered) warningText += "Ctrl-Alt-4 ";
                 MessageBox.Show(warningText);
             }
         }
