@@ -436,9 +436,9 @@ namespace WindowsApplication1
                 if (myTuner.recActive)
                 {
                     requestToQuit = false;
-                    DialogResult result42;
-                    result42 = MessageBox.Show("A zzEPG éppen egy felvételt irányít a tévéprogramoddal. Ha most kilépsz, akkor a zzEPG nem fogja tudni leállítani a felvételt." + Environment.NewLine + Environment.NewLine + "Biztosan ki akarsz lépni?", "Felvétel közben vagyunk", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
-                    if (result42 == DialogResult.Yes)
+                    DialogResult answer;
+                    answer = MessageBox.Show("A zzEPG éppen egy felvételt irányít a tévéprogramoddal. Ha most kilépsz, akkor a zzEPG nem fogja tudni leállítani a felvételt." + Environment.NewLine + Environment.NewLine + "Biztosan ki akarsz lépni?", "Felvétel közben vagyunk", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
+                    if (answer == DialogResult.Yes)
                     {
                         allowQuiting = true;
                         this.Close();
@@ -447,9 +447,9 @@ namespace WindowsApplication1
                 else
                 {
                     requestToQuit = false;
-                    DialogResult result42;
-                    result42 = MessageBox.Show("A zzEPG csak akkor tud figyelmeztetni a kedvenc műsoraid kezdete előtt, ha fut a háttérben. Ha csak az ablakokat akarod elrejteni, azt megteheted a Főmenüben, vagy az egyes ablakok bezárásával." + Environment.NewLine + Environment.NewLine + "Biztosan ki akarsz lépni?", "Valóban szeretnél kilépni?", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
-                    if (result42 == DialogResult.Yes)
+                    DialogResult answer;
+                    answer = MessageBox.Show("A zzEPG csak akkor tud figyelmeztetni a kedvenc műsoraid kezdete előtt, ha fut a háttérben. Ha csak az ablakokat akarod elrejteni, azt megteheted a Főmenüben, vagy az egyes ablakok bezárásával." + Environment.NewLine + Environment.NewLine + "Biztosan ki akarsz lépni?", "Valóban szeretnél kilépni?", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
+                    if (answer == DialogResult.Yes)
                     {
                         allowQuiting = true;
                         this.Close();
