@@ -885,8 +885,8 @@ namespace WindowsApplication1
             // (4) gives 7 for the PageUp and PageDown keys. The ids 0x71 to 0x7c must match those
             // in UnregisterKeys.
             byte mods = 0;
-            mods += (byte)2;
-            mods += (byte)1;
+            mods += 2;
+            mods += 1;
             byte virtualkey = (byte)Keys.D1;
             bool ctrlAlt1Registered = Win32.RegisterHotKey(this.Handle, 0x79, mods, virtualkey);
             virtualkey = (byte)Keys.D2;
@@ -896,7 +896,7 @@ namespace WindowsApplication1
             virtualkey = (byte)Keys.D4;
             bool ctrlAlt4Registered = Win32.RegisterHotKey(this.Handle, 0x7c, mods, virtualkey);
 
-            mods += (byte)4;
+            mods += 4;
             virtualkey = (byte)Keys.PageUp.GetHashCode();
             bool pageUpRegistered = Win32.RegisterHotKey(this.Handle, 0x71, mods, virtualkey);
             virtualkey = (byte)Keys.PageDown.GetHashCode();
