@@ -536,8 +536,8 @@ namespace WindowsApplication1
             {
                 if ((string)this.infoChannelLabel.Tag != "")
                 {
-                    uint tvProcessId;
-                    uint TomboyProcessId = Win32.GetWindowThreadProcessId(this.Handle, out tvProcessId);
+                    uint windowProcessId;
+                    uint windowThreadId = Win32.GetWindowThreadProcessId(this.Handle, out windowProcessId);
 
                     myTuner.changeChannelToSelected((string)this.infoChannelLabel.Tag);
 
