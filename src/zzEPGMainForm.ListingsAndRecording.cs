@@ -249,20 +249,19 @@ namespace WindowsApplication1
                                     // Offsets whose target time has already been passed can no
                                     // longer match in a time-ordered file, so they are dropped.
                                     // Once every offset is gone, reminder scanning stops.
-                                    Queue<int> indicesToRemove = new Queue<int>();
+                                    Queue<int> offsetsToRemove = new Queue<int>();
 
                                     // Cleanup reminder positions
                                     for (int r = 0; r < reminderPositions.Count; r++)
                                     {
                                         if (startTime > refreshTime.AddMinutes(reminderPositions[r]))
                                         {
-                                            indicesToRemove.Enqueue(reminderPositions[r]);
+                                            offsetsToRemove.Enqueue(reminderPositions[r]);
                                         }
                                     }
-                                    // The queue holds offset values, not indices. Removing by
-                                    // value works because each offset appears at most once in the
-                                    // list.
-                                    while (indicesToRemove.Count > 0) { reminderPositions.Remove(indicesToRemove.Dequeue()); }
+                                    // Removing by value works because each offset appears at
+                                    // most once in the list.
+                                    while (offsetsToRemove.Count > 0) { reminderPositions.Remove(offsetsToRemove.Dequeue()); }
 
                                     if (reminderPositions.Count == 0)
                                     {
