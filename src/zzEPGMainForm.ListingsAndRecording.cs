@@ -1018,12 +1018,12 @@ namespace WindowsApplication1
                 recordDropDown.StateCommon.Content.Image.ImageH = PaletteRelativeAlign.Far;
                 if (myTuner.recEndsAt != DateTime.MinValue)
                 {
-                    TimeSpan length1 = myTuner.recEndsAt.Subtract(DateTime.Now);
-                    this.recordDropDown.Text = length1.Hours.ToString() + ":" + length1.Minutes.ToString("00") + ":" + length1.Seconds.ToString("00");
-                    if (length1.TotalMinutes >= 1)
-                        this.Text = "zzEPG - REC: " + length1.TotalMinutes.ToString("0") + " percig";
+                    TimeSpan timeLeft = myTuner.recEndsAt.Subtract(DateTime.Now);
+                    this.recordDropDown.Text = timeLeft.Hours.ToString() + ":" + timeLeft.Minutes.ToString("00") + ":" + timeLeft.Seconds.ToString("00");
+                    if (timeLeft.TotalMinutes >= 1)
+                        this.Text = "zzEPG - REC: " + timeLeft.TotalMinutes.ToString("0") + " percig";
                     else
-                        this.Text = "zzEPG - REC: " + length1.TotalSeconds.ToString("0") + " másodpercig";
+                        this.Text = "zzEPG - REC: " + timeLeft.TotalSeconds.ToString("0") + " másodpercig";
                 }
             }
         }
