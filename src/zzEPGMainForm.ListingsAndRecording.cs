@@ -389,7 +389,7 @@ namespace WindowsApplication1
                         // Delegate record behavior to TVProgram (whether to stop when recorded time is up).
                         myTuner.recEndsAt = DateTime.Now.AddSeconds(
                             ((DateTime)recordThis["startTime"]).Subtract(DateTime.Now).TotalSeconds +
-                            (int)(short)recordThis["length"] * 60 +
+                            (short)recordThis["length"] * 60 +
                             c_minutesToLeaveBeforeAfterRecording * 60
                             );
 
@@ -410,9 +410,9 @@ namespace WindowsApplication1
                                 Filters.ApplyAllFiltersOnProgram(
                                     ref row);
 
-                                if ((byte)nextTable.DefaultView[i]["rating"] == (byte)5)
+                                if ((byte)nextTable.DefaultView[i]["rating"] == 5)
                                 {
-                                    myTuner.recEndsAt = myTuner.recEndsAt.AddMinutes((int)(short)nextTable.DefaultView[i]["length"]);
+                                    myTuner.recEndsAt = myTuner.recEndsAt.AddMinutes((short)nextTable.DefaultView[i]["length"]);
                                 }
                                 else
                                 {
