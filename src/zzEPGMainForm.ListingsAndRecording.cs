@@ -405,8 +405,7 @@ namespace WindowsApplication1
                             // the run.
                             for (int i = 1; i < nextTable.DefaultView.Count; i++)
                             {
-                                DataRowView rv = nextTable.DefaultView[i];
-                                DataRow row = rv.Row;
+                                DataRow row = nextTable.DefaultView[i].Row;
                                 Filters.ApplyAllFiltersOnProgram(
                                     ref row);
 
@@ -869,10 +868,9 @@ namespace WindowsApplication1
         {
             // Start-up runs once: Mono raises Shown again when ZZEPGStartUp's this.Show() follows a minimized start.
             this.Shown -= new EventHandler(Form1_Shown);
-            TimerCallback dr2 = new TimerCallback(syncer_worker);
             // The sync worker first runs 10 s after the form is shown and then every 10 s on a
             // thread-pool thread.
-            syncer = new System.Threading.Timer(dr2, null, 10000, 10000);
+            syncer = new System.Threading.Timer(new TimerCallback(syncer_worker), null, 10000, 10000);
             
             ZZEPGStartUp(0);
 
