@@ -559,7 +559,7 @@ namespace WindowsApplication1
         {
             if (this.channelsToUseInCurrent != null)
             {
-                List<DataRow> queueChanged = new List<DataRow>();
+                List<DataRow> usableChannels = new List<DataRow>();
                 for (int i = 0; i < this.channelsToUseInCurrent.Count; ++i)
                 {
                     if (
@@ -568,10 +568,10 @@ namespace WindowsApplication1
                         (channelsToUseInCurrent[i].RowState != DataRowState.Deleted)
                         )
                     {
-                        DataRow tempRow = EPGDataSetCONN.Tables["channels"].NewRow();
-                        tempRow.ItemArray = channelsToUseInCurrent[i].ItemArray;
+                        DataRow channelCopy = EPGDataSetCONN.Tables["channels"].NewRow();
+                        channelCopy.ItemArray = channelsToUseInCurrent[i].ItemArray;
 
-                        queueChanged.Add(tempRow);
+                        usableChannels.Add(channelCopy);
                     }
                 }
 
@@ -599,24 +599,24 @@ namespace WindowsApplication1
                 // channels the label is cleared.
                 int currentIndex = -1;
 
-                for (int i = 0; i < queueChanged.Count; ++i)
+                for (int i = 0; i < usableChannels.Count; ++i)
                 {
-                    if (this.infoChannelLabel.Text == (string)queueChanged[i]["name"])
+                    if (this.infoChannelLabel.Text == (string)usableChannels[i]["name"])
                     {
                         currentIndex = i;
                         break;
                     }
                 }
 
-                if (currentIndex + 1 < queueChanged.Count)
+                if (currentIndex + 1 < usableChannels.Count)
                 {
-                    this.infoChannelLabel.Text = (string)queueChanged[currentIndex + 1]["name"];
+                    this.infoChannelLabel.Text = (string)usableChannels[currentIndex + 1]["name"];
                 }
                 else
                 {
-                    if (queueChanged.Count > 0)
+                    if (usableChannels.Count > 0)
                     {
-                        this.infoChannelLabel.Text = (string)queueChanged[0]["name"];
+                        this.infoChannelLabel.Text = (string)usableChannels[0]["name"];
                     }
                     else
                     {
@@ -640,7 +640,7 @@ namespace WindowsApplication1
                     Tweening_channelButton = false;
                 }
 
-                queueChanged.Clear();
+                usableChannels.Clear();
             }
         }
 
@@ -653,7 +653,7 @@ namespace WindowsApplication1
         {
             if (this.channelsToUseInCurrent != null)
             {
-                List<DataRow> queueChanged = new List<DataRow>();
+                List<DataRow> usableChannels = new List<DataRow>();
                 for (int i = 0; i < this.channelsToUseInCurrent.Count; ++i)
                 {
                     if (
@@ -662,10 +662,10 @@ namespace WindowsApplication1
                         (channelsToUseInCurrent[i].RowState != DataRowState.Deleted)
                         )
                     {
-                        DataRow tempRow = EPGDataSetCONN.Tables["channels"].NewRow();
-                        tempRow.ItemArray = channelsToUseInCurrent[i].ItemArray;
+                        DataRow channelCopy = EPGDataSetCONN.Tables["channels"].NewRow();
+                        channelCopy.ItemArray = channelsToUseInCurrent[i].ItemArray;
 
-                        queueChanged.Add(tempRow);
+                        usableChannels.Add(channelCopy);
                     }
                 }
 
@@ -690,9 +690,9 @@ namespace WindowsApplication1
                 // channel is showing, it wraps around to the last channel.
                 int currentIndex = -1;
 
-                for (int i = 0; i < queueChanged.Count; ++i)
+                for (int i = 0; i < usableChannels.Count; ++i)
                 {
-                    if (this.infoChannelLabel.Text == (string)queueChanged[i]["name"])
+                    if (this.infoChannelLabel.Text == (string)usableChannels[i]["name"])
                     {
                         currentIndex = i;
                         break;
@@ -701,13 +701,13 @@ namespace WindowsApplication1
 
                 if (currentIndex - 1 > -1)
                 {
-                    this.infoChannelLabel.Text = (string)queueChanged[currentIndex - 1]["name"];
+                    this.infoChannelLabel.Text = (string)usableChannels[currentIndex - 1]["name"];
                 }
                 else
                 {
-                    if (queueChanged.Count > 0)
+                    if (usableChannels.Count > 0)
                     {
-                        this.infoChannelLabel.Text = (string)queueChanged[queueChanged.Count-1]["name"];
+                        this.infoChannelLabel.Text = (string)usableChannels[usableChannels.Count-1]["name"];
                     }
                     else
                     {
@@ -733,7 +733,7 @@ namespace WindowsApplication1
                     Tweening_channelButton = false;
                 }
 
-                queueChanged.Clear();
+                usableChannels.Clear();
             }
         }
 
