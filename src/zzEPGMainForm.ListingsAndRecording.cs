@@ -56,8 +56,8 @@ namespace WindowsApplication1
             string detailedInfo = "";
             string idForTHLink = "";
 
-            DataRow newRowCopy = null;
-            DataRow tempRow = null;
+            DataRow currentRow = null;
+            DataRow nextRow = null;
             DataRow reminderRow = null;
 
             // Copying the structure from the local table, so we won't redefine the table columns,
@@ -153,23 +153,23 @@ namespace WindowsApplication1
                                     if(endTime > refreshTime)
                                     {
                                         // Create the row with our stored structure of the local-stored table (typed dataset)
-                                        newRowCopy = currentTable.NewRow();
+                                        currentRow = currentTable.NewRow();
 
                                         // Copying values we filled before.
-                                        newRowCopy["startTime"] = startTime;
-                                        newRowCopy["name"] = name;
-                                        newRowCopy["info"] = info;
-                                        newRowCopy["length"] = length;
-                                        newRowCopy["channel"] = channel;
-                                        newRowCopy["endTime"] = endTime;
-                                        newRowCopy["rating"] = rating;
-                                        newRowCopy["iconPath"] = iconPath;
-                                        newRowCopy["ID"] = ID;
-                                        newRowCopy["detailedInfo"] = detailedInfo;
-                                        newRowCopy["idForTHLink"] = idForTHLink;
+                                        currentRow["startTime"] = startTime;
+                                        currentRow["name"] = name;
+                                        currentRow["info"] = info;
+                                        currentRow["length"] = length;
+                                        currentRow["channel"] = channel;
+                                        currentRow["endTime"] = endTime;
+                                        currentRow["rating"] = rating;
+                                        currentRow["iconPath"] = iconPath;
+                                        currentRow["ID"] = ID;
+                                        currentRow["detailedInfo"] = detailedInfo;
+                                        currentRow["idForTHLink"] = idForTHLink;
 
                                         // Add the row to the current programs.
-                                        currentTable.Rows.Add(newRowCopy);
+                                        currentTable.Rows.Add(currentRow);
                                         if (currentTable.Rows.Count == usable_channels.Length)
                                         {
                                             currentFinished = true;
@@ -188,23 +188,23 @@ namespace WindowsApplication1
                                 if (!nextFinished && startTime > refreshTime && startTime <= refreshTime.AddHours(48))
                                 {
                                     // Create the row with our stored structure of the local-stored table (typed dataset)
-                                    tempRow = nextTable.NewRow();
+                                    nextRow = nextTable.NewRow();
 
                                     // Copying values we filled before.
-                                    tempRow["startTime"] = startTime;
-                                    tempRow["name"] = name;
-                                    tempRow["info"] = info;
-                                    tempRow["length"] = length;
-                                    tempRow["channel"] = channel;
-                                    tempRow["endTime"] = endTime;
-                                    tempRow["rating"] = rating;
-                                    tempRow["iconPath"] = iconPath;
-                                    tempRow["ID"] = ID;
-                                    tempRow["detailedInfo"] = detailedInfo;
-                                    tempRow["idForTHLink"] = idForTHLink;
+                                    nextRow["startTime"] = startTime;
+                                    nextRow["name"] = name;
+                                    nextRow["info"] = info;
+                                    nextRow["length"] = length;
+                                    nextRow["channel"] = channel;
+                                    nextRow["endTime"] = endTime;
+                                    nextRow["rating"] = rating;
+                                    nextRow["iconPath"] = iconPath;
+                                    nextRow["ID"] = ID;
+                                    nextRow["detailedInfo"] = detailedInfo;
+                                    nextRow["idForTHLink"] = idForTHLink;
 
                                     // Add the row to the upcoming programs (next 48 hours).
-                                    nextTable.Rows.Add(tempRow);
+                                    nextTable.Rows.Add(nextRow);
                                 }
                                 else
                                 {
@@ -323,9 +323,9 @@ namespace WindowsApplication1
             {
                 if ((DateTime)nextTable.Rows[i]["startTime"] <= DateTime.Now.AddMinutes(c_minutesToLeaveBeforeAfterRecording))
                 {
-                    DataRow tRow = queuePossibleCheck.NewRow();
-                    tRow.ItemArray = nextTable.Rows[i].ItemArray;
-                    queuePossibleCheck.Rows.Add(tRow);
+                    DataRow candidateRow = queuePossibleCheck.NewRow();
+                    candidateRow.ItemArray = nextTable.Rows[i].ItemArray;
+                    queuePossibleCheck.Rows.Add(candidateRow);
                 }
             }
 
@@ -339,18 +339,18 @@ namespace WindowsApplication1
                     ref row);
             }
 
-            Queue<DataRow> removeSomeRows = new Queue<DataRow>();
+            Queue<DataRow> rowsToRemove = new Queue<DataRow>();
 
             for (int i = 0; i < queuePossibleCheck.Rows.Count; i++)
             {
                 if (queuePossibleCheck.Rows[i]["rating"] == DBNull.Value || 
                     (byte)queuePossibleCheck.Rows[i]["rating"] != 5)
                 {
-                    removeSomeRows.Enqueue(queuePossibleCheck.Rows[i]);
+                    rowsToRemove.Enqueue(queuePossibleCheck.Rows[i]);
                 }
             }
 
-            while (removeSomeRows.Count > 0) { queuePossibleCheck.Rows.Remove(removeSomeRows.Dequeue()); }
+            while (rowsToRemove.Count > 0) { queuePossibleCheck.Rows.Remove(rowsToRemove.Dequeue()); }
             queuePossibleCheck.AcceptChanges();
 
             // Automatic recording requires both the start and stop shortcuts to be configured, and
@@ -434,18 +434,18 @@ namespace WindowsApplication1
                         ref row);
                 }
 
-                Queue<DataRow> removeRFItem = new Queue<DataRow>();
+                Queue<DataRow> remindersToRemove = new Queue<DataRow>();
 
                 for (int i = 0; i < reminderWantedItems.Rows.Count; i++)
                 {
                     if (reminderWantedItems.Rows[i]["rating"] == DBNull.Value
                     || (byte)reminderWantedItems.Rows[i]["rating"] == 0)
                     {
-                        removeRFItem.Enqueue(reminderWantedItems.Rows[i]);
+                        remindersToRemove.Enqueue(reminderWantedItems.Rows[i]);
                     }
                 }
 
-                while (removeRFItem.Count > 0) { reminderWantedItems.Rows.Remove(removeRFItem.Dequeue()); }
+                while (remindersToRemove.Count > 0) { reminderWantedItems.Rows.Remove(remindersToRemove.Dequeue()); }
                 reminderWantedItems.AcceptChanges();
             }
 
