@@ -156,6 +156,6 @@ namespace WindowsApplication1
         internal delegate void noParamDlgt();
         internal delegate void setChannelToDlgt(string targetChannel);
         internal delegate void showNofifierDlgt(DataRow programToNotify);
-        internal delegate void stopRecordingDlgt(bool b);
+        internal delegate void stopRecordingDlgt(bool sendStopToTheTVProgram);
     }
 }
