@@ -677,11 +677,11 @@ namespace WindowsApplication1
         {
             if (!filtersWindowExists)
             {
-                EPGDetails = new WindowsApplication1.Form2();
-                EPGDetails.Show();
+                filtersWindow = new WindowsApplication1.Form2();
+                filtersWindow.Show();
                 filtersWindowExists = true;
             }
-            else EPGDetails.BringToFront();
+            else filtersWindow.BringToFront();
         }
 
         private void nextFavChannelButton_Click(object sender, EventArgs e)

@@ -34,7 +34,7 @@ namespace WindowsApplication1
         internal static TVProgram myTuner;
         internal static updateForm up;
         internal static detailedInfo detailedInfoForm;
-        internal static Form2 EPGDetails;
+        internal static Form2 filtersWindow;
         internal static tvGuide myEPGWindow;
         internal static bool currentTVWindowShowIcons = true;
         internal static int channelGroupChooserSource = 0;

@@ -152,7 +152,7 @@ namespace zzEPG.Tests
             {
                 Item(placeHolder.GetMainMenu(), "Kedvencek szűrői...").PerformClick();
                 TestHome.Pump(300);
-                Form2 w = zzEPGMainForm.EPGDetails;
+                Form2 w = zzEPGMainForm.filtersWindow;
                 Assert.True(zzEPGMainForm.filtersWindowExists);
                 Click(w, "newFilterButton");
                 ((TextBox)TestHome.Field(w, "nameTextBox")).Text = "Esti hírek";
