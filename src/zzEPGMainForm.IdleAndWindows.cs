@@ -436,9 +436,9 @@ namespace WindowsApplication1
                 if (myTuner.recActive)
                 {
                     requestToQuit = false;
-                    DialogResult result42;
-                    result42 = MessageBox.Show("A zzEPG éppen egy felvételt irányít a tévéprogramoddal. Ha most kilépsz, akkor a zzEPG nem fogja tudni leállítani a felvételt." + Environment.NewLine + Environment.NewLine + "Biztosan ki akarsz lépni?", "Felvétel közben vagyunk", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
-                    if (result42 == DialogResult.Yes)
+                    DialogResult answer;
+                    answer = MessageBox.Show("A zzEPG éppen egy felvételt irányít a tévéprogramoddal. Ha most kilépsz, akkor a zzEPG nem fogja tudni leállítani a felvételt." + Environment.NewLine + Environment.NewLine + "Biztosan ki akarsz lépni?", "Felvétel közben vagyunk", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
+                    if (answer == DialogResult.Yes)
                     {
                         allowQuiting = true;
                         this.Close();
@@ -447,9 +447,9 @@ namespace WindowsApplication1
                 else
                 {
                     requestToQuit = false;
-                    DialogResult result42;
-                    result42 = MessageBox.Show("A zzEPG csak akkor tud figyelmeztetni a kedvenc műsoraid kezdete előtt, ha fut a háttérben. Ha csak az ablakokat akarod elrejteni, azt megteheted a Főmenüben, vagy az egyes ablakok bezárásával." + Environment.NewLine + Environment.NewLine + "Biztosan ki akarsz lépni?", "Valóban szeretnél kilépni?", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
-                    if (result42 == DialogResult.Yes)
+                    DialogResult answer;
+                    answer = MessageBox.Show("A zzEPG csak akkor tud figyelmeztetni a kedvenc műsoraid kezdete előtt, ha fut a háttérben. Ha csak az ablakokat akarod elrejteni, azt megteheted a Főmenüben, vagy az egyes ablakok bezárásával." + Environment.NewLine + Environment.NewLine + "Biztosan ki akarsz lépni?", "Valóban szeretnél kilépni?", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
+                    if (answer == DialogResult.Yes)
                     {
                         allowQuiting = true;
                         this.Close();
@@ -677,11 +677,11 @@ namespace WindowsApplication1
         {
             if (!filtersWindowExists)
             {
-                EPGDetails = new WindowsApplication1.Form2();
-                EPGDetails.Show();
+                filtersWindow = new WindowsApplication1.Form2();
+                filtersWindow.Show();
                 filtersWindowExists = true;
             }
-            else EPGDetails.BringToFront();
+            else filtersWindow.BringToFront();
         }
 
         private void nextFavChannelButton_Click(object sender, EventArgs e)
@@ -885,33 +885,33 @@ namespace WindowsApplication1
             // (4) gives 7 for the PageUp and PageDown keys. The ids 0x71 to 0x7c must match those
             // in UnregisterKeys.
             byte mods = 0;
-            mods += (byte)2;
-            mods += (byte)1;
+            mods += 2;
+            mods += 1;
             byte virtualkey = (byte)Keys.D1;
-            bool RegResult5 = Win32.RegisterHotKey(this.Handle, 0x79, mods, virtualkey);
+            bool ctrlAlt1Registered = Win32.RegisterHotKey(this.Handle, 0x79, mods, virtualkey);
             virtualkey = (byte)Keys.D2;
-            bool RegResult8 = Win32.RegisterHotKey(this.Handle, 0x7a, mods, virtualkey);
+            bool ctrlAlt2Registered = Win32.RegisterHotKey(this.Handle, 0x7a, mods, virtualkey);
             virtualkey = (byte)Keys.D3;
-            bool RegResult6 = Win32.RegisterHotKey(this.Handle, 0x7b, mods, virtualkey);
+            bool ctrlAlt3Registered = Win32.RegisterHotKey(this.Handle, 0x7b, mods, virtualkey);
             virtualkey = (byte)Keys.D4;
-            bool RegResult7 = Win32.RegisterHotKey(this.Handle, 0x7c, mods, virtualkey);
+            bool ctrlAlt4Registered = Win32.RegisterHotKey(this.Handle, 0x7c, mods, virtualkey);
 
-            mods += (byte)4;
+            mods += 4;
             virtualkey = (byte)Keys.PageUp.GetHashCode();
-            bool RegResult = Win32.RegisterHotKey(this.Handle, 0x71, mods, virtualkey);
+            bool pageUpRegistered = Win32.RegisterHotKey(this.Handle, 0x71, mods, virtualkey);
             virtualkey = (byte)Keys.PageDown.GetHashCode();
-            bool RegResult2 = Win32.RegisterHotKey(this.Handle, 0x72, mods, virtualkey);
+            bool pageDownRegistered = Win32.RegisterHotKey(this.Handle, 0x72, mods, virtualkey);
             // Failed registrations are listed together in one message. The other keys stay
             // registered.
-            if (!RegResult || !RegResult2 || !RegResult5 || !RegResult6 || !RegResult7 || !RegResult8)
+            if (!pageUpRegistered || !pageDownRegistered || !ctrlAlt1Registered || !ctrlAlt3Registered || !ctrlAlt4Registered || !ctrlAlt2Registered)
             {
                 String warningText = "A gyorsbillentyű már foglalt: ";
-                if (!RegResult) warningText += "Ctrl-Shift-Alt-PageUp ";
-                if (!RegResult2) warningText += "Ctrl-Shift-Alt-PageDown ";
-                if (!RegResult5) warningText += "Ctrl-Alt-1 ";
-                if (!RegResult8) warningText += "Ctrl-Alt-2 ";
-                if (!RegResult6) warningText += "Ctrl-Alt-3 ";
-                if (!RegResult7) warningText += "Ctrl-Alt-4 ";
+                if (!pageUpRegistered) warningText += "Ctrl-Shift-Alt-PageUp ";
+                if (!pageDownRegistered) warningText += "Ctrl-Shift-Alt-PageDown ";
+                if (!ctrlAlt1Registered) warningText += "Ctrl-Alt-1 ";
+                if (!ctrlAlt2Registered) warningText += "Ctrl-Alt-2 ";
+                if (!ctrlAlt3Registered) warningText += "Ctrl-Alt-3 ";
+                if (!ctrlAlt4Registered) warningText += "Ctrl-Alt-4 ";
                 MessageBox.Show(warningText);
             }
         }

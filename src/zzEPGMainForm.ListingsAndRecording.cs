@@ -56,8 +56,8 @@ namespace WindowsApplication1
             string detailedInfo = "";
             string idForTHLink = "";
 
-            DataRow newRowCopy = null;
-            DataRow tempRow = null;
+            DataRow currentRow = null;
+            DataRow nextRow = null;
             DataRow reminderRow = null;
 
             // Copying the structure from the local table, so we won't redefine the table columns,
@@ -153,23 +153,23 @@ namespace WindowsApplication1
                                     if(endTime > refreshTime)
                                     {
                                         // Create the row with our stored structure of the local-stored table (typed dataset)
-                                        newRowCopy = currentTable.NewRow();
+                                        currentRow = currentTable.NewRow();
 
                                         // Copying values we filled before.
-                                        newRowCopy["startTime"] = startTime;
-                                        newRowCopy["name"] = name;
-                                        newRowCopy["info"] = info;
-                                        newRowCopy["length"] = length;
-                                        newRowCopy["channel"] = channel;
-                                        newRowCopy["endTime"] = endTime;
-                                        newRowCopy["rating"] = rating;
-                                        newRowCopy["iconPath"] = iconPath;
-                                        newRowCopy["ID"] = ID;
-                                        newRowCopy["detailedInfo"] = detailedInfo;
-                                        newRowCopy["idForTHLink"] = idForTHLink;
+                                        currentRow["startTime"] = startTime;
+                                        currentRow["name"] = name;
+                                        currentRow["info"] = info;
+                                        currentRow["length"] = length;
+                                        currentRow["channel"] = channel;
+                                        currentRow["endTime"] = endTime;
+                                        currentRow["rating"] = rating;
+                                        currentRow["iconPath"] = iconPath;
+                                        currentRow["ID"] = ID;
+                                        currentRow["detailedInfo"] = detailedInfo;
+                                        currentRow["idForTHLink"] = idForTHLink;
 
                                         // Add the row to the current programs.
-                                        currentTable.Rows.Add(newRowCopy);
+                                        currentTable.Rows.Add(currentRow);
                                         if (currentTable.Rows.Count == usable_channels.Length)
                                         {
                                             currentFinished = true;
@@ -188,23 +188,23 @@ namespace WindowsApplication1
                                 if (!nextFinished && startTime > refreshTime && startTime <= refreshTime.AddHours(48))
                                 {
                                     // Create the row with our stored structure of the local-stored table (typed dataset)
-                                    tempRow = nextTable.NewRow();
+                                    nextRow = nextTable.NewRow();
 
                                     // Copying values we filled before.
-                                    tempRow["startTime"] = startTime;
-                                    tempRow["name"] = name;
-                                    tempRow["info"] = info;
-                                    tempRow["length"] = length;
-                                    tempRow["channel"] = channel;
-                                    tempRow["endTime"] = endTime;
-                                    tempRow["rating"] = rating;
-                                    tempRow["iconPath"] = iconPath;
-                                    tempRow["ID"] = ID;
-                                    tempRow["detailedInfo"] = detailedInfo;
-                                    tempRow["idForTHLink"] = idForTHLink;
+                                    nextRow["startTime"] = startTime;
+                                    nextRow["name"] = name;
+                                    nextRow["info"] = info;
+                                    nextRow["length"] = length;
+                                    nextRow["channel"] = channel;
+                                    nextRow["endTime"] = endTime;
+                                    nextRow["rating"] = rating;
+                                    nextRow["iconPath"] = iconPath;
+                                    nextRow["ID"] = ID;
+                                    nextRow["detailedInfo"] = detailedInfo;
+                                    nextRow["idForTHLink"] = idForTHLink;
 
                                     // Add the row to the upcoming programs (next 48 hours).
-                                    nextTable.Rows.Add(tempRow);
+                                    nextTable.Rows.Add(nextRow);
                                 }
                                 else
                                 {
@@ -249,20 +249,19 @@ namespace WindowsApplication1
                                     // Offsets whose target time has already been passed can no
                                     // longer match in a time-ordered file, so they are dropped.
                                     // Once every offset is gone, reminder scanning stops.
-                                    Queue<int> indicesToRemove = new Queue<int>();
+                                    Queue<int> offsetsToRemove = new Queue<int>();
 
                                     // Cleanup reminder positions
                                     for (int r = 0; r < reminderPositions.Count; r++)
                                     {
                                         if (startTime > refreshTime.AddMinutes(reminderPositions[r]))
                                         {
-                                            indicesToRemove.Enqueue(reminderPositions[r]);
+                                            offsetsToRemove.Enqueue(reminderPositions[r]);
                                         }
                                     }
-                                    // The queue holds offset values, not indices. Removing by
-                                    // value works because each offset appears at most once in the
-                                    // list.
-                                    while (indicesToRemove.Count > 0) { reminderPositions.Remove(indicesToRemove.Dequeue()); }
+                                    // Removing by value works because each offset appears at
+                                    // most once in the list.
+                                    while (offsetsToRemove.Count > 0) { reminderPositions.Remove(offsetsToRemove.Dequeue()); }
 
                                     if (reminderPositions.Count == 0)
                                     {
@@ -324,9 +323,9 @@ namespace WindowsApplication1
             {
                 if ((DateTime)nextTable.Rows[i]["startTime"] <= DateTime.Now.AddMinutes(c_minutesToLeaveBeforeAfterRecording))
                 {
-                    DataRow tRow = queuePossibleCheck.NewRow();
-                    tRow.ItemArray = nextTable.Rows[i].ItemArray;
-                    queuePossibleCheck.Rows.Add(tRow);
+                    DataRow candidateRow = queuePossibleCheck.NewRow();
+                    candidateRow.ItemArray = nextTable.Rows[i].ItemArray;
+                    queuePossibleCheck.Rows.Add(candidateRow);
                 }
             }
 
@@ -340,18 +339,18 @@ namespace WindowsApplication1
                     ref row);
             }
 
-            Queue<DataRow> removeSomeRows = new Queue<DataRow>();
+            Queue<DataRow> rowsToRemove = new Queue<DataRow>();
 
             for (int i = 0; i < queuePossibleCheck.Rows.Count; i++)
             {
                 if (queuePossibleCheck.Rows[i]["rating"] == DBNull.Value || 
                     (byte)queuePossibleCheck.Rows[i]["rating"] != 5)
                 {
-                    removeSomeRows.Enqueue(queuePossibleCheck.Rows[i]);
+                    rowsToRemove.Enqueue(queuePossibleCheck.Rows[i]);
                 }
             }
 
-            while (removeSomeRows.Count > 0) { queuePossibleCheck.Rows.Remove(removeSomeRows.Dequeue()); }
+            while (rowsToRemove.Count > 0) { queuePossibleCheck.Rows.Remove(rowsToRemove.Dequeue()); }
             queuePossibleCheck.AcceptChanges();
 
             // Automatic recording requires both the start and stop shortcuts to be configured, and
@@ -390,7 +389,7 @@ namespace WindowsApplication1
                         // Delegate record behavior to TVProgram (whether to stop when recorded time is up).
                         myTuner.recEndsAt = DateTime.Now.AddSeconds(
                             ((DateTime)recordThis["startTime"]).Subtract(DateTime.Now).TotalSeconds +
-                            (int)(short)recordThis["length"] * 60 +
+                            (short)recordThis["length"] * 60 +
                             c_minutesToLeaveBeforeAfterRecording * 60
                             );
 
@@ -406,14 +405,13 @@ namespace WindowsApplication1
                             // the run.
                             for (int i = 1; i < nextTable.DefaultView.Count; i++)
                             {
-                                DataRowView rv = nextTable.DefaultView[i];
-                                DataRow row = rv.Row;
+                                DataRow row = nextTable.DefaultView[i].Row;
                                 Filters.ApplyAllFiltersOnProgram(
                                     ref row);
 
-                                if ((byte)nextTable.DefaultView[i]["rating"] == (byte)5)
+                                if ((byte)nextTable.DefaultView[i]["rating"] == 5)
                                 {
-                                    myTuner.recEndsAt = myTuner.recEndsAt.AddMinutes((int)(short)nextTable.DefaultView[i]["length"]);
+                                    myTuner.recEndsAt = myTuner.recEndsAt.AddMinutes((short)nextTable.DefaultView[i]["length"]);
                                 }
                                 else
                                 {
@@ -436,18 +434,18 @@ namespace WindowsApplication1
                         ref row);
                 }
 
-                Queue<DataRow> removeRFItem = new Queue<DataRow>();
+                Queue<DataRow> remindersToRemove = new Queue<DataRow>();
 
                 for (int i = 0; i < reminderWantedItems.Rows.Count; i++)
                 {
                     if (reminderWantedItems.Rows[i]["rating"] == DBNull.Value
                     || (byte)reminderWantedItems.Rows[i]["rating"] == 0)
                     {
-                        removeRFItem.Enqueue(reminderWantedItems.Rows[i]);
+                        remindersToRemove.Enqueue(reminderWantedItems.Rows[i]);
                     }
                 }
 
-                while (removeRFItem.Count > 0) { reminderWantedItems.Rows.Remove(removeRFItem.Dequeue()); }
+                while (remindersToRemove.Count > 0) { reminderWantedItems.Rows.Remove(remindersToRemove.Dequeue()); }
                 reminderWantedItems.AcceptChanges();
             }
 
@@ -536,8 +534,8 @@ namespace WindowsApplication1
             {
                 if ((string)this.infoChannelLabel.Tag != "")
                 {
-                    uint tvProcessId;
-                    uint TomboyProcessId = Win32.GetWindowThreadProcessId(this.Handle, out tvProcessId);
+                    uint windowProcessId;
+                    uint windowThreadId = Win32.GetWindowThreadProcessId(this.Handle, out windowProcessId);
 
                     myTuner.changeChannelToSelected((string)this.infoChannelLabel.Tag);
 
@@ -561,7 +559,7 @@ namespace WindowsApplication1
         {
             if (this.channelsToUseInCurrent != null)
             {
-                List<DataRow> queueChanged = new List<DataRow>();
+                List<DataRow> usableChannels = new List<DataRow>();
                 for (int i = 0; i < this.channelsToUseInCurrent.Count; ++i)
                 {
                     if (
@@ -570,10 +568,10 @@ namespace WindowsApplication1
                         (channelsToUseInCurrent[i].RowState != DataRowState.Deleted)
                         )
                     {
-                        DataRow tempRow = EPGDataSetCONN.Tables["channels"].NewRow();
-                        tempRow.ItemArray = channelsToUseInCurrent[i].ItemArray;
+                        DataRow channelCopy = EPGDataSetCONN.Tables["channels"].NewRow();
+                        channelCopy.ItemArray = channelsToUseInCurrent[i].ItemArray;
 
-                        queueChanged.Add(tempRow);
+                        usableChannels.Add(channelCopy);
                     }
                 }
 
@@ -601,24 +599,24 @@ namespace WindowsApplication1
                 // channels the label is cleared.
                 int currentIndex = -1;
 
-                for (int i = 0; i < queueChanged.Count; ++i)
+                for (int i = 0; i < usableChannels.Count; ++i)
                 {
-                    if (this.infoChannelLabel.Text == (string)queueChanged[i]["name"])
+                    if (this.infoChannelLabel.Text == (string)usableChannels[i]["name"])
                     {
                         currentIndex = i;
                         break;
                     }
                 }
 
-                if (currentIndex + 1 < queueChanged.Count)
+                if (currentIndex + 1 < usableChannels.Count)
                 {
-                    this.infoChannelLabel.Text = (string)queueChanged[currentIndex + 1]["name"];
+                    this.infoChannelLabel.Text = (string)usableChannels[currentIndex + 1]["name"];
                 }
                 else
                 {
-                    if (queueChanged.Count > 0)
+                    if (usableChannels.Count > 0)
                     {
-                        this.infoChannelLabel.Text = (string)queueChanged[0]["name"];
+                        this.infoChannelLabel.Text = (string)usableChannels[0]["name"];
                     }
                     else
                     {
@@ -642,7 +640,7 @@ namespace WindowsApplication1
                     Tweening_channelButton = false;
                 }
 
-                queueChanged.Clear();
+                usableChannels.Clear();
             }
         }
 
@@ -655,7 +653,7 @@ namespace WindowsApplication1
         {
             if (this.channelsToUseInCurrent != null)
             {
-                List<DataRow> queueChanged = new List<DataRow>();
+                List<DataRow> usableChannels = new List<DataRow>();
                 for (int i = 0; i < this.channelsToUseInCurrent.Count; ++i)
                 {
                     if (
@@ -664,10 +662,10 @@ namespace WindowsApplication1
                         (channelsToUseInCurrent[i].RowState != DataRowState.Deleted)
                         )
                     {
-                        DataRow tempRow = EPGDataSetCONN.Tables["channels"].NewRow();
-                        tempRow.ItemArray = channelsToUseInCurrent[i].ItemArray;
+                        DataRow channelCopy = EPGDataSetCONN.Tables["channels"].NewRow();
+                        channelCopy.ItemArray = channelsToUseInCurrent[i].ItemArray;
 
-                        queueChanged.Add(tempRow);
+                        usableChannels.Add(channelCopy);
                     }
                 }
 
@@ -692,9 +690,9 @@ namespace WindowsApplication1
                 // channel is showing, it wraps around to the last channel.
                 int currentIndex = -1;
 
-                for (int i = 0; i < queueChanged.Count; ++i)
+                for (int i = 0; i < usableChannels.Count; ++i)
                 {
-                    if (this.infoChannelLabel.Text == (string)queueChanged[i]["name"])
+                    if (this.infoChannelLabel.Text == (string)usableChannels[i]["name"])
                     {
                         currentIndex = i;
                         break;
@@ -703,13 +701,13 @@ namespace WindowsApplication1
 
                 if (currentIndex - 1 > -1)
                 {
-                    this.infoChannelLabel.Text = (string)queueChanged[currentIndex - 1]["name"];
+                    this.infoChannelLabel.Text = (string)usableChannels[currentIndex - 1]["name"];
                 }
                 else
                 {
-                    if (queueChanged.Count > 0)
+                    if (usableChannels.Count > 0)
                     {
-                        this.infoChannelLabel.Text = (string)queueChanged[queueChanged.Count-1]["name"];
+                        this.infoChannelLabel.Text = (string)usableChannels[usableChannels.Count-1]["name"];
                     }
                     else
                     {
@@ -735,7 +733,7 @@ namespace WindowsApplication1
                     Tweening_channelButton = false;
                 }
 
-                queueChanged.Clear();
+                usableChannels.Clear();
             }
         }
 
@@ -870,10 +868,9 @@ namespace WindowsApplication1
         {
             // Start-up runs once: Mono raises Shown again when ZZEPGStartUp's this.Show() follows a minimized start.
             this.Shown -= new EventHandler(Form1_Shown);
-            TimerCallback dr2 = new TimerCallback(syncer_worker);
             // The sync worker first runs 10 s after the form is shown and then every 10 s on a
             // thread-pool thread.
-            syncer = new System.Threading.Timer(dr2, null, 10000, 10000);
+            syncer = new System.Threading.Timer(new TimerCallback(syncer_worker), null, 10000, 10000);
             
             ZZEPGStartUp(0);
 
@@ -1019,12 +1016,12 @@ namespace WindowsApplication1
                 recordDropDown.StateCommon.Content.Image.ImageH = PaletteRelativeAlign.Far;
                 if (myTuner.recEndsAt != DateTime.MinValue)
                 {
-                    TimeSpan length1 = myTuner.recEndsAt.Subtract(DateTime.Now);
-                    this.recordDropDown.Text = length1.Hours.ToString() + ":" + length1.Minutes.ToString("00") + ":" + length1.Seconds.ToString("00");
-                    if (length1.TotalMinutes >= 1)
-                        this.Text = "zzEPG - REC: " + length1.TotalMinutes.ToString("0") + " percig";
+                    TimeSpan timeLeft = myTuner.recEndsAt.Subtract(DateTime.Now);
+                    this.recordDropDown.Text = timeLeft.Hours.ToString() + ":" + timeLeft.Minutes.ToString("00") + ":" + timeLeft.Seconds.ToString("00");
+                    if (timeLeft.TotalMinutes >= 1)
+                        this.Text = "zzEPG - REC: " + timeLeft.TotalMinutes.ToString("0") + " percig";
                     else
-                        this.Text = "zzEPG - REC: " + length1.TotalSeconds.ToString("0") + " másodpercig";
+                        this.Text = "zzEPG - REC: " + timeLeft.TotalSeconds.ToString("0") + " másodpercig";
                 }
             }
         }
