@@ -53,14 +53,14 @@ namespace WindowsApplication1
                                 changelog = changelog.Substring(p11 + "<p>\n".Length, p22 - p11 - "<p>\n".Length);
 
 
-                                zzEPGMainForm.up = new updateForm();
-                                zzEPGMainForm.up.updateNewVersion = newVersion;
-                                zzEPGMainForm.up.updateChangelog = changelog.Replace("\n", Environment.NewLine);
-                                zzEPGMainForm.up.Show();
+                                zzEPGMainForm.updateWindow = new updateForm();
+                                zzEPGMainForm.updateWindow.updateNewVersion = newVersion;
+                                zzEPGMainForm.updateWindow.updateChangelog = changelog.Replace("\n", Environment.NewLine);
+                                zzEPGMainForm.updateWindow.Show();
 
                                 do {
                                     Application.DoEvents();
-                                } while (zzEPGMainForm.up.Visible);
+                                } while (zzEPGMainForm.updateWindow.Visible);
                             }
                         }
                     }

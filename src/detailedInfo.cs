@@ -20,7 +20,7 @@ namespace WindowsApplication1
 		public bool moveToCursor = true;
 		public bool showDefaultStyleIcons = false;
 
-		public System.Data.DataRow _cTtDR;
+		public System.Data.DataRow shownProgram;
 
         private System.Windows.Forms.Timer moveToCursorTimer;
         private ComponentFactory.Krypton.Toolkit.KryptonLabel infoChannelLabel;
@@ -392,42 +392,42 @@ namespace WindowsApplication1
             // Runs only when a different row is assigned and it isn't deleted. The row is first
             // copied into a fresh row of table 0 so the filters below change the copy, not the
             // caller's row; Tag holds the copy, so the next tick compares the reference and skips
-            // rebuilding until _cTtDR is replaced.
-            if (_cTtDR != null && (DataRow)this.Tag != _cTtDR && _cTtDR.RowState != DataRowState.Deleted)
+            // rebuilding until shownProgram is replaced.
+            if (shownProgram != null && (DataRow)this.Tag != shownProgram && shownProgram.RowState != DataRowState.Deleted)
             {
                 DataRow rowCopy = zzEPGMainForm.EPGDataSetCONN.Tables[0].NewRow();
-                rowCopy.ItemArray = _cTtDR.ItemArray;
-                _cTtDR = rowCopy;
+                rowCopy.ItemArray = shownProgram.ItemArray;
+                shownProgram = rowCopy;
 
-                this.Tag = _cTtDR;
-                Filters.ApplyAllFiltersOnProgram(ref _cTtDR);
+                this.Tag = shownProgram;
+                Filters.ApplyAllFiltersOnProgram(ref shownProgram);
                 // The "startTime|channel" key stored in infoDetailsGroup.Tag stops a redraw when
                 // the copy describes the same programme as last time; a row with a null name never
                 // replaces what is shown.
-                if (this.infoDetailsGroup.Tag == null || ((((string)this.infoDetailsGroup.Tag) != ((DateTime)_cTtDR["startTime"]).ToString() + "|" + (string)_cTtDR["channel"]) && _cTtDR["name"] != DBNull.Value))
+                if (this.infoDetailsGroup.Tag == null || ((((string)this.infoDetailsGroup.Tag) != ((DateTime)shownProgram["startTime"]).ToString() + "|" + (string)shownProgram["channel"]) && shownProgram["name"] != DBNull.Value))
                 {
                     // The "when it airs" branch covers programmes that start after refreshTime,
                     // and programmes with a known length (not -1) whose end is before refreshTime.
                     // Only a programme already running, or one of unknown length that has started,
                     // takes the remaining-time branch.
-                    if ((DateTime)_cTtDR["startTime"] > zzEPGMainForm.refreshTime  || 
-                        ((short)_cTtDR["length"] != -1 && ((DateTime)_cTtDR["endTime"]) < zzEPGMainForm.refreshTime))
+                    if ((DateTime)shownProgram["startTime"] > zzEPGMainForm.refreshTime  || 
+                        ((short)shownProgram["length"] != -1 && ((DateTime)shownProgram["endTime"]) < zzEPGMainForm.refreshTime))
                     {
-                        if (((DateTime)_cTtDR["startTime"]).Date == zzEPGMainForm.refreshTime.Date)
+                        if (((DateTime)shownProgram["startTime"]).Date == zzEPGMainForm.refreshTime.Date)
                         {
                             this.infoTimeLabel.Text = "Ma";
                         }
-                        else if (((DateTime)_cTtDR["startTime"]).Date == zzEPGMainForm.refreshTime.Date.AddDays(1))
+                        else if (((DateTime)shownProgram["startTime"]).Date == zzEPGMainForm.refreshTime.Date.AddDays(1))
                         {
                             this.infoTimeLabel.Text = "Holnap";
                         }
-                        else if (((DateTime)_cTtDR["startTime"]).Date == zzEPGMainForm.refreshTime.Date.AddDays(2))
+                        else if (((DateTime)shownProgram["startTime"]).Date == zzEPGMainForm.refreshTime.Date.AddDays(2))
                         {
-                            this.infoTimeLabel.Text = "Holnapután (" + ((DateTime)_cTtDR["startTime"]).ToString("dddd") + ")";
+                            this.infoTimeLabel.Text = "Holnapután (" + ((DateTime)shownProgram["startTime"]).ToString("dddd") + ")";
                         }
                         else
                         {
-                            this.infoTimeLabel.Text = ((DateTime)_cTtDR["startTime"]).ToString("MMM dd.") + " (" + ((DateTime)_cTtDR["startTime"]).ToString("dddd") + ")";
+                            this.infoTimeLabel.Text = ((DateTime)shownProgram["startTime"]).ToString("MMM dd.") + " (" + ((DateTime)shownProgram["startTime"]).ToString("dddd") + ")";
                         }
 
                         string napszak = "";
@@ -435,43 +435,43 @@ namespace WindowsApplication1
                         // earlier one, so the last threshold not above the start time wins.
                         // Example: 16:30 passes 0, 4, 6, 10, 12, 14 and 16 and ends as "délután".
                         // Reordering them breaks this.
-                        if (((DateTime)_cTtDR["startTime"]).TimeOfDay >= new TimeSpan(0, 0, 0))
+                        if (((DateTime)shownProgram["startTime"]).TimeOfDay >= new TimeSpan(0, 0, 0))
                         {
                             napszak = "éjjel";
                         }
-                        if (((DateTime)_cTtDR["startTime"]).TimeOfDay >= new TimeSpan(4, 0, 0)) // 4-6
+                        if (((DateTime)shownProgram["startTime"]).TimeOfDay >= new TimeSpan(4, 0, 0)) // 4-6
                         {
                             napszak = "hajnalban";
                         }
-                        if (((DateTime)_cTtDR["startTime"]).TimeOfDay >= new TimeSpan(6, 0, 0)) // 6-10
+                        if (((DateTime)shownProgram["startTime"]).TimeOfDay >= new TimeSpan(6, 0, 0)) // 6-10
                         {
                             napszak = "reggel";
                         }
-                        if (((DateTime)_cTtDR["startTime"]).TimeOfDay >= new TimeSpan(10, 0, 0)) // 10-12
+                        if (((DateTime)shownProgram["startTime"]).TimeOfDay >= new TimeSpan(10, 0, 0)) // 10-12
                         {
                             napszak = "délelőtt";
                         }
-                        if (((DateTime)_cTtDR["startTime"]).TimeOfDay >= new TimeSpan(12, 0, 0)) // 12-14
+                        if (((DateTime)shownProgram["startTime"]).TimeOfDay >= new TimeSpan(12, 0, 0)) // 12-14
                         {
                             napszak = "délben";
                         }
-                        if (((DateTime)_cTtDR["startTime"]).TimeOfDay >= new TimeSpan(14, 0, 0)) // 14-16
+                        if (((DateTime)shownProgram["startTime"]).TimeOfDay >= new TimeSpan(14, 0, 0)) // 14-16
                         {
                             napszak = "koradélután";
                         }
-                        if (((DateTime)_cTtDR["startTime"]).TimeOfDay >= new TimeSpan(16, 0, 0)) // 16-17
+                        if (((DateTime)shownProgram["startTime"]).TimeOfDay >= new TimeSpan(16, 0, 0)) // 16-17
                         {
                             napszak = "délután";
                         }
-                        if (((DateTime)_cTtDR["startTime"]).TimeOfDay >= new TimeSpan(17, 0, 0)) // 17-18
+                        if (((DateTime)shownProgram["startTime"]).TimeOfDay >= new TimeSpan(17, 0, 0)) // 17-18
                         {
                             napszak = "késődélután";
                         }
-                        if (((DateTime)_cTtDR["startTime"]).TimeOfDay >= new TimeSpan(18, 0, 0)) // 18-22
+                        if (((DateTime)shownProgram["startTime"]).TimeOfDay >= new TimeSpan(18, 0, 0)) // 18-22
                         {
                             napszak = "este";
                         }
-                        if (((DateTime)_cTtDR["startTime"]).TimeOfDay >= new TimeSpan(22, 0, 0))
+                        if (((DateTime)shownProgram["startTime"]).TimeOfDay >= new TimeSpan(22, 0, 0))
                         {
                             napszak = "éjszaka";
                         }
@@ -480,7 +480,7 @@ namespace WindowsApplication1
                         // ahead. Above 60 minutes it is rounded to whole hours, otherwise to whole
                         // minutes; adding 0.5 before the int cast rounds to nearest. Example: 95
                         // minutes gives (int)2.08 = 2 hours; 59.6 minutes gives 60 minutes.
-                        TimeSpan diffTs = ((DateTime)_cTtDR["startTime"]).Subtract(zzEPGMainForm.refreshTime);
+                        TimeSpan diffTs = ((DateTime)shownProgram["startTime"]).Subtract(zzEPGMainForm.refreshTime);
                         if (diffTs.TotalHours < 3 && diffTs.TotalHours > 0)
                         {
                             if (diffTs.TotalMinutes > 60)
@@ -495,15 +495,15 @@ namespace WindowsApplication1
                     }
                     else
                     {
-                        if ((short)_cTtDR["length"] != -1)
+                        if ((short)shownProgram["length"] != -1)
                         {
                             // Remaining minutes are length minus whole minutes elapsed since the
                             // start. Example: length 90, started 75.4 minutes ago gives 90 - 75 =
                             // 15, shown as "Még 15 percig"; 130 remaining gives 2 hours and 10
                             // minutes. A result of zero or less, including a programme already
                             // past its length, shows "Mindjárt vége".
-                            TimeSpan diffTs = zzEPGMainForm.refreshTime.Subtract((DateTime)_cTtDR["startTime"]);
-                            int Minutes = ((short)_cTtDR["length"] - (int)diffTs.TotalMinutes);
+                            TimeSpan diffTs = zzEPGMainForm.refreshTime.Subtract((DateTime)shownProgram["startTime"]);
+                            int Minutes = ((short)shownProgram["length"] - (int)diffTs.TotalMinutes);
 
                             if (Minutes < 1)
                             {
@@ -527,10 +527,10 @@ namespace WindowsApplication1
                         }
                     }
 
-                    this.infoDetailsGroup.Tag = ((DateTime)_cTtDR["startTime"]).ToString() + "|" + (string)_cTtDR["channel"];
-                    this.infoTimeLabel.Tag = ((DateTime)_cTtDR["startTime"]).ToString() + "|" + (string)_cTtDR["channel"];
+                    this.infoDetailsGroup.Tag = ((DateTime)shownProgram["startTime"]).ToString() + "|" + (string)shownProgram["channel"];
+                    this.infoTimeLabel.Tag = ((DateTime)shownProgram["startTime"]).ToString() + "|" + (string)shownProgram["channel"];
 
-                    this.label1.Text = "[" + ((DateTime)_cTtDR["startTime"]).ToShortTimeString() + "] " + (string)_cTtDR["name"];
+                    this.label1.Text = "[" + ((DateTime)shownProgram["startTime"]).ToShortTimeString() + "] " + (string)shownProgram["name"];
                     string text = this.label1.Text;
                     Font font = this.label1.Font;
                     // label1 is measured with its own width and a 5000 px height cap so the title
@@ -541,27 +541,27 @@ namespace WindowsApplication1
                     g.Dispose();
 
                     this.label1.Height = (int)layoutSize.Height;
-                    this.label1.Tag = (string)_cTtDR["name"];
+                    this.label1.Tag = (string)shownProgram["name"];
 
                     this.label2.Top = this.label1.Bottom + 1;
 
                     // The detailed description is used only for programmes starting no more than
                     // three days after today (by the local clock, not refreshTime); later ones
                     // fall back to the short info. A length of -1 is printed as given.
-                    if (_cTtDR["detailedInfo"] != DBNull.Value && (string)_cTtDR["detailedInfo"] != "" && System.DateTime.Now.AddDays(3).Date >= ((DateTime)_cTtDR["startTime"]).Date)
+                    if (shownProgram["detailedInfo"] != DBNull.Value && (string)shownProgram["detailedInfo"] != "" && System.DateTime.Now.AddDays(3).Date >= ((DateTime)shownProgram["startTime"]).Date)
                     {
-                        if (_cTtDR["info"] != DBNull.Value && (string)_cTtDR["info"] != "")
+                        if (shownProgram["info"] != DBNull.Value && (string)shownProgram["info"] != "")
                         {
-                            this.label2.Text = ((string)_cTtDR["info"]).Trim() + " | " + ((string)_cTtDR["detailedInfo"]).Trim() + " (" + ((short)_cTtDR["length"]).ToString() + "')";
+                            this.label2.Text = ((string)shownProgram["info"]).Trim() + " | " + ((string)shownProgram["detailedInfo"]).Trim() + " (" + ((short)shownProgram["length"]).ToString() + "')";
                         }
                         else
                         {
-                            this.label2.Text = ((string)_cTtDR["detailedInfo"]).Trim() + " (" + ((short)_cTtDR["length"]).ToString() + "')";
+                            this.label2.Text = ((string)shownProgram["detailedInfo"]).Trim() + " (" + ((short)shownProgram["length"]).ToString() + "')";
                         }
                     }
-                    else if (_cTtDR["info"] != DBNull.Value)
+                    else if (shownProgram["info"] != DBNull.Value)
                     {
-                        this.label2.Text = ((string)_cTtDR["info"]).Trim() + " (" + ((short)_cTtDR["length"]).ToString() + "')";
+                        this.label2.Text = ((string)shownProgram["info"]).Trim() + " (" + ((short)shownProgram["length"]).ToString() + "')";
                     }
                     else
                     {
@@ -572,12 +572,12 @@ namespace WindowsApplication1
                     // Find uses the sort key of table 2's DefaultView, so it must be sorted on the
                     // channel name for the lookup to match; -1 or a null number leaves the channel
                     // text without a number.
-                    int channelDRIndex = zzEPGMainForm.EPGDataSetCONN.Tables[2].DefaultView.Find((string)_cTtDR["channel"]);
+                    int channelDRIndex = zzEPGMainForm.EPGDataSetCONN.Tables[2].DefaultView.Find((string)shownProgram["channel"]);
                     if (channelDRIndex != -1 && zzEPGMainForm.EPGDataSetCONN.Tables[2].DefaultView[channelDRIndex]["number"] != DBNull.Value)
                     {
                         channelNumber = " [" + (string)zzEPGMainForm.EPGDataSetCONN.Tables[2].DefaultView[channelDRIndex]["number"] + "]";
                     }
-                    this.infoChannelLabel.Text = (string)_cTtDR["channel"] + channelNumber;
+                    this.infoChannelLabel.Text = (string)shownProgram["channel"] + channelNumber;
 
                     text = this.label2.Text;
                     font = this.label2.Font;
@@ -593,13 +593,13 @@ namespace WindowsApplication1
                     // picture file exists. The form height follows the group.
                     this.infoDetailsGroup.Height = this.label2.Bottom + 6 + this.infoChannelLabel.Height + 8;
 
-                    iconFilename = Utils.GetIconPath(ref _cTtDR);
+                    iconFilename = Utils.GetIconPath(ref shownProgram);
                     this.pictureBox2.Image = zzEPGMainForm.imageListMusorTipusShared.Images[iconFilename];
                     Color clrGroup;
                     // A rating above zero forces the orange tint; otherwise the tint is the
                     // average colour of the genre icon. The background alpha is 100 with a picture
                     // and 50 without.
-                    if (_cTtDR["rating"] != DBNull.Value && (byte)_cTtDR["rating"] > 0)
+                    if (shownProgram["rating"] != DBNull.Value && (byte)shownProgram["rating"] > 0)
                     {
                         clrGroup = Color.FromArgb(150, Color.Orange);
                     }
@@ -610,7 +610,7 @@ namespace WindowsApplication1
 
                     // The picture is looked up by the cleaned programme name with a .jpg extension
                     // under ProgramPictures; LoadAsync does not block the 20 ms timer tick.
-                    string filename = zzEPGMainForm.zzEPGdirectory + "\\ProgramPictures\\" + Utils.MakeLegalName((string)_cTtDR["name"]) + ".jpg";
+                    string filename = zzEPGMainForm.zzEPGdirectory + "\\ProgramPictures\\" + Utils.MakeLegalName((string)shownProgram["name"]) + ".jpg";
                     if (File.Exists(filename))
                     {
                         this.infoPictureHolder.Visible = true;
@@ -631,7 +631,7 @@ namespace WindowsApplication1
                     this.Height = this.infoDetailsGroup.Height;
                 }
             }
-            else if (_cTtDR == null)
+            else if (shownProgram == null)
             {
                 this.infoTimeLabel.Text = "Nincs adat.";
                 this.label1.Text = "";

@@ -564,11 +564,11 @@ namespace WindowsApplication1
             {
                 zzEPGMainForm.detailedInfoForm = new detailedInfo();
                 zzEPGMainForm.detailedInfoExistsOnCurrentForm = true;
-                zzEPGMainForm.detailedInfoForm._cTtDR = (DataRow)((KryptonButton)sender).Tag;
+                zzEPGMainForm.detailedInfoForm.shownProgram = (DataRow)((KryptonButton)sender).Tag;
             }
             else
             {
-                zzEPGMainForm.detailedInfoForm._cTtDR = (DataRow)((KryptonButton)sender).Tag;
+                zzEPGMainForm.detailedInfoForm.shownProgram = (DataRow)((KryptonButton)sender).Tag;
             }
         }
 

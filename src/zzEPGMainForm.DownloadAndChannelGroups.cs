@@ -426,7 +426,7 @@ namespace WindowsApplication1
                     detailedInfoForm = new detailedInfo();
                     detailedInfoExists = true;
                  }
-                 detailedInfoForm._cTtDR = (DataRow)((KryptonListItem)currentChannelLaterList.Items[index]).Tag;
+                 detailedInfoForm.shownProgram = (DataRow)((KryptonListItem)currentChannelLaterList.Items[index]).Tag;
               }
            }
 
@@ -440,7 +440,7 @@ namespace WindowsApplication1
                     detailedInfoForm = new detailedInfo();
                     detailedInfoExists = true;
                  }
-                 detailedInfoForm._cTtDR = (DataRow)programInfoLabel.Tag;
+                 detailedInfoForm.shownProgram = (DataRow)programInfoLabel.Tag;
               }
            }
         }

@@ -729,7 +729,7 @@ namespace WindowsApplication1
                     detailedInfoExists = true;
                     // The tooltip form gets the DataRow held in the hovered label's Tag, so Tag
                     // must hold a DataRow whenever it is not null.
-                    detailedInfoForm._cTtDR = (DataRow)((System.Windows.Forms.Label)sender).Tag;
+                    detailedInfoForm.shownProgram = (DataRow)((System.Windows.Forms.Label)sender).Tag;
                     tooltipHider.Stop();
                 }
             }

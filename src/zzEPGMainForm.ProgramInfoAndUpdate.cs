@@ -439,7 +439,7 @@ namespace WindowsApplication1
 
 			if (WatermarkWindowExists)
 			{
-				layer.Close();
+				watermarkWindow.Close();
 				WatermarkWindowExists = false;
 				Config.AddJob("WatermarkPanel", "visibleAtStartUp", "False", true);
 			}
@@ -449,9 +449,9 @@ namespace WindowsApplication1
                 // done, because the new watermark window reads that data.
                 while (threadBusy_loadCurrentNextFavFromFile) { System.Windows.Forms.Application.DoEvents(); }
 
-				layer = new WatermarkForm();
+				watermarkWindow = new WatermarkForm();
 				
-				layer.Show();
+				watermarkWindow.Show();
 				
 				WatermarkWindowExists = true;
 			}

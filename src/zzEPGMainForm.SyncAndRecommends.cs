@@ -160,7 +160,7 @@ namespace WindowsApplication1
             }
             // The hovered label's Tag must be a DataRow or null; any other type makes this cast
             // throw.
-            detailedInfoForm._cTtDR = (DataRow)((KryptonLabel)sender).Tag;
+            detailedInfoForm.shownProgram = (DataRow)((KryptonLabel)sender).Tag;
         }
         private void label1_MouseLeave(object sender, EventArgs e)
         {

@@ -32,7 +32,7 @@ namespace WindowsApplication1
         internal static DataSet EPGDataSetCONN;
         internal static DateTime refreshTime;
         internal static TVProgram myTuner;
-        internal static updateForm up;
+        internal static updateForm updateWindow;
         internal static detailedInfo detailedInfoForm;
         internal static Form2 filtersWindow;
         internal static tvGuide myEPGWindow;
@@ -51,7 +51,7 @@ namespace WindowsApplication1
         private recommend recommendWindow;
         private homepage quickStartWindow;
         private currentTVForm currentProgramsForm;
-        private WatermarkForm layer;
+        private WatermarkForm watermarkWindow;
         private programLine programLineWindow;
         private progressWindow myProgressWindow;
 

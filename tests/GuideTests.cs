@@ -169,7 +169,7 @@ namespace zzEPG.Tests
                 using (var b = new System.Drawing.Bitmap(8, 8)) b.Save(picture.Replace('\\', '/'), System.Drawing.Imaging.ImageFormat.Jpeg);
 
                 detailedInfo d = new detailedInfo();
-                d._cTtDR = r;
+                d.shownProgram = r;
                 d.BuildInfoContents();
                 Assert.Equal("Még 1 óráig és 20 percig", TestHome.Text(d, "infoTimeLabel"));
                 Assert.Equal("[" + start.ToShortTimeString() + "] Napló", TestHome.Text(d, "label1"));
@@ -197,7 +197,7 @@ namespace zzEPG.Tests
             {
                 TestHome.Call(f, "ToggleWatermarkWindow");
                 TestHome.Pump(3000);
-                object layer = TestHome.Field(f, "layer");
+                object layer = TestHome.Field(f, "watermarkWindow");
                 Assert.Equal("M2 műsor 3", TestHome.Text(layer, "nextFavoriteName"));
                 Assert.StartsWith("M2", TestHome.Text(layer, "nextFavoriteChannel"));
                 Assert.Matches(@"^((\d+:)?\d\d:)?\d\d$", TestHome.Text(layer, "nextFavoriteTime")); // seconds alone in its last minute
@@ -212,7 +212,7 @@ namespace zzEPG.Tests
                 File.Delete(home + "/Data/EPG.xml");
                 TestHome.Call(f, "ToggleWatermarkWindow");
                 TestHome.Pump(1000);
-                Assert.Equal("Nincs kedvenc műsor.", TestHome.Text(TestHome.Field(f, "layer"), "nextFavoriteName"));
+                Assert.Equal("Nincs kedvenc műsor.", TestHome.Text(TestHome.Field(f, "watermarkWindow"), "nextFavoriteName"));
                 Assert.False(zzEPGMainForm.threadBusy_getNextFavoriteForWatermark);
                 TestHome.Call(f, "ToggleWatermarkWindow");
                 TestHome.Pump(300);
@@ -306,7 +306,7 @@ namespace zzEPG.Tests
             {
                 TestHome.Call(f, "ToggleWatermarkWindow");
                 TestHome.Pump(3000);
-                ComponentFactory.Krypton.Toolkit.KryptonLabel label = (ComponentFactory.Krypton.Toolkit.KryptonLabel)TestHome.Field(TestHome.Field(f, "layer"), "nextFavoriteName");
+                ComponentFactory.Krypton.Toolkit.KryptonLabel label = (ComponentFactory.Krypton.Toolkit.KryptonLabel)TestHome.Field(TestHome.Field(f, "watermarkWindow"), "nextFavoriteName");
                 Assert.Equal(name, label.Text);
                 Assert.InRange(label.Width, TextRenderer.MeasureText(name, label.StateCommon.ShortText.Font).Width, label.Parent.Parent.Width - label.Parent.Left); // inside the window
                 TestHome.Call(f, "ToggleWatermarkWindow");
