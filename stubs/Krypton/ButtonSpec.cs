@@ -79,8 +79,7 @@ namespace ComponentFactory.Krypton.Toolkit
             b.Text = spec.Image == null ? spec.Text : "";
             b.Width = spec.Image != null ? spec.Image.Width + 6 : Math.Max(20, TextRenderer.MeasureText(spec.Text, b.Font).Width + 8);
             b.Enabled = spec.Enabled != ButtonEnabled.False;
-            string tip = (spec.ToolTipTitle.Length > 0 ? spec.ToolTipTitle : spec.Text);
-            tips.SetToolTip(b, tip);
+            tips.SetToolTip(b, spec.ToolTipTitle.Length > 0 ? spec.ToolTipTitle : spec.Text);
         }
     }
 }

@@ -131,8 +131,8 @@ namespace ComponentFactory.Krypton.Toolkit
             Padding f = Frame(st);
             ContentLook c = ContentLook.From(this, Values.Text, Values.ExtraText, Values.DrawnImage, Array.ConvertAll(st, s => s.Content));
             if (c.TextH == PaletteRelativeAlign.Inherit) c.TextH = PaletteRelativeAlign.Center;
-            Size s2 = Look.Measure(c, Width > 0 ? Width - f.Horizontal : 0);
-            return new Size(s2.Width + f.Horizontal, s2.Height + f.Vertical);
+            Size content = Look.Measure(c, Width > 0 ? Width - f.Horizontal : 0);
+            return new Size(content.Width + f.Horizontal, content.Height + f.Vertical);
         }
     }
 

@@ -165,8 +165,7 @@ namespace ComponentFactory.Krypton.Toolkit
                 {
                     ToolStripMenuItem mi = new ToolStripMenuItem(item.Text, item.DrawnImage);
                     mi.Checked = item.Checked;
-                    KryptonContextMenuItem captured = item;
-                    mi.Click += delegate { captured.PerformClick(); };
+                    mi.Click += delegate { item.PerformClick(); };
                     target.Add(mi);
                 }
                 else if (sep != null)
@@ -183,8 +182,7 @@ namespace ComponentFactory.Krypton.Toolkit
                 {
                     ToolStripMenuItem mi = new ToolStripMenuItem(check.Text);
                     mi.Checked = check.Checked;
-                    KryptonContextMenuCheckBox captured = check;
-                    mi.Click += delegate { captured.Checked = !captured.Checked; };
+                    mi.Click += delegate { check.Checked = !check.Checked; };
                     target.Add(mi);
                 }
             }
