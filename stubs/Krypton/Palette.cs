@@ -88,7 +88,7 @@ namespace ComponentFactory.Krypton.Toolkit
     }
 
     /// <summary>Placement of the content image.</summary>
-    public class PaletteContentImage : PaletteItem
+    public class PaletteContentJustImage : PaletteItem
     {
         private PaletteRelativeAlign imageH = PaletteRelativeAlign.Inherit, imageV = PaletteRelativeAlign.Inherit;
         public PaletteRelativeAlign ImageH { get { return imageH; } set { Set(ref imageH, value); } }
@@ -109,13 +109,13 @@ namespace ComponentFactory.Krypton.Toolkit
             this.owner = owner;
             ShortText = new PaletteContentText(owner);
             LongText = new PaletteContentText(owner);
-            Image = new PaletteContentImage();
+            Image = new PaletteContentJustImage();
         }
         internal void WireAll(Action changed) { Wire(changed, ShortText, LongText, Image); }
 
         public PaletteContentText ShortText { get; private set; }
         public PaletteContentText LongText { get; private set; }
-        public PaletteContentImage Image { get; private set; }
+        public PaletteContentJustImage Image { get; private set; }
         /// <summary>Padding(-1) means unset.</summary>
         public Padding Padding { get { return padding; } set { Set(ref padding, value); } }
         public Color Color1 { get { return color1; } set { Set(ref color1, value); } }
