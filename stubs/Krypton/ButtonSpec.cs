@@ -1,5 +1,5 @@
-// Stand-in for the ComponentFactory Krypton Toolkit (a Windows Forms UI toolkit), written from
-// the calls this program makes: ButtonSpecAny, a small extra button that a text box or header
+// Stand-in for the ComponentFactory Krypton Toolkit (a Windows Forms UI toolkit), as far as
+// this program uses it: ButtonSpecAny, a small extra button that a text box or header
 // shows at its right end (a plain framed Label here: Mono draws no text on a button this low).
 using System;
 using System.Collections.ObjectModel;

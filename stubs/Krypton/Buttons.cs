@@ -1,5 +1,5 @@
-// Stand-in for the ComponentFactory Krypton Toolkit (a Windows Forms UI toolkit), written from
-// the calls this program makes: KryptonButton (a Button painted from its palette states and
+// Stand-in for the ComponentFactory Krypton Toolkit (a Windows Forms UI toolkit), as far as
+// this program uses it: KryptonButton (a Button painted from its palette states and
 // Values), KryptonDropButton (shows its KryptonContextMenu when clicked) and KryptonCheckButton
 // (a button that stays pressed while Checked).
 using System;

@@ -1,5 +1,5 @@
-// Stand-in for the ComponentFactory Krypton Toolkit (a Windows Forms UI toolkit), written from
-// the calls this program makes: KryptonContextMenu and its items. Each Show builds a plain
+// Stand-in for the ComponentFactory Krypton Toolkit (a Windows Forms UI toolkit), as far as
+// this program uses it: KryptonContextMenu and its items. Each Show builds a plain
 // ContextMenuStrip from the items; a click on a shown entry raises the Krypton item's own events
 // with the Krypton item as sender.
 using System;

@@ -1,5 +1,5 @@
-// Stand-in for the ComponentFactory Krypton Toolkit (a Windows Forms UI toolkit), written from
-// the calls this program makes: the form, label, panels, groups, split container, border edge,
+// Stand-in for the ComponentFactory Krypton Toolkit (a Windows Forms UI toolkit), as far as
+// this program uses it: the form, label, panels, groups, split container, border edge,
 // text box, list box (with KryptonListItem), combo box and headers. Each derives from the
 // matching Windows Forms control and paints what its palette objects hold.
 using System;

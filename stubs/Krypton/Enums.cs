@@ -1,5 +1,5 @@
-// Stand-in for the ComponentFactory Krypton Toolkit (a Windows Forms UI toolkit), written from
-// the calls this program makes: the palette enumerations its designer and code set.
+// Stand-in for the ComponentFactory Krypton Toolkit (a Windows Forms UI toolkit), as far as
+// this program uses it: the palette enumerations its designer and code set.
 using System;
 
 namespace ComponentFactory.Krypton.Toolkit

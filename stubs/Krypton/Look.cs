@@ -1,5 +1,5 @@
-// Stand-in for the ComponentFactory Krypton Toolkit (a Windows Forms UI toolkit), written from
-// the calls this program makes: the plain painting shared by the stand-in controls.
+// Stand-in for the ComponentFactory Krypton Toolkit (a Windows Forms UI toolkit), as far as
+// this program uses it: the plain painting shared by the stand-in controls.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,5 +1,5 @@
-// Stand-in for the ComponentFactory Krypton Toolkit (a Windows Forms UI toolkit), written from
-// the calls this program makes: the palette objects (StateCommon, StateNormal, StatePressed,
+// Stand-in for the ComponentFactory Krypton Toolkit (a Windows Forms UI toolkit), as far as
+// this program uses it: the palette objects (StateCommon, StateNormal, StatePressed,
 // StateTracking: Back, Border, Content) and the Values objects. Each setter tells its control,
 // which then paints with the values (plain fill or two-color gradient, border lines, image and
 // text). A value left unset (Color.Empty, null, Inherit, -1) falls through to the next state.
