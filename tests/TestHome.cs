@@ -135,8 +135,8 @@ namespace zzEPG.Tests
             if (siteData != null) return siteData;
             siteData = Path.Combine(Path.GetTempPath(), "zzepg-site-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(siteData + "/listings");
-            System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            l.Start(); int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port; l.Stop();
+            System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start(); int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port; listener.Stop();
             string script = StubsDir + "/site/site.py";
             Process server = Process.Start(new ProcessStartInfo("sh", "-c \"exec python3 '" + script + "' --port " + port + " --data '" + siteData + "' >/dev/null 2>&1\"") { UseShellExecute = false });
             EventHandler stop = delegate { if (!server.HasExited) server.Kill(); };
@@ -158,7 +158,7 @@ namespace zzEPG.Tests
                 m => m.Groups[1].Value + System.Xml.XmlConvert.ToString(DateTime.Parse(m.Groups[2].Value).AddMinutes(30), "yyyy-MM-ddTHH:mm:ss"));
         }
 
-            // Listings as the web site serves them: channels M1, M2 and Duna, each with programmes from
+        // Listings as the web site serves them: channels M1, M2 and Duna, each with programmes from
         // two hours ago to two hours ahead, in UTC+1 as the feed gives them (usersTimezone +1).
         public static void Listings(string dir)
         {
