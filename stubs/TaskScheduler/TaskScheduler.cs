@@ -25,10 +25,10 @@ namespace TaskScheduler
 
         internal static Trigger Parse(string text)
         {
-            string[] p = text.Split(new char[] { ' ' }, 2);
-            if (p[0] == "RunOnce" && p.Length == 2)
+            string[] parts = text.Split(new char[] { ' ' }, 2);
+            if (parts[0] == "RunOnce" && parts.Length == 2)
             {
-                return new RunOnceTrigger(DateTime.ParseExact(p[1], "s", CultureInfo.InvariantCulture));
+                return new RunOnceTrigger(DateTime.ParseExact(parts[1], "s", CultureInfo.InvariantCulture));
             }
             throw new FormatException("Unknown trigger: " + text);
         }
