@@ -1,5 +1,5 @@
-// Stand-in for the ComponentFactory Krypton Toolkit (a Windows Forms UI toolkit), written from
-// the calls this program makes: ButtonSpecAny, a small extra button that a text box or header
+// Stand-in for the ComponentFactory Krypton Toolkit (a Windows Forms UI toolkit), as far as
+// this program uses it: ButtonSpecAny, a small extra button that a text box or header
 // shows at its right end (a plain framed Label here: Mono draws no text on a button this low).
 using System;
 using System.Collections.ObjectModel;
@@ -79,8 +79,7 @@ namespace ComponentFactory.Krypton.Toolkit
             b.Text = spec.Image == null ? spec.Text : "";
             b.Width = spec.Image != null ? spec.Image.Width + 6 : Math.Max(20, TextRenderer.MeasureText(spec.Text, b.Font).Width + 8);
             b.Enabled = spec.Enabled != ButtonEnabled.False;
-            string tip = (spec.ToolTipTitle.Length > 0 ? spec.ToolTipTitle : spec.Text);
-            tips.SetToolTip(b, tip);
+            tips.SetToolTip(b, spec.ToolTipTitle.Length > 0 ? spec.ToolTipTitle : spec.Text);
         }
     }
 }

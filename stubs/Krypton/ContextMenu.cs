@@ -1,5 +1,5 @@
-// Stand-in for the ComponentFactory Krypton Toolkit (a Windows Forms UI toolkit), written from
-// the calls this program makes: KryptonContextMenu and its items. Each Show builds a plain
+// Stand-in for the ComponentFactory Krypton Toolkit (a Windows Forms UI toolkit), as far as
+// this program uses it: KryptonContextMenu and its items. Each Show builds a plain
 // ContextMenuStrip from the items; a click on a shown entry raises the Krypton item's own events
 // with the Krypton item as sender.
 using System;
@@ -165,8 +165,7 @@ namespace ComponentFactory.Krypton.Toolkit
                 {
                     ToolStripMenuItem mi = new ToolStripMenuItem(item.Text, item.DrawnImage);
                     mi.Checked = item.Checked;
-                    KryptonContextMenuItem captured = item;
-                    mi.Click += delegate { captured.PerformClick(); };
+                    mi.Click += delegate { item.PerformClick(); };
                     target.Add(mi);
                 }
                 else if (sep != null)
@@ -183,8 +182,7 @@ namespace ComponentFactory.Krypton.Toolkit
                 {
                     ToolStripMenuItem mi = new ToolStripMenuItem(check.Text);
                     mi.Checked = check.Checked;
-                    KryptonContextMenuCheckBox captured = check;
-                    mi.Click += delegate { captured.Checked = !captured.Checked; };
+                    mi.Click += delegate { check.Checked = !check.Checked; };
                     target.Add(mi);
                 }
             }
