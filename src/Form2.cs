@@ -64,7 +64,7 @@ namespace WindowsApplication1
         {
             InitializeComponent();
             if (Program.useCFStyle) this.AllowFormChrome = true;
-            this.TopMost = zzEPGMainForm.EPGDetailsShouldBeAlwaysOnTop;
+            this.TopMost = zzEPGMainForm.dialogsShouldBeAlwaysOnTop;
 
             workFilters = zzEPGMainForm.EPGDataSetCONN.Tables["programFilters"].Copy();
             for (int i = 0; i < workFilters.Rows.Count; i++)

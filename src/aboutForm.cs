@@ -39,7 +39,7 @@ namespace WindowsApplication1
 
 			label1.Text = Application.ProductVersion;
 
-			if (zzEPGMainForm.EPGDetailsShouldBeAlwaysOnTop)
+			if (zzEPGMainForm.dialogsShouldBeAlwaysOnTop)
 			{
 				TopMost = true;
 			}

@@ -529,14 +529,14 @@ namespace WindowsApplication1
                             this.TopMost = false;
                             this.TopMost = true;
                             TVProgramAlwaysOnTop = true;
-                            //Move EPGdetails along - else it will show up in hardly reachable positions
-                            EPGDetailsShouldBeAlwaysOnTop = true;
+                            //Move the filters and options windows along - else they will show up in hardly reachable positions
+                            dialogsShouldBeAlwaysOnTop = true;
                         }
                         else
                         {
                             this.TopMost = false;
                             TVProgramAlwaysOnTop = false;
-                            EPGDetailsShouldBeAlwaysOnTop = false;
+                            dialogsShouldBeAlwaysOnTop = false;
                         }
                     }
 

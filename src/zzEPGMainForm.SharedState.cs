@@ -29,7 +29,7 @@ namespace WindowsApplication1
         internal static bool filterWindowJustClosed = false;
         internal static bool filtersChanged = false;
         internal static bool automaticProgramUpdateCheck = false;
-        internal static bool EPGDetailsShouldBeAlwaysOnTop = false;
+        internal static bool dialogsShouldBeAlwaysOnTop = false;
         internal static string currentProgramRequestedChannel = "";
         internal static string currentProgramRequestedChannelToChange = "";
         internal static bool tvGuideWindowNeedRefresh = false;
